@@ -1,0 +1,345 @@
+namespace DRHX_PC_Tool
+{
+ partial class MainForm
+ {
+        #region dataGridViewMotorRotorConfig
+  void DataGridViewMotorRotorConfig_CellDataTypeChangedUpdate(int index, bool update = true)
+  {
+   LANNERIO.DataTypes.Config_t.DataType t;
+   var GRAY_TEXTBOX = new System.Windows.Forms.DataGridViewCellStyle { ForeColor = System.Drawing.Color.Transparent, BackColor = System.Drawing.Color.Gray, NullValue = null };
+   var WHITE_TEXTBOX = new System.Windows.Forms.DataGridViewCellStyle { ForeColor = System.Drawing.Color.Black, BackColor = System.Drawing.Color.White, NullValue = null };
+
+
+   if( System.Enum.TryParse<LANNERIO.DataTypes.Config_t.DataType>( dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnDataType.Name].Value.ToString(), out t ) )
+   {
+    this.ControllerMotorRotorUserConfig.ContentDescriptions[index].DataType = t;
+   }
+   else
+   {
+    this.ControllerMotorRotorUserConfig.ContentDescriptions[index].DataType = LANNERIO.DataTypes.Config_t.DataType.UInt32;
+   }
+
+
+   //Event handler explicit disable
+   this.ConfigEdit_DoNotHandleValueChange = true;
+   switch( t )
+   {
+    case LANNERIO.DataTypes.Config_t.DataType.Boolean:
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnBit.Name].ReadOnly = ( this.AccessLevel != AccessLevel_t.OJINTERN );
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnBit.Name].Style = WHITE_TEXTBOX;
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMax.Name].Style = GRAY_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMax.Name].ReadOnly = true;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMax.Name].Value = null;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMax.Name].Value = true;
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMin.Name].Style = GRAY_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMin.Name].ReadOnly = true;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMin.Name].Value = null;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMin.Name].Value = false;
+     
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnResolution.Name].Style = GRAY_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnResolution.Name].ReadOnly = true;
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnUnit.Name].Style = WHITE_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnUnit.Name].ReadOnly = ( this.AccessLevel != AccessLevel_t.OJINTERN );
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnValue.Name].Value = null;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnValue.Name] = new System.Windows.Forms.DataGridViewCheckBoxCell { FalseValue = false.ToString(), TrueValue = true.ToString(), Value = false.ToString(), Style = { Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter } };
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnValue.Name].ReadOnly = false;
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnDefault_Value.Name].Value = null;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnDefault_Value.Name] = new System.Windows.Forms.DataGridViewCheckBoxCell { FalseValue = false.ToString(), TrueValue = true.ToString(), Value = false.ToString(), Style = { Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter } };
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnDefault_Value.Name].Value = false;
+
+     break;
+
+    case LANNERIO.DataTypes.Config_t.DataType.UInt8:
+    case LANNERIO.DataTypes.Config_t.DataType.UInt16:
+    case LANNERIO.DataTypes.Config_t.DataType.UInt32:
+    case LANNERIO.DataTypes.Config_t.DataType.UInt64:
+    case LANNERIO.DataTypes.Config_t.DataType.Int8:
+    case LANNERIO.DataTypes.Config_t.DataType.Int16:
+    case LANNERIO.DataTypes.Config_t.DataType.Int32:
+    case LANNERIO.DataTypes.Config_t.DataType.Int64:
+    case LANNERIO.DataTypes.Config_t.DataType.Float:
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnBit.Name].Style = GRAY_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnBit.Name].ReadOnly = true;
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMax.Name].Style = WHITE_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMax.Name].ReadOnly = ( this.AccessLevel != AccessLevel_t.OJINTERN );
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMin.Name].Style = WHITE_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMin.Name].ReadOnly = ( this.AccessLevel != AccessLevel_t.OJINTERN );
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnResolution.Name].Style = WHITE_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnResolution.Name].ReadOnly = ( this.AccessLevel != AccessLevel_t.OJINTERN );
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnUnit.Name].Style = WHITE_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnUnit.Name].ReadOnly = ( this.AccessLevel != AccessLevel_t.OJINTERN );
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnValue.Name].Value = null;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnValue.Name] = new System.Windows.Forms.DataGridViewTextBoxCell();
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnValue.Name].Value = "";
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnValue.Name].ReadOnly = false;
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnDefault_Value.Name].Value = null;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnDefault_Value.Name] = new System.Windows.Forms.DataGridViewTextBoxCell();
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnDefault_Value.Name].Value = "";
+
+     break;
+
+    case LANNERIO.DataTypes.Config_t.DataType.Versioning:
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnBit.Name].Style = GRAY_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnBit.Name].ReadOnly = true;
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMax.Name].Style = GRAY_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMax.Name].ReadOnly = true;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMax.Name].Value = LANNERIO.DV.Common.ControllerConfigVariant.MaxValue;
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMin.Name].Style = GRAY_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMin.Name].ReadOnly = true;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMin.Name].Value = LANNERIO.DV.Common.ControllerConfigVariant.MinValue;
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnResolution.Name].Style = GRAY_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnResolution.Name].ReadOnly = true;
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnUnit.Name].Style = WHITE_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnUnit.Name].ReadOnly = ( this.AccessLevel != AccessLevel_t.OJINTERN );
+     
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnValue.Name].Value = null;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnValue.Name] = new System.Windows.Forms.DataGridViewTextBoxCell();
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnValue.Name].Value = "";
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnDefault_Value.Name].Value = null;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnDefault_Value.Name] = new System.Windows.Forms.DataGridViewTextBoxCell();
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnDefault_Value.Name].Value = "";
+
+     break;
+
+    case LANNERIO.DataTypes.Config_t.DataType.FanVariant:
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnBit.Name].Style = GRAY_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnBit.Name].ReadOnly = true;
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMax.Name].Style = GRAY_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMax.Name].ReadOnly = true;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMax.Name].Value = LANNERIO.DV.Common.MotorFanConfigVariant.MaxValue;
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMin.Name].Style = GRAY_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMin.Name].ReadOnly = true;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMin.Name].Value = LANNERIO.DV.Common.MotorFanConfigVariant.MinValue;
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnResolution.Name].Style = GRAY_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnResolution.Name].ReadOnly = true;
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnUnit.Name].Style = WHITE_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnUnit.Name].ReadOnly = ( this.AccessLevel != AccessLevel_t.OJINTERN );
+     
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnValue.Name].Value = null;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnValue.Name] = new System.Windows.Forms.DataGridViewTextBoxCell();
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnValue.Name].Value = "";
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnDefault_Value.Name].Value = null;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnDefault_Value.Name] = new System.Windows.Forms.DataGridViewTextBoxCell();
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnDefault_Value.Name].Value = "";
+
+     break;
+
+    case LANNERIO.DataTypes.Config_t.DataType.UserTuningVariant:
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnBit.Name].Style = GRAY_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnBit.Name].ReadOnly = true;
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMax.Name].Style = GRAY_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMax.Name].ReadOnly = true;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMax.Name].Value = LANNERIO.DV.Common.UserConfigVariant.MaxValue;
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMin.Name].Style = GRAY_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMin.Name].ReadOnly = true;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMin.Name].Value = LANNERIO.DV.Common.UserConfigVariant.MinValue;
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnResolution.Name].Style = GRAY_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnResolution.Name].ReadOnly = true;
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnUnit.Name].Style = WHITE_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnUnit.Name].ReadOnly = ( this.AccessLevel != AccessLevel_t.OJINTERN );
+     
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnValue.Name].Value = null;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnValue.Name] = new System.Windows.Forms.DataGridViewTextBoxCell();
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnValue.Name].Value = "";
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnDefault_Value.Name].Value = null;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnDefault_Value.Name] = new System.Windows.Forms.DataGridViewTextBoxCell();
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnDefault_Value.Name].Value = "";
+
+     break;
+
+    case LANNERIO.DataTypes.Config_t.DataType.NONE:
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnBit.Name].Style = WHITE_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnBit.Name].ReadOnly = ( this.AccessLevel != AccessLevel_t.OJINTERN );
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMax.Name].Style = WHITE_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMax.Name].ReadOnly = ( this.AccessLevel != AccessLevel_t.OJINTERN );
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMin.Name].Style = WHITE_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMin.Name].ReadOnly = ( this.AccessLevel != AccessLevel_t.OJINTERN );
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnResolution.Name].Style = WHITE_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnResolution.Name].ReadOnly = ( this.AccessLevel != AccessLevel_t.OJINTERN );
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnUnit.Name].Style = WHITE_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnUnit.Name].ReadOnly = ( this.AccessLevel != AccessLevel_t.OJINTERN );
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnValue.Name].Value = null;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnValue.Name] = new System.Windows.Forms.DataGridViewTextBoxCell();
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnValue.Name].Value = "";
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnValue.Name].ReadOnly = false;
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnDefault_Value.Name].Value = null;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnDefault_Value.Name] = new System.Windows.Forms.DataGridViewTextBoxCell();
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnDefault_Value.Name].Value = "";
+
+
+     break;
+
+    case LANNERIO.DataTypes.Config_t.DataType.Reserved:
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnBit.Name].Style = GRAY_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnBit.Name].ReadOnly = true;
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMax.Name].Style = GRAY_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMax.Name].ReadOnly = true;
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMin.Name].Style = GRAY_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnMin.Name].ReadOnly = true;
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnResolution.Name].Style = GRAY_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnResolution.Name].ReadOnly = true;
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnUnit.Name].Style = GRAY_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnUnit.Name].ReadOnly = true;
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnValue.Name].Value = null;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnValue.Name] = new System.Windows.Forms.DataGridViewTextBoxCell();
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnValue.Name].Style = GRAY_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnValue.Name].Value = "";
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnValue.Name].ReadOnly = true;
+
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnDefault_Value.Name].Value = null;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnDefault_Value.Name] = new System.Windows.Forms.DataGridViewTextBoxCell();
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnDefault_Value.Name].Style = GRAY_TEXTBOX;
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnDefault_Value.Name].Value = "";
+     this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnDefault_Value.Name].ReadOnly = true;
+
+     break;
+
+    default:
+     throw new System.ArgumentException();
+   }
+   this.ConfigEdit_DoNotHandleValueChange = false;
+   if( update )
+   {
+    this.dataGridViewMotorRotorConfig.Refresh();
+   }
+  }
+
+  void ButtonMotorFanConfigDescriptorInsertLineClick( object sender, System.EventArgs e )
+  {
+
+   int insert_line_after = 0; //index where to insert the line after
+
+
+   if( dataGridViewMotorRotorConfig.CurrentRow != null )
+   {
+    insert_line_after = dataGridViewMotorRotorConfig.CurrentRow.Index + 1;
+    if( ( dataGridViewMotorRotorConfig.CurrentRow.IsNewRow ) && ( dataGridViewMotorRotorConfig.Rows.Count > 1 ) )
+    {
+     --insert_line_after;
+    }
+   }
+   else
+   {
+    if( ( dataGridViewMotorRotorConfig.Rows.Count == 1 ) && ( dataGridViewMotorRotorConfig.Rows[0].IsNewRow ) )
+    {
+     insert_line_after = 0;
+    }
+    else
+    {
+     insert_line_after = dataGridViewMotorRotorConfig.Rows.Count - 1;
+    }
+   }
+
+   this.ControllerMotorRotorUserConfig.Insert( insert_line_after );
+
+   this.dataGridViewMotorRotorConfig.Rows.Insert( insert_line_after, 1 );
+
+   for( ; insert_line_after < this.ControllerMotorRotorUserConfig.ContentDescriptions.Length; ++insert_line_after )
+   {
+    MotorRotorConfig_CopyConfigDescriptionToGridView( insert_line_after, "" );
+   }
+
+
+  }
+
+
+
+
+  #endregion
+
+
+
+  #region Helper Functions
+  static void SetNumberBoxWithAutoLimit( System.Windows.Forms.NumericUpDown numBox, decimal value )
+  {
+   if( value > numBox.Maximum ) value = numBox.Maximum;
+   if( value < numBox.Minimum ) value = numBox.Minimum;
+   numBox.Value = value;
+  }
+
+
+  static string StringArrayToString( string[] sa )
+  {
+   string s = "";
+   for( int i = 0; i < sa.Length; ++i )
+   {
+    if( i > 0 ) s += '|';
+    s += sa[i];
+   }
+   while( s.IndexOf( "||" ) >= 0 ) s = s.Replace( "||", "|" );
+
+   return s;
+  }
+  static string[] StringToStringArray( string s )
+  {
+   string[] sa = s.Split( '|' );
+   for( int i = 0; i < sa.Length; ++i )
+   {
+    sa[i] = sa[i].Replace( "|", "" );
+   }
+   return sa;
+  }
+
+  #endregion
+
+  static void ReportUnknownSenderError( object sender )
+  {
+   var o = "";
+   var t = sender.GetType();
+   o = sender.ToString();
+   if( typeof( System.Windows.Forms.Control ).IsAssignableFrom( t ) ){
+    o += ", Name: " + ( sender as System.Windows.Forms.Control ).Name;
+   }
+   ReportError( "Unknown sender: " + o, 2 );
+  }
+  static void ReportError( string message, int skipFrames = 1 )
+  {
+   var stackTrace = new System.Diagnostics.StackFrame( skipFrames, true );
+   System.Windows.Forms.MessageBox.Show( "Error: " + message + ", File: " + stackTrace.GetFileName()
+     + ", Line: " + stackTrace.GetFileLineNumber() + ", Method:" + stackTrace.GetMethod().Name );
+  }
+
+  protected override void Dispose( bool disposing )
+  {
+   if( disposing && components != null )
+   {
+    components.Dispose();
+   }
+   base.Dispose( disposing );
+  }
+
+ }
+}
