@@ -4,6 +4,8 @@ using System.Linq;
 using System.IO.Ports;
 using System.IO;
 using System.Text;
+// PRICOMD names the namespace that holds the command enums of YJEnums.cs (MB_cmd, OJ_SUB_cmd, BOOTLOADER_STATUS).
+using PRICOMD = LANNERIO.ModBus;
  
 namespace LANNERIO.ModBus
 {
@@ -26,6 +28,8 @@ namespace LANNERIO.ModBus
         {
 			SW_Version = 0,
 			Product_ID = 1,
+			// register count of the ProductID block read from Product_ID (ProductID.FromModbusRegisters)
+			Product_Name_Count = 19,
 		}
         
         public enum BootLoaderStatusRegister : ushort
@@ -109,7 +113,7 @@ namespace LANNERIO.ModBus
 							ok++;
 							dataLineCounter++;
 							// An S0 header opens a packet with length 0 that holds no data.
-							dataOut[dataLineCounter][1] = (byte)PRICOMD.BOOT.PROGRAM_APP; 
+							dataOut[dataLineCounter][1] = (byte)PRICOMD.MB_cmd.PROGRAM_APP; 
 							dataOut[dataLineCounter][2] = 0; 
 						}
 						else if (sRecord[i][1] == 49)	//S1 16bit Addresse
@@ -180,7 +184,7 @@ namespace LANNERIO.ModBus
 						{
 							ok++;
 							dataLineCounter++;
-							dataOut[dataLineCounter][1] = (byte)PRICOMD.BOOT.PROGRAM_APP; 
+							dataOut[dataLineCounter][1] = (byte)PRICOMD.MB_cmd.PROGRAM_APP; 
 							// byteCount is added to the data length below, so the length byte at
 							// index 2 covers the 4 address bytes. That is true only for S3.
 							// ConvertSRecordToNewFormat relies on this when it uses the value as
@@ -412,7 +416,7 @@ namespace LANNERIO.ModBus
 
             dataTx.Add(this.ModBusSlaveAddress);			//Adress
 
-            dataTx.Add((byte)PRICOMD.BOOT.PROGRAM_APP);			//Command
+            dataTx.Add((byte)PRICOMD.MB_cmd.PROGRAM_APP);			//Command
 
             // The count is a single byte, so the data must stay at or below 255 bytes.
             dataTx.Add((byte)data.Length);							//count
@@ -436,7 +440,7 @@ namespace LANNERIO.ModBus
 
             dataTx.Add(this.ModBusSlaveAddress);			//Adress
 
-            dataTx.Add((byte)PRICOMD.BOOT.PROGRAM_APP);			//Command
+            dataTx.Add((byte)PRICOMD.MB_cmd.PROGRAM_APP);			//Command
 
             dataTx.Add((byte)0);							//count
 
@@ -463,7 +467,7 @@ namespace LANNERIO.ModBus
 
             dataTx.Add(this.ModBusSlaveAddress);			//Adress
 
-            dataTx.Add((byte)PRICOMD.BOOT.PROGRAM_APP);			//Command
+            dataTx.Add((byte)PRICOMD.MB_cmd.PROGRAM_APP);			//Command
 
             // The finish frame has no count byte, only the 4-byte big-endian address, unlike the
             // data packets.
@@ -1209,7 +1213,7 @@ namespace LANNERIO.ModBus
 
                             default:
                                 log.DebugFormat("Got unknown LANNERIO subcommand : {0}", dataRx[2]);
-                                throw new PackageException("unknown LANNERIO sub command  : " + dataRx[2], PackageExceptionType.OJSubCommandInvalid);
+                                throw new PackageException("unknown LANNERIO sub command  : " + dataRx[2], PackageExceptionType.UNKOWEN_OJ_SUBCOMMAND);
 
                         }
                     }
@@ -1280,7 +1284,7 @@ namespace LANNERIO.ModBus
 
                             default:
                                 log.DebugFormat("Got unknown LANNERIO sub command : {0}", dataRx[2]);
-                                throw new PackageException("unknown LANNERIO sub command  : " + dataRx[2], PackageExceptionType.OJSubCommandInvalid);
+                                throw new PackageException("unknown LANNERIO sub command  : " + dataRx[2], PackageExceptionType.UNKOWEN_OJ_SUBCOMMAND);
 
                         }
 
@@ -1304,7 +1308,7 @@ namespace LANNERIO.ModBus
                         break;
                     default:
                         log.DebugFormat("Got unknown modbus command : {0}", dataRx[1]);
-                        throw new PackageException("unknown modbus command : " + dataRx[1], PackageExceptionType.ModbusCommandInvalid);
+                        throw new PackageException("unknown modbus command : " + dataRx[1], PackageExceptionType.UNKOWEN_COMMAND);
 
                 }
             }
@@ -1371,7 +1375,7 @@ namespace LANNERIO.ModBus
 			}
 			else if (command == PRICOMD.MB_cmd.PROGRAM_APP)
 			{
-				ex = new ProgramingException( (PRICOMD.BOOT.BOOTLOADER_STATUS)dataRx[2] );
+				ex = new ProgramingException( (PRICOMD.BOOTLOADER_STATUS)dataRx[2] );
 			}
 			else 
 			{
@@ -1423,13 +1427,13 @@ namespace LANNERIO.ModBus
 			if(dataRx[0] != dataTx[0])
 			{
 				log.DebugFormat("Got modbus package with wrong modbus id");
-				throw new PackageException(PackageExceptionType.ModbusIdInvalid);
+				throw new PackageException(PackageExceptionType.WRONG_MODBUSID);
 			}
 			
 			if(crc != 0)
 			{
 				log.InfoFormat(String.Format("CRC Error : {0:X2} {1:X2} != {2:X2} {3:X2}", crc & 0xFF, (crc >> 8) & 0xFF, dataRx[dataRx.Length-2], dataRx[dataRx.Length-1]));
-				throw new PackageException(PackageExceptionType.CrcInvalid);
+				throw new PackageException(PackageExceptionType.CRCError);
 			}
 			
 			// Function codes at or above the exception offset are error replies from the slave.
@@ -1443,7 +1447,7 @@ namespace LANNERIO.ModBus
 				if(dataRx[1] != dataTx[1])
 				{
 					log.DebugFormat("Got package with wrong command");
-					throw new PackageException(PackageExceptionType.ModbusFunctionCodeInvalid);
+					throw new PackageException(PackageExceptionType.WRONG_COMMAND);
 				}
 				
 				if(dataRx[1] == 1 || dataRx[1] == 2)
@@ -1456,7 +1460,7 @@ namespace LANNERIO.ModBus
 					readBytes = bits/8 + ((bits%8)>0 ? 1:0);
 					
 					if(dataRx[2] != readBytes)
-						throw new PackageException(PackageExceptionType.NBytesInvalid);
+						throw new PackageException(PackageExceptionType.WRONG_LENGTH);
 				}
 				else
 				{
@@ -1465,7 +1469,7 @@ namespace LANNERIO.ModBus
 						// Register reads return 2 bytes per register, so the byte count halved
 						// must equal the requested register count.
 						if(dataRx[2]/2 != ((dataTx[4] << 8) + dataTx[5]) )
-							throw new PackageException(PackageExceptionType.NBytesInvalid);
+							throw new PackageException(PackageExceptionType.WRONG_LENGTH);
 					}
 					
 					log.InfoFormat("Received package is ok");
@@ -1831,7 +1835,7 @@ namespace LANNERIO.ModBus
         public ProductID GetProductId()
         {
             // ProductID auslesen
-            ushort[] inputRegisters = ReadInputRegister((ushort)PRICOMD.BOOT.InputRegisters.Product_ID, (ushort)PRICOMD.BOOT.InputRegisters.Product_Name_Count);
+            ushort[] inputRegisters = ReadInputRegister((ushort)BootLoaderInputRegisters.Product_ID, (ushort)BootLoaderInputRegisters.Product_Name_Count);
 
             return ProductID.FromModbusRegisters(inputRegisters);
         }
@@ -1842,11 +1846,11 @@ namespace LANNERIO.ModBus
         public void SetProductId(ProductID id, ushort password)
         {
             // write passwort
-            WriteSingleRegister((ushort)PRICOMD.BOOT.Commands.Password, password);
+            WriteSingleRegister(0x1000, password);	// password holding register (HoldingRegister.Password of LANNERIO.DRHX)
             
             // write ProductID
             ushort[] productId = id.GetModbusRegisters();
-            WriteMultipleRegister((ushort)PRICOMD.BOOT.InputRegisters.Product_ID, productId);
+            WriteMultipleRegister((ushort)BootLoaderInputRegisters.Product_ID, productId);
         }
         #endregion
 	}

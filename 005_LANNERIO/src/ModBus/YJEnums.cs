@@ -85,6 +85,10 @@ namespace LANNERIO.ModBus
         /// OJ扩展功能,
         /// </summary>
         OJ_SUB_CMD = 0x43,
+        /// <summary>
+        /// Bit 7 of the function code marks an exception reply of the slave
+        /// </summary>
+        ExceptionPackageOffset = 0x80,
     }
 
     /// <summary>
@@ -160,6 +164,20 @@ namespace LANNERIO.ModBus
         /// 读用户配置0xF1
         /// </summary>
         CONFIG_USER_READ = 0xf1,
+
+        /// <summary>
+        /// Sub command byte of the 5-byte exception reply to an unknown sub command. No value is
+        /// given anywhere; 0x00 is used by no other sub command.
+        /// </summary>
+        UNKOWN_CMD = 0x00,
+
+        // Names used by LANNERIO.DRHX
+        LoadControllerConfig = CONFIG_CONTROLLER_WRITE,
+        LoadMotorConfig = CONFIG_MOTOR_WRITE,
+        LoadImpellerConfig = CONFIG_LOAD_WRITE,
+        ConfigMotorGetVariants = CONFIG_MOTOR_LIST_GET,
+        ConfigImpellerGetVariants = CONFIG_LOAD_LIST_GET,
+        LoadUserConfig = CONFIG_USER_WRITE,
     }
 
     /// <summary>
@@ -232,6 +250,11 @@ namespace LANNERIO.ModBus
         /// <para>2）功能码前面有一个附加字节0x80,其他与请求帧相同；</para>
         /// </summary>
         ILLEGAL_FUNCTION = 0x01,
+
+        /// <summary>
+        /// Code 1 replied to a function code outside the standard set (ModBusPort.HandelExceptionPackage)
+        /// </summary>
+        PerformanceReduced = ILLEGAL_FUNCTION,
 
         /// <summary>
         /// 2.非法数据地址
@@ -326,6 +349,7 @@ namespace LANNERIO.ModBus
         /// 从机不支持广播通信
         /// </summary>
         CAN_NOT_RECEIVE_DATA_FROM_BROADCAST = 7,
+        ThreadAsUnknowPackage = CAN_NOT_RECEIVE_DATA_FROM_BROADCAST,
     }
 
 }

@@ -488,7 +488,26 @@ namespace LANNERIO.DV.Common
         
         All_DV_DVI = All_DV | All_DVI,
         
-        All_DV_DVI_ULH = All_DV_DVI | All_ULH
+        All_DV_DVI_ULH = All_DV_DVI | All_ULH,
+
+        // Names the drive and the firmware checks use for the same bits
+        // Any hardware: every value has the flag 0
+        Default = Unknown,
+        // Controller variants 100-149: AOC, digital input 3
+        HZH1_Basic = H0_modbus_analog,
+        // Controller variants 150-199: AOC, Modbus password
+        HZH1_ModbusProtected = H0_Constant_Speed,
+        // Controller variants 200-299: no AOC
+        HZH1_NoAOC = H0_modbus,
+        // Bootloader reports H0 (variants 100-299)
+        HZH1_HeatingCntroller = All_H0,
+        // Controller variants 300-399, bootloader reports H1
+        HZH2_HeatingController = H1,
+        // Firmware file groups: G1REV1 | G1 | G2REV1 is All_H0
+        G1REV1 = HZH1_Basic,
+        G2REV1 = HZH1_ModbusProtected,
+        G1 = HZH1_NoAOC,
+        G2 = HZH2_HeatingController
     }
 
     public enum MCU
