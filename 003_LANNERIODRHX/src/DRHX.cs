@@ -1,5 +1,4 @@
 using log4net;
-using LANNERIO.DRHX.Data;
 using LANNERIO.DV.Common;
 using LANNERIO.ModBus;
 using System;
@@ -63,6 +62,17 @@ namespace LANNERIO.DRHX
             CONFIG_LOG = 0xB011,
             MOTOR_CONFIG = 0xB012,
             ROTOR_CONFIG = 0xB013
+        }
+
+        /// <summary>
+        /// Firmware versions from which the drive offers a feature, compared with a Version_t.
+        /// There is no 251 row in the version table: "above 251" means 252 or later.
+        /// </summary>
+        public static class Version
+        {
+            public const ushort VERSION_206 = 206;
+            public const ushort VERSION_251 = 251;
+            public const ushort VERSION_252 = 252;
         }
 
         #endregion Constants
@@ -180,7 +190,7 @@ namespace LANNERIO.DRHX
         {
             SetPassword(PASSWORDS.LOG_DATA);
             OnStatusUpdate("Clear log", 25, false);
-            modbusPort.OJWriteCommand(OJ_SUB_cmd.OJClearLog);
+            modbusPort.OJWriteCommand(OJ_SUB_cmd.LOG_CLEAR);
         }
 
         public bool ClearLog_OpenClose()
@@ -198,9 +208,9 @@ namespace LANNERIO.DRHX
             UInt16 count = 0;
 
             SetPassword(PASSWORDS.LOG_DATA);
-            data = modbusPort.OJWriteCommand<byte[]>(OJ_SUB_cmd.LogGetRequest);
+            data = modbusPort.OJWriteCommand<byte[]>(OJ_SUB_cmd.LOG_READ);
 
-            count = ReadInputRegister(InputRegister.LOG_cnt);
+            count = ReadInputRegister(InputRegister.SPEED_STEP_FAILS);
 
             LogData log = new LogData(data, count, CompatibleVersion);
 
@@ -258,7 +268,7 @@ namespace LANNERIO.DRHX
 
         #region Device  MOC/AOC programing
 
-        public bool ProgramAOC_OpenClose(String filename, Int32 modbusIdAfterPrograming)
+        public bool ProgramAOC_OpenClose(String filename, Int32 modbusIdAfterPrograming = -1)
         {
             bool success = false;
             OnStatusUpdate("Read file : " + filename);
@@ -344,7 +354,7 @@ namespace LANNERIO.DRHX
                 byte[] d = new byte[0];
                 SetPassword(PASSWORDS.CONTROLLER_CONFIG);
                 OnStatusUpdate("Read config");
-                d = modbusPort.OJWriteCommand<byte[]>(OJ_SUB_cmd.ReadControllerConfig);
+                d = modbusPort.OJWriteCommand<byte[]>(OJ_SUB_cmd.CONFIG_CONTROLLER_READ);
                 OnStatusUpdate("Ready");
                 return d;
             }, out data, false);
@@ -354,7 +364,7 @@ namespace LANNERIO.DRHX
         {
             ushort data;
             Boolean success = false;
-            success = SerialPortOpenRunClose(ReadInputRegister, InputRegister.BasicConfigConfigVariant, out data, false);
+            success = SerialPortOpenRunClose(ReadInputRegister, InputRegister.CONTROLLER_CONFIG_VARIANT, out data, false);
             variant.RAW = data;
             return success;
         }
@@ -453,7 +463,7 @@ namespace LANNERIO.DRHX
             success = SerialPortOpenRunClose(() =>
             {
                 SetPassword(PASSWORDS.MOTOR_CONFIG);
-                v2 = modbusPort.OJWriteUShort<ushort>(OJ_SUB_cmd.DeleteMotorConfig, variant);
+                v2 = modbusPort.OJWriteUShort<ushort>(OJ_SUB_cmd.CONFIG_MOTOR_DELETE_ONE, variant);
             },
             false);
 
@@ -473,7 +483,7 @@ namespace LANNERIO.DRHX
         public void DeleteMotorConfigAll()
         {
             SetPassword(PASSWORDS.MOTOR_CONFIG);
-            modbusPort.OJWriteCommand(OJ_SUB_cmd.DeleteAllMotorConfig);
+            modbusPort.OJWriteCommand(OJ_SUB_cmd.CONFIG_MOTOR_DELETE_ALL);
         }
 
         public bool DeleteMotorConfigAll_OpenClose()
@@ -494,7 +504,7 @@ namespace LANNERIO.DRHX
         {
             OnStatusUpdate("Read motor config");
             SetPassword(PASSWORDS.MOTOR_CONFIG);
-            return modbusPort.OJWriteCommand<byte[]>(OJ_SUB_cmd.ReadMotorConfig);
+            return modbusPort.OJWriteCommand<byte[]>(OJ_SUB_cmd.CONFIG_MOTOR_READ);
         }
 
         public bool GetMotorConfig_OpenClose(out byte[] data)
@@ -600,7 +610,7 @@ namespace LANNERIO.DRHX
         public UInt16 DeleteRotorConfig(UInt16 variant)
         {
             SetPassword(PASSWORDS.ROTOR_CONFIG);
-            return modbusPort.OJWriteUShort<ushort>( OJ_SUB_cmd.DeleteImpellerConfig, variant);
+            return modbusPort.OJWriteUShort<ushort>( OJ_SUB_cmd.CONFIG_LOAD_DELETE_ONE, variant);
         }
 
         public bool DeleteRotorConfig_OpenClose(UInt16 variant)
@@ -623,7 +633,7 @@ namespace LANNERIO.DRHX
         public void DeleteRotorConfigAll()
         {
             SetPassword(PASSWORDS.ROTOR_CONFIG);
-            modbusPort.OJWriteCommand(OJ_SUB_cmd.DeleteAllImpellerConfig);
+            modbusPort.OJWriteCommand(OJ_SUB_cmd.CONFIG_LOAD_DELETE_ALL);
         }
 
         public bool DeleteRotorConfigAll_OpenClose()
@@ -644,7 +654,7 @@ namespace LANNERIO.DRHX
         public byte[] GetRotorConfig()
         {
             SetPassword(PASSWORDS.ROTOR_CONFIG);
-            return modbusPort.OJWriteCommand<byte[]>(OJ_SUB_cmd.ReadImpellerConfig);
+            return modbusPort.OJWriteCommand<byte[]>(OJ_SUB_cmd.CONFIG_LOAD_READ);
         }
 
         public bool GetRotorConfig_OpenClose(out byte[] data)
@@ -659,7 +669,7 @@ namespace LANNERIO.DRHX
 
         public void SetRotorVariant(ushort variant)
         {
-            WriteSingleRegister(HoldingRegister.ImpellerVariant, variant);
+            WriteSingleRegister(HoldingRegister.RotorConfigVariant, variant);
         }
 
         public bool SetRotorVariant_OpenClose(ushort variant)
@@ -718,7 +728,7 @@ namespace LANNERIO.DRHX
                         {
                             // With ignoreVerificationError set, a special-command failure for
                             // LoadUserConfig whose response byte 3 is 0 is accepted as success.
-                            if (ignoreVerificationError && me.MBCommand == MB_cmd.MB_CMD_SPECIAL_CMD && me.MB_OJ_Sub_Command == OJ_SUB_cmd.LoadUserConfig && me.Response[3] == 0x00)
+                            if (ignoreVerificationError && me.MBCommand == MB_cmd.OJ_SUB_CMD && me.MB_OJ_Sub_Command == OJ_SUB_cmd.LoadUserConfig && me.Response[3] == 0x00)
                                 success = true;
                             else
                                 throw;
@@ -747,7 +757,7 @@ namespace LANNERIO.DRHX
         public byte[] GetUserConfig()
         {
             SetPassword(PASSWORDS.USER_CONFIG);
-            return modbusPort.OJWriteCommand<byte[]>(OJ_SUB_cmd.ReadUserConfig);
+            return modbusPort.OJWriteCommand<byte[]>(OJ_SUB_cmd.CONFIG_USER_READ);
         }
 
         public bool GetUserConfig_OpenClose(out byte[] data)
@@ -781,7 +791,7 @@ namespace LANNERIO.DRHX
             if (prodConfig.MOC_ProgrammWrite)
             {
                 // Before the MOC is flashed, the firmware file must name product 1034 and the
-                // DSPIC30F6010 MCU, and its hardware-type flags must include the drive's. Variant
+                // MOC MCU, and its hardware-type flags must include the drive's. Variant
                 // D needs a MOC boot version from 100 to 299, and variant F one from 300 to 399.
                 // Only the boot-version mismatch sets success to false. In the other cases the
                 // flash is skipped and success keeps its value.
@@ -797,9 +807,9 @@ namespace LANNERIO.DRHX
                         GetInputRegister_OpenClose(out inputReg);
                     }
 
-                    if(SoftwareStruct.TryParse(prodConfig.MOC_ProgrammFile, ref prodFW))
+                    if(SoftwareStruct.TryParse(prodConfig.MOC_ProgrammFile, out prodFW))
                     {
-                        if(prodFW.ProductNumber==1034 && prodFW.MCU==MCU.DSPIC30F6010 && prodFW.HWType.HasFlag( inputReg.HWVariantInfo.HWType))
+                        if(prodFW.ProductNumber==ProductNumbers.DRHX && prodFW.MCU==MCU.MOC && prodFW.HWType.HasFlag( inputReg.HWVariantInfo.HWType))
                         {
                             if ((prodFW.Variant == "D" && (ushort)inputReg.MOC_BootVersion >= 100 && (ushort)inputReg.MOC_BootVersion < 300) || (prodFW.Variant == "F" && (ushort)inputReg.MOC_BootVersion >= 300 && (ushort)inputReg.MOC_BootVersion< 400))
                             {
@@ -966,7 +976,7 @@ namespace LANNERIO.DRHX
                     OnStatusUpdate("Start testsequence");
                     log.InfoFormat("Start testsequence");
                     WriteSingleCoil(CoilBits.ON_Off, true);
-                    WriteSingleRegister(HoldingRegister.processSetValue, 10000);
+                    WriteSingleRegister(HoldingRegister.PrcSet, 10000);
                     DateTime timeOut = DateTime.UtcNow.AddSeconds(timeout);
                     bool alarmActive = false;
                     StateBits_t status;
@@ -974,9 +984,9 @@ namespace LANNERIO.DRHX
                     modbusPort.Retries = 5;
                     do
                     {
-                        status = new StateBits_t(CompatibleVersion,ReadStateBits(StateBits.CriticalSWAlarm, StateBitCount));
+                        status = new StateBits_t(CompatibleVersion,ReadStateBits(StateBits.ROTORGUARD_ALARM, StateBitCount));
                         alarmActive = status.ThereIsAnAlarm();
-                        spedd_prc = ReadInputRegister(InputRegister.MotorSpeedPercentFromResolver);
+                        spedd_prc = ReadInputRegister(InputRegister.PRC_OUT);
                         String text = String.Format("Any error : {0} Percent Out : {1}% Time left : {2}s", alarmActive, spedd_prc / 100.0, (int)(timeOut - DateTime.UtcNow).TotalSeconds);
                         // The progress value is speed / 100 modulo 100. A reading of 9550 shows
                         // 95, and 10000 shows 0.
@@ -991,7 +1001,7 @@ namespace LANNERIO.DRHX
                     success = !alarmActive && (spedd_prc + 10 >= 10000);
 
                     WriteSingleCoil(CoilBits.ON_Off, false);
-                    WriteSingleRegister(HoldingRegister.processSetValue, 0);
+                    WriteSingleRegister(HoldingRegister.PrcSet, 0);
 
                     if (success == true)
                         OnStatusUpdate("Ready");
@@ -1058,13 +1068,13 @@ namespace LANNERIO.DRHX
                     }
                     if (opData.PrcSetDataToSet)
                     {
-                        WriteSingleRegister(HoldingRegister.processSetValue, opData.PrcSet);
+                        WriteSingleRegister(HoldingRegister.PrcSet, opData.PrcSet);
                     }
                 }
 
                 if (opData.ResetAlarmDataToSet)
                 {
-                    WriteSingleCoil(CoilBits.RESET_Alarms, opData.ResetAlarm);
+                    WriteSingleCoil(CoilBits.RESET_ALARM, opData.ResetAlarm);
                 }
 
 
@@ -1082,7 +1092,7 @@ namespace LANNERIO.DRHX
                 OnStatusUpdate("Read coils");
 
                 if (HWVariantInfo.HasSpeedHighResolutionMode)
-                    opData.Coil_HighSpeedResolution = ReadCoilBits(CoilBits.MaxSpeedHighResolutionActive);
+                    opData.Coil_HighSpeedResolution = ReadCoilBits(CoilBits.HighSpeedResolution);
                 else
                     opData.Coil_HighSpeedResolution = true;
 
@@ -1092,8 +1102,8 @@ namespace LANNERIO.DRHX
 
                 OnStatusUpdate("Read coils");
                 opData.On_Off = ReadCoilBits(CoilBits.ON_Off);
-                opData.Control_10V_Input = ReadCoilBits(CoilBits.ControlSourceRS485);
-                opData.AutoDetectControlMode = ReadCoilBits(CoilBits.AutoDetectControlModeActive);
+                opData.Control_10V_Input = ReadCoilBits(CoilBits.CONTROL_MODE_USE_10V_INPUT);
+                opData.AutoDetectControlMode = ReadCoilBits(CoilBits.AUTODETECT_CONTROL_MODE);
 
                 opData.ResetDataSetFlag();
                 opData.ResetUserHasChangedDataFlag();
@@ -1107,83 +1117,36 @@ namespace LANNERIO.DRHX
         }
 
         /// <summary>
-        /// Writes configuration registers and coils in order, each only when the hardware or
-        /// version has them. AOC-only entries need an AOC processor. The IOM current limit needs an
-        /// IOM. Timeout entries need version 206 or later, and bus and BACnet serial settings need
-        /// 252 or later.
+        /// Writes the coils and holding registers that the Configure tab edits, each only when the
+        /// drive's version has it. The speed resolution coil also needs the high resolution mode.
         /// </summary>
         public void SetConfigure(HoldingRegister_t holdReg, Coils_t coil)
         {
             OnStatusUpdate("Set registers");
-            WriteSingleCoil(coil, CoilBits.AlarmAutoReset);
-            WriteSingleCoil(coil, CoilBits.ControlSourceRS485);
-            WriteSingleCoil(coil, CoilBits.AutoDetectControlModeConfigurationEnabled);
-            WriteSingleCoil(coil, CoilBits.AutoDetectControlModeActive);
-            WriteSingleCoil(coil, CoilBits.NoControlModeConfigurationEnabled);
-
-            if (HWVariantInfo.HasSpeedHighResolutionMode)
-                WriteSingleCoil(coil, CoilBits.MaxSpeedHighResolutionActive);
-
-            if (HWVariantInfo.HasAOCProcessor)
-                WriteSingleCoil(coil, CoilBits.Enable_AOC_Internal_CRC_Check);
-
-            WriteSingleRegister(holdReg, HoldingRegister.MotorDirection);
-            WriteSingleRegister(holdReg, HoldingRegister.ControlMode);
-            WriteSingleRegister(holdReg, HoldingRegister.processMaxResolver);
-            WriteSingleRegister(holdReg, HoldingRegister.processMinResolver);
-            WriteSingleRegister(holdReg, HoldingRegister.HeizundConfigPWMFrequency);
-            WriteSingleRegister(holdReg, HoldingRegister.FanTimeout);
-            WriteSingleRegister(holdReg, HoldingRegister.MotorFanTemperature);
-            WriteSingleRegister(holdReg, HoldingRegister.DriveTemperature);
-            WriteSingleRegister(holdReg, HoldingRegister.STP_Standby_MaxInputPress);
-            WriteSingleRegister(holdReg, HoldingRegister.CTOPcountSpeed);
-            WriteSingleRegister(holdReg, HoldingRegister.CTOPrunCurrent);
-            WriteSingleRegister(holdReg, HoldingRegister.MotorConfigVariant);
-            WriteSingleRegister(holdReg, HoldingRegister.ImpellerVariant);
-
-
-            if (HWVariantInfo.HasAOCProcessor)
+            CoilBits[] coils = { CoilBits.ROTATION_DIRECTION, CoilBits.CONTROL_MODE_USE_10V_INPUT, CoilBits.ANALOG_START_SIGNAL,
+                CoilBits.AUTODETECT_CONTROL_MODE, CoilBits.DiableInternalRotorGuard, CoilBits.EnableExternalRotorGuard,
+                CoilBits.HighSpeedResolution, CoilBits.SpeedCompensation, CoilBits.STARTVOLTAGE_1V };
+            foreach (CoilBits c in coils)
             {
-
-                WriteSingleRegister(holdReg, HoldingRegister.MinVoltage);
-                WriteSingleRegister(holdReg, HoldingRegister.MaxVoltage);
-                WriteSingleRegister(holdReg, HoldingRegister.MinPercent);
-                WriteSingleRegister(holdReg, HoldingRegister.MaxPercent);
-                WriteSingleRegister(holdReg, HoldingRegister.MinFrequency);
-                WriteSingleRegister(holdReg, HoldingRegister.MaxFrequency);
-                WriteSingleRegister(holdReg, HoldingRegister.MinModbus);
-                WriteSingleRegister(holdReg, HoldingRegister.MaxModbus);
+                if ((ushort)c < CoilCount && (c != CoilBits.HighSpeedResolution || HWVariantInfo.HasSpeedHighResolutionMode))
+                    WriteSingleCoil(coil, c);
             }
 
-            if (HWVariantInfo.HasIOMInstalled)
-                WriteSingleRegister(holdReg, HoldingRegister.IOM_MaxCurrent);
-
-            if ((ushort)CompatibleVersion >= 206)
+            HoldingRegister[] registers = { HoldingRegister.MinMotorRpm, HoldingRegister.MaxMotorRpm, HoldingRegister.StartIOut,
+                HoldingRegister.StartTime, HoldingRegister.MaxIOut, HoldingRegister.PrcHoldingTorque, HoldingRegister.UpRamp,
+                HoldingRegister.DownRamp, HoldingRegister.NumberOfRetries, HoldingRegister.PulleySize, HoldingRegister.RotorSize,
+                HoldingRegister.PulsesPerRotation, HoldingRegister.K_factor, HoldingRegister.DigitalInConfig_1,
+                HoldingRegister.DigitalInConfig_2, HoldingRegister.DigitalOutConfig, HoldingRegister.MotorConfigVariant,
+                HoldingRegister.RotorConfigVariant, HoldingRegister.DigitalInConfig_3, HoldingRegister.DigitalInConfig_4,
+                HoldingRegister.RelayConfig_1, HoldingRegister.RelayConfig_2, HoldingRegister.AnalogOutConfig_1_IOM,
+                HoldingRegister.AnalogInConfig_2_IOM, HoldingRegister.ThermistorThreshold_DI, HoldingRegister.PurgingInterval,
+                HoldingRegister.PurgingRotations, HoldingRegister.UminHz, HoldingRegister.FreqUmax, HoldingRegister.ExpSet,
+                HoldingRegister.ACMotorPolePairs, HoldingRegister.GearRatio, HoldingRegister.AC_FixedSpeed };
+            foreach (HoldingRegister r in registers)
             {
-                WriteSingleRegister(holdReg, HoldingRegister.controlTimeout);
-                WriteSingleRegister(holdReg, HoldingRegister.controlTimeoutPercent);
-                WriteSingleCoil(coil, CoilBits.ControlTimeoutActive);
+                if ((ushort)r < HoldingRegisterCount)
+                    WriteSingleRegister(holdReg, r);
             }
-
-            if ((ushort)CompatibleVersion >= 252)
-            {
-                WriteSingleRegister(holdReg, HoldingRegister.rsBaudrateConfig);
-                WriteSingleRegister(holdReg, HoldingRegister.rsParityConfig);
-                WriteSingleRegister(holdReg, HoldingRegister.rsStopbitConfig);
-                WriteSingleRegister(holdReg, HoldingRegister.bacnetBaudrateConfig);
-                WriteSingleRegister(holdReg, HoldingRegister.bacnetParityConfig);
-                WriteSingleRegister(holdReg, HoldingRegister.bacnetStopbitConfig);
-                WriteSingleRegister(holdReg, HoldingRegister.bacnetTerminatingResistorConfig);
-
-                WriteSingleRegister(holdReg, HoldingRegister.BusFaultPercent);
-
-                WriteSingleCoil(coil, CoilBits.BusFault_DisableBelowStartSpeed);
-                WriteSingleCoil(coil, CoilBits.BusFault_ResetAlarmEnable);
-            }
-
-            WriteSingleRegister(holdReg, HoldingRegister.c_MOC_MaximumCurrent);
-            WriteSingleRegister(holdReg, HoldingRegister.c_MOC_MaxCurrent_CoilOffTime);
-            WriteSingleRegister(holdReg, HoldingRegister.c_MOC_MaxCurrent_ErrorThreshold);
         }
 
         public bool SetConfigure_OpenClose(HoldingRegister_t holdReg, Coils_t coil)
@@ -1280,7 +1243,7 @@ namespace LANNERIO.DRHX
         private void SetDriveType(ushort driveType)
         {
             OnStatusUpdate("Set drive type : " + driveType);
-            WriteSingleRegister(HoldingRegister.Config_DriveType, driveType);
+            WriteSingleRegister(HoldingRegister.DRHX_Type, driveType);
 
         }
 
@@ -1300,73 +1263,73 @@ namespace LANNERIO.DRHX
         {
             Coils_t coilsold = ReadCoilBits();
             ReadHoldingRegister();
-            WriteSingleRegister(holdReg, HoldingRegister.ModBusSlaveAddress);
+            WriteSingleRegister(holdReg, HoldingRegister.ModbusID);
 
 
-            if (coilsold.ProtocolAutodetect == false)
+            if (coilsold.ProtocolAutodetect == Coils_t.ProtocolAutodetect_t.None)
             {
-                if ((byte)holdReg[HoldingRegister.ModBusSlaveAddress] != 0)
-                    modbusPort.ModBusSlaveAddress = (byte)holdReg[HoldingRegister.ModBusSlaveAddress];
+                if ((byte)holdReg[HoldingRegister.ModbusID] != 0)
+                    modbusPort.ModBusSlaveAddress = (byte)holdReg[HoldingRegister.ModbusID];
                 else
                     modbusPort.ModBusSlaveAddress = 0x36;
             }
 
-            WriteSingleRegister(holdReg, HoldingRegister.rsBaudrate);
-            WriteSingleRegister(holdReg, HoldingRegister.rsParity);
-            WriteSingleRegister(holdReg, HoldingRegister.rsStopbit);
+            WriteSingleRegister(holdReg, HoldingRegister.BaudRate);
+            WriteSingleRegister(holdReg, HoldingRegister.Parity);
+            WriteSingleRegister(holdReg, HoldingRegister.StopBits);
 
 
-            WriteSingleCoil(coils, CoilBits.ProtocolAutodetect);
+            WriteSingleCoil(coils, CoilBits.AUTO_DETECT_COMMUNICATION);
 
             if (HasBACnet(coils.Version))
             {
-                WriteSingleCoil(coils, CoilBits.BacnetTerminatingResistor);
-                WriteSingleCoil(coils, CoilBits.BacnetInvertPortOutput);
+                WriteSingleCoil(coils, CoilBits.BACNET_AUTODETECT_ENABLE);
+                WriteSingleCoil(coils, CoilBits.BACNET_ENABLE);
             }
 
             if (HasBACnet(holdReg.Version))
             {
-                WriteSingleRegister(holdReg, HoldingRegister.bacnetTerminatingResistor);
-                WriteSingleRegister(holdReg, HoldingRegister.bacnetBaudrate);
-                WriteSingleRegister(holdReg, HoldingRegister.bacnetParity);
-                WriteSingleRegister(holdReg, HoldingRegister.bacnetStopbit);
+                WriteSingleRegister(holdReg, HoldingRegister.BACnetMAC);
+                WriteSingleRegister(holdReg, HoldingRegister.BACnetMaxMaster);
+                WriteSingleRegister(holdReg, HoldingRegister.BACnetDeviceObjectInstanceLOW);
+                WriteSingleRegister(holdReg, HoldingRegister.BACnetDeviceObjectInstanceHIGH);
             }
 
 
-            // Changing the port-output inversion can cut off the reply. A timeout is tolerated
-            // only when the value really changes. If the value stays the same, the timeout is
-            // rethrown.
+            // Switching to or from the alternate communication settings can cut off the reply. A
+            // timeout is tolerated only when the value really changes. If the value stays the
+            // same, the timeout is rethrown.
             try
             {
-                WriteSingleCoil(coils, CoilBits.INVERT_PORT_OUTPUT);
+                WriteSingleCoil(coils, CoilBits.USE_ALTERNATE_COMMUNICATION_SETTINGS);
             }
             catch (System.TimeoutException)
             {
-                if (coilsold[CoilBits.INVERT_PORT_OUTPUT] == coils[CoilBits.INVERT_PORT_OUTPUT])
+                if (coilsold[CoilBits.USE_ALTERNATE_COMMUNICATION_SETTINGS] == coils[CoilBits.USE_ALTERNATE_COMMUNICATION_SETTINGS])
                 {
                     throw;
                 }
             }
 
             // With autodetect off, the local port is rebuilt from the default configuration. Baud
-            // rate, stop bits and parity are taken from the registers only when the inverted port
-            // output is on.
-            if (coils.ProtocolAutodetect == false)
+            // rate, stop bits and parity are taken from the registers only when the alternate
+            // communication settings are on.
+            if (coils.ProtocolAutodetect == Coils_t.ProtocolAutodetect_t.None)
             {
                 ModBusPortConfig config = ModBusPortConfig.OJDefault;
 
-                if (coils[CoilBits.INVERT_PORT_OUTPUT] == true)
+                if (coils[CoilBits.USE_ALTERNATE_COMMUNICATION_SETTINGS] == true)
                 {
-                    if (holdReg[HoldingRegister.ModBusSlaveAddress] != 0)
-                        config.ModBusSlaveAddress = (byte)holdReg[HoldingRegister.ModBusSlaveAddress];
+                    if (holdReg[HoldingRegister.ModbusID] != 0)
+                        config.ModBusSlaveAddress = (byte)holdReg[HoldingRegister.ModbusID];
                     config.BaudRate = holdReg.Baudrate;
                     config.StopBits = holdReg.StopBit;
                     config.Parity = holdReg.Parity;
                 }
                 else
                 {
-                    if (holdReg[HoldingRegister.ModBusSlaveAddress] != 0)
-                        config.ModBusSlaveAddress = (byte)holdReg[HoldingRegister.ModBusSlaveAddress];
+                    if (holdReg[HoldingRegister.ModbusID] != 0)
+                        config.ModBusSlaveAddress = (byte)holdReg[HoldingRegister.ModbusID];
                 }
 
                 modbusPort.ModBusPortConfig = config;
@@ -1592,12 +1555,12 @@ namespace LANNERIO.DRHX
             bool success = SerialPortRun(() =>
             {
                 motorOn = ReadCoilBits(CoilBits.ON_Off);
-                testActive = ReadStateBits(StateBits.TestModeActive);
-                AOCSWversion = ReadInputRegister(InputRegister.IOM_SW_VersionR);
-                motorStoped = ReadInputRegister(InputRegister.MotorSpeedRPM) == 0;
+                testActive = ReadStateBits(StateBits.TEST_FUNCTION_ACTIVE);
+                AOCSWversion = ReadInputRegister(InputRegister.AOC_SW_VERSION);
+                motorStoped = ReadInputRegister(InputRegister.MOTOR_RPM_OUT) == 0;
                 // The purging bit is read only for AOC software 206 and later, or debug builds
                 // below 100. Older versions report it as inactive.
-                purgingActive = (AOCSWversion >= 206 || AOCSWversion < 100) && ReadStateBits(StateBits.PurgingActive);
+                purgingActive = (AOCSWversion >= 206 || AOCSWversion < 100) && ReadStateBits(StateBits.PURGING_ACTIVE);
             }, false);
 
             bool allowed = !motorOn && !testActive && !purgingActive && motorStoped;
@@ -1631,7 +1594,7 @@ namespace LANNERIO.DRHX
             bool success = false;
             bool error = false;
             PASSWORDS password = PASSWORDS.BOOTLOADER;
-            ushort bootVersion = ReadInputRegister(InputRegister.MOC_BootVersion);
+            ushort bootVersion = ReadInputRegister(InputRegister.MOC_BOOT_VERSION);
 
             try
             {
@@ -1666,7 +1629,7 @@ namespace LANNERIO.DRHX
                         modbusPort.ReadTimeout = 1;
                         modbusPort.Retries = 1;
                     }
-                    WriteSingleCoil(CoilBits.JumpToBootloader, true);
+                    WriteSingleCoil(CoilBits.JUMP_TO_BOOTLOADER, true);
                     success = true;
                 }
                 catch (TimeoutException)
@@ -1711,7 +1674,7 @@ namespace LANNERIO.DRHX
             OnStatusUpdate("Convert sRecorde file");
             // The converter returns 0 for success, 1 for invalid data and 2 for a file that is too
             // long. Any other value is reported as unknown.
-            convertResult = ModBusPort.ConvertSRecordToNewFormat(rawData, ref lines);
+            convertResult = ModBusPort.ConvertSRecordToNewFormat(rawData, out lines);
 
             if (convertResult == 0)
             {
@@ -1746,7 +1709,7 @@ namespace LANNERIO.DRHX
                                 !WaitFor(() =>
                                 {
                                     bool purging;
-                                    SerialPortRun(ReadStateBits, StateBits.PurgingActive, out purging, false);
+                                    SerialPortRun(ReadStateBits, StateBits.PURGING_ACTIVE, out purging, false);
                                     return purging;
                                 }, false, 60000,
                                 timeLeft => OnStatusUpdate("Wait for purging to be finished. Time out in " + timeLeft.TotalSeconds.ToString("0 s"), 0, false)))
@@ -1758,7 +1721,7 @@ namespace LANNERIO.DRHX
                             else if (!WaitFor(() =>
                                 {
                                     bool testActive;
-                                    SerialPortRun(ReadStateBits, StateBits.TestModeActive, out testActive, false);
+                                    SerialPortRun(ReadStateBits, StateBits.TEST_FUNCTION_ACTIVE, out testActive, false);
                                     return testActive;
                                 }, false, 10000,
                                 timeLeft => OnStatusUpdate("Wait for test to be finished. Time out in " + timeLeft.TotalSeconds.ToString("0 s"), 0, false)))
@@ -1862,8 +1825,8 @@ namespace LANNERIO.DRHX
         /// <summary>
         /// Sends the converted S-record lines to a bootloader that is already active at the current
         /// port address. Each line gets up to 3 attempts, and the first line gets up to
-        /// MaxRetriesFirstLine attempts. A bootloader status other than checksum error, flash busy
-        /// or timeout restarts the whole image from the first line. After 6 restarts the method
+        /// MaxRetriesFirstLine attempts. A bootloader status other than a wait timeout restarts the
+        /// whole image from the first line. After 6 restarts the method
         /// gives up. Returns true only if the loop reaches the end with the last line written.
         /// </summary>
         public bool ProgramAPP(byte[][] data, int MaxRetriesFirstLine = 6, bool LongTimeoutOnLastLine = false)
@@ -1951,14 +1914,11 @@ namespace LANNERIO.DRHX
                         {
                             ProgramingException pe = e as ProgramingException;
                             log.DebugFormat("Bootloader status {0} or modbus package exception", pe.Status);
-                            // Checksum, flash-busy and timeout statuses only use up a retry of
-                            // this line. Any other bootloader status starts a full restart from
-                            // line 1.
+                            // A wait timeout status only uses up a retry of this line. Any other
+                            // bootloader status starts a full restart from line 1.
                             switch (pe.Status)
                             {
-                                case BOOTLOADER_STATUS.CHECKSUM_ERROR:
-                                case BOOTLOADER_STATUS.FLASH_BUSY:
-                                case BOOTLOADER_STATUS.TIMEOUT:
+                                case BOOTLOADER_STATUS.BS_WAIT_TIMEOUT:
                                     break;
                                 default:
                                     restart = true;
@@ -2032,8 +1992,8 @@ namespace LANNERIO.DRHX
             success = SerialPortOpenRunClose(
                 () =>
                 {
-                    return (ushort)CompatibleVersion < 206 ||
-                    ReadCoilBits(CoilBits.EnableUDFAutoStore);
+                    return (ushort)CompatibleVersion < 207 ||
+                    ReadCoilBits(CoilBits.UDF_AUTOSTORE_ENABLED);
                 },
                 out ak, true);
 
@@ -2241,14 +2201,14 @@ namespace LANNERIO.DRHX
             if (success)
                 switch ((BootloaderProductId)versions[1])
                 {
-                    // Both the KZH0 and HZH0 bootloader IDs map to the HZH1 hardware type. KZH1
-                    // maps to HZH2. Any other ID leaves ohwtype at 0.
-                    case BootloaderProductId.KZH0:
-                    case BootloaderProductId.HZH0:
+                    // Both H0 bootloader IDs map to the HZH1 hardware type. The H1 ID maps to
+                    // HZH2. Any other ID leaves ohwtype at 0.
+                    case BootloaderProductId.DHX_H0_Analog:
+                    case BootloaderProductId.DHX_H0_Mod:
                         log.Debug("H0 found");
                         ohwtype = DV.Common.HWType.HZH1_HeatingCntroller;
                         break;
-                    case BootloaderProductId.KZH1:
+                    case BootloaderProductId.DHX_H1:
                         log.Debug("H1 found");
                         ohwtype = DV.Common.HWType.HZH2_HeatingController;
                         break;
@@ -2563,10 +2523,10 @@ namespace LANNERIO.DRHX
 
             UInt16 value = 0;
             if (!writeThrough)
-                value = ReadHoldingRegister(HoldingRegister.hwLocation);
+                value = ReadHoldingRegister(HoldingRegister.HWCLocation);
             if (writeThrough || (value != hwLocation))
             {
-                WriteSingleRegister(HoldingRegister.hwLocation, hwLocation);
+                WriteSingleRegister(HoldingRegister.HWCLocation, hwLocation);
                 Thread.Sleep(200);
             }
 
@@ -2702,7 +2662,7 @@ namespace LANNERIO.DRHX
                 }
                 catch (Exception e)
                 {
-                    if (e.GetType() == typeof(ModbusException) && ((ModbusException)e).SlaveExceptionCode == ModbusExceptionType.IllegalDataAddress)
+                    if (e.GetType() == typeof(ModbusException) && ((ModbusException)e).SlaveExceptionCode == ModbusExceptionType.ILLEGAL_DATA_ADDRESS)
                         return false;
                 }
                 return true;
@@ -2729,9 +2689,9 @@ namespace LANNERIO.DRHX
 
 
             if (
-                SerialPortRun(ReadInputRegister, InputRegister.MOC_SW_VersionR, out mocVersionR, false) &&
-                SerialPortRun(ReadInputRegister, InputRegister.ControllerConfigVariant, out hwVariantI, false) &&
-                SerialPortRun(ReadInputRegister, InputRegister.IOM_SW_VersionR, out aocVersionR, false))
+                SerialPortRun(ReadInputRegister, InputRegister.MOC_SW_VERSION, out mocVersionR, false) &&
+                SerialPortRun(ReadInputRegister, InputRegister.AOC_SW_VARIANT, out hwVariantI, false) &&
+                SerialPortRun(ReadInputRegister, InputRegister.AOC_SW_VERSION, out aocVersionR, false))
             {
                 // Depending on the MOC version and the variant, the AOC software version is read
                 // from the MOC version register instead of its own register.
@@ -2770,7 +2730,7 @@ namespace LANNERIO.DRHX
 
             // The IOM manufacturer code register is used as the IOM version. A failed read makes
             // the whole info call fail.
-            if (success && SerialPortRun(ReadInputRegister, InputRegister.IOM_ManufacturerCode, out iomVersionR, outputReady: false))
+            if (success && SerialPortRun(ReadInputRegister, InputRegister.IOM_SW_VERSION, out iomVersionR, outputReady: false))
             {
                 HWVariantInfo = new HWVariantInfo_c(new ControllerConfigVariant(hwVariantI), (Version_t)iomVersionR, ActualAOCversion, ActualMOCversion);
             }
@@ -2903,7 +2863,7 @@ namespace LANNERIO.DRHX
         public bool GetAOC_Version_OpenClose(out Version_t ver)
         {
             ushort data;
-            Boolean success = SerialPortOpenRunClose(ReadInputRegister, InputRegister.IOM_SW_VersionR, out data, false);
+            Boolean success = SerialPortOpenRunClose(ReadInputRegister, InputRegister.AOC_SW_VERSION, out data, false);
             ver = (Version_t)(data);
             return success;
         }
@@ -3025,7 +2985,7 @@ namespace LANNERIO.DRHX
             StateBits_t status_intern = new StateBits_t(0);
 
             OnStatusUpdate("Read statusbits");
-            success = SerialPortOpenRunClose(() => status_intern = new StateBits_t(CompatibleVersion, this.ReadStateBits(StateBits.CriticalSWAlarm, StateBitCount)), true);
+            success = SerialPortOpenRunClose(() => status_intern = new StateBits_t(CompatibleVersion, this.ReadStateBits(StateBits.ROTORGUARD_ALARM, StateBitCount)), true);
             status = status_intern;
 
             return success;
@@ -3095,7 +3055,7 @@ namespace LANNERIO.DRHX
 
         public HoldingRegister_t ReadHoldingRegister()
         {
-            return new HoldingRegister_t(CompatibleVersion, ReadHoldingRegister(HoldingRegister.processSetValue, HoldingRegisterCount));
+            return new HoldingRegister_t(CompatibleVersion, ReadHoldingRegister(HoldingRegister.PrcSet, HoldingRegisterCount));
         }
 
         public UInt16 ReadInputRegister(InputRegister offset)
@@ -3150,7 +3110,7 @@ namespace LANNERIO.DRHX
             }
 
             public HWVariantInfo_c(InputRegister_t inputReg)
-                : this(inputReg.ControllerConfigVariant, inputReg.IOM_SW_Version, inputReg.AOC_SW_Version, inputReg.MOC_SW_Version)
+                : this(new ControllerConfigVariant(inputReg[InputRegister.AOC_SW_VARIANT]), inputReg.IOM_SW_Version, inputReg.AOC_SW_Version, inputReg.MOC_SW_Version)
             {
             }
 

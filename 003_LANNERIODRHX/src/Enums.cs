@@ -127,7 +127,22 @@ namespace LANNERIO.DRHX
         BACNET_ENABLE = 18,
         BACNET_AUTODETECT_ENABLE = 19,
         STARTVOLTAGE_1V = 20,
-        ALTERNATESTARTVOLTAGE = 21
+        ALTERNATESTARTVOLTAGE = 21,
+
+        // Names the drive code uses for the same coils
+        ON_Off = MOTOR_ON_OFF,
+        DirectionSwitch = ROTATION_DIRECTION,
+        CONTROL_ANALOG_INPUT = CONTROL_MODE_USE_10V_INPUT,
+        ALTERNATIVE_MODBUS_MODE = USE_ALTERNATE_COMMUNICATION_SETTINGS,
+        ADAPTIVE_MODBUS_MODE = AUTO_DETECT_COMMUNICATION,
+        ANALOG_START_STOP_MODE = ANALOG_START_SIGNAL,
+        RotorGuardInternalEnableInverted = DiableInternalRotorGuard,
+        RotorGuardExternalEnableInverted = EnableExternalRotorGuard,
+        HighSpeedResolution_Enable = HighSpeedResolution,
+        SPEED_COMP = SpeedCompensation,
+        BACnet_Enable = BACNET_ENABLE,
+        BACnet_Auto_Enable = BACNET_AUTODETECT_ENABLE,
+        StartVoltage_1or2VDC = STARTVOLTAGE_1V
     }
 
     /// <summary>

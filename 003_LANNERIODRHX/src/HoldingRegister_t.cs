@@ -65,11 +65,11 @@ namespace LANNERIO.DRHX
                 // An index outside the list yields -1, not an exception, so callers must check for
                 // -1 before using the value as a speed.
                 int baudrate = -1;               
-                if (this[HoldingRegister.BAUDRATE] < BaudRateList().Length)
+                if (this[HoldingRegister.BaudRate] < BaudRateList().Length)
                 {
                     // The register holds an index into BaudRateList, not the rate itself: 2 reads
                     // back as 38400.
-                    baudrate = BaudRateList()[this[HoldingRegister.BAUDRATE]];
+                    baudrate = BaudRateList()[this[HoldingRegister.BaudRate]];
                 }
                 return baudrate;
             }
@@ -80,7 +80,7 @@ namespace LANNERIO.DRHX
                 int baudrate_index = BaudRateToIndex(value);
                 if (baudrate_index != -1)
                 {
-                    this[HoldingRegister.BAUDRATE] = (ushort) baudrate_index;
+                    this[HoldingRegister.BaudRate] = (ushort) baudrate_index;
                 }
                 else
                 {
@@ -122,11 +122,11 @@ namespace LANNERIO.DRHX
             {
                 // The register stores the literal count of stop bits, 1 or 2, not the StopBits
                 // enum value.
-                if (this[HoldingRegister.STOPBIT] == 1)
+                if (this[HoldingRegister.StopBits] == 1)
                 {
                     return StopBits.One;
                 }
-                else if (this[HoldingRegister.STOPBIT] == 2)
+                else if (this[HoldingRegister.StopBits] == 2)
                 {
                     return StopBits.Two;
                 }
@@ -141,11 +141,11 @@ namespace LANNERIO.DRHX
             {
                 if (value == StopBits.One)
                 {
-                    this[HoldingRegister.STOPBIT] = (ushort)1;
+                    this[HoldingRegister.StopBits] = (ushort)1;
                 }
                 else if (value == StopBits.Two)
                 {
-                    this[HoldingRegister.STOPBIT] = (ushort)2;
+                    this[HoldingRegister.StopBits] = (ushort)2;
                 }
                 else
                 {
@@ -160,7 +160,7 @@ namespace LANNERIO.DRHX
             { 
                 // The codes 0, 1 and 2 happen to match the Parity enum values but are mapped by
                 // hand, so the register encoding does not depend on that enum.
-                switch (this[HoldingRegister.PARITY])
+                switch (this[HoldingRegister.Parity])
                 {
                     case 0:
                         return Parity.None;
@@ -178,15 +178,15 @@ namespace LANNERIO.DRHX
             {
                 if (value == Parity.None)
                 {
-                    this[HoldingRegister.PARITY] = (ushort)0;
+                    this[HoldingRegister.Parity] = (ushort)0;
                 }
                 else if (value == Parity.Odd)
                 {
-                    this[HoldingRegister.PARITY] = (ushort)1;
+                    this[HoldingRegister.Parity] = (ushort)1;
                 }
                 else if (value == Parity.Even)
                 {
-                    this[HoldingRegister.PARITY] = (ushort)2;
+                    this[HoldingRegister.Parity] = (ushort)2;
                 }
                 else
                 {
@@ -207,13 +207,13 @@ namespace LANNERIO.DRHX
             {
                 // A stored value outside the enum falls back to AutoFreq instead of an undefined
                 // enum value.
-                return StaticExtentionClass.ParseEnum<SwitchMode_t>(this[HoldingRegister.SWITCH_MODE],SwitchMode_t.AutoFreq);
+                return StaticExtentionClass.ParseEnum<SwitchMode_t>(this[HoldingRegister.SwitchMode],SwitchMode_t.AutoFreq);
             }
             set
             {
                 // Writes the cast value unchecked, so any SwitchMode_t value, defined or not, goes
                 // straight to the register.
-                this[HoldingRegister.SWITCH_MODE] = (ushort)value;
+                this[HoldingRegister.SwitchMode] = (ushort)value;
             }
         }
         public enum DigitalInputConfig : ushort
@@ -235,44 +235,44 @@ namespace LANNERIO.DRHX
             {
                 // The four digital inputs share one enum; each read maps an undefined value to
                 // Disabled.
-                return StaticExtentionClass.ParseEnum<DigitalInputConfig>(this[HoldingRegister.DIGITALINPUTCONF1], DigitalInputConfig.Disabled);
+                return StaticExtentionClass.ParseEnum<DigitalInputConfig>(this[HoldingRegister.DigitalInConfig_1], DigitalInputConfig.Disabled);
             }
             set
             {
-                this[HoldingRegister.DIGITALINPUTCONF1] = (ushort)value;
+                this[HoldingRegister.DigitalInConfig_1] = (ushort)value;
             }
         }
         public DigitalInputConfig DigitalInputConfig2
         {
             get
             {
-                return StaticExtentionClass.ParseEnum<DigitalInputConfig>(this[HoldingRegister.DIGITALINPUTCONF2], DigitalInputConfig.Disabled);
+                return StaticExtentionClass.ParseEnum<DigitalInputConfig>(this[HoldingRegister.DigitalInConfig_2], DigitalInputConfig.Disabled);
             }
             set
             {
-                this[HoldingRegister.DIGITALINPUTCONF2] = (ushort)value;
+                this[HoldingRegister.DigitalInConfig_2] = (ushort)value;
             }
         }
         public DigitalInputConfig DigitalInputConfig3
         {
             get
             {
-                return StaticExtentionClass.ParseEnum<DigitalInputConfig>(this[HoldingRegister.DIGITALINPUTCONF3], DigitalInputConfig.Disabled);
+                return StaticExtentionClass.ParseEnum<DigitalInputConfig>(this[HoldingRegister.DigitalInConfig_3], DigitalInputConfig.Disabled);
             }
             set
             {
-                this[HoldingRegister.DIGITALINPUTCONF3] = (ushort)value;
+                this[HoldingRegister.DigitalInConfig_3] = (ushort)value;
             }
         }
         public DigitalInputConfig DigitalInputConfig4
         {
             get
             {
-                return StaticExtentionClass.ParseEnum<DigitalInputConfig>(this[HoldingRegister.DIGITALINPUTCONF4], DigitalInputConfig.Disabled);
+                return StaticExtentionClass.ParseEnum<DigitalInputConfig>(this[HoldingRegister.DigitalInConfig_4], DigitalInputConfig.Disabled);
             }
             set
             {
-                this[HoldingRegister.DIGITALINPUTCONF4] = (ushort)value;
+                this[HoldingRegister.DigitalInConfig_4] = (ushort)value;
             }
         }
 
@@ -288,11 +288,11 @@ namespace LANNERIO.DRHX
         {
             get
             {
-                return StaticExtentionClass.ParseEnum<DigitalOutputConfig>(this[HoldingRegister.DIGITALOUTPUTCONF1], DigitalOutputConfig.Disabled);
+                return StaticExtentionClass.ParseEnum<DigitalOutputConfig>(this[HoldingRegister.DigitalOutConfig], DigitalOutputConfig.Disabled);
             }
             set
             {
-                this[HoldingRegister.DIGITALOUTPUTCONF1] = (ushort)value;
+                this[HoldingRegister.DigitalOutConfig] = (ushort)value;
             }
         }
         public enum RelayConfig : ushort
@@ -310,22 +310,22 @@ namespace LANNERIO.DRHX
         {
             get
             {
-                return StaticExtentionClass.ParseEnum<RelayConfig>(this[HoldingRegister.RELAYCONF1], RelayConfig.Disabled);
+                return StaticExtentionClass.ParseEnum<RelayConfig>(this[HoldingRegister.RelayConfig_1], RelayConfig.Disabled);
             }
             set
             {
-                this[HoldingRegister.RELAYCONF1] = (ushort)value;
+                this[HoldingRegister.RelayConfig_1] = (ushort)value;
             }
         }
         public RelayConfig Relay2
         {
             get
             {
-                return StaticExtentionClass.ParseEnum<RelayConfig>(this[HoldingRegister.RELAYCONF2], RelayConfig.Disabled);
+                return StaticExtentionClass.ParseEnum<RelayConfig>(this[HoldingRegister.RelayConfig_2], RelayConfig.Disabled);
             }
             set
             {
-                this[HoldingRegister.RELAYCONF2] = (ushort)value;
+                this[HoldingRegister.RelayConfig_2] = (ushort)value;
             }
         }
 
@@ -338,11 +338,11 @@ namespace LANNERIO.DRHX
         {
             get
             {
-                return StaticExtentionClass.ParseEnum<AnalogOutConfig>(this[HoldingRegister.ANALOGOUTCONF1], AnalogOutConfig.Disabled);
+                return StaticExtentionClass.ParseEnum<AnalogOutConfig>(this[HoldingRegister.AnalogOutConfig_1_IOM], AnalogOutConfig.Disabled);
             }
             set
             {
-                this[HoldingRegister.ANALOGOUTCONF1] = (ushort)value;
+                this[HoldingRegister.AnalogOutConfig_1_IOM] = (ushort)value;
             }
         }
         public enum AnalogInConfig : ushort 
@@ -355,11 +355,11 @@ namespace LANNERIO.DRHX
         {
             get
             {
-                return StaticExtentionClass.ParseEnum<AnalogInConfig>(this[HoldingRegister.ANALOGINCONF2], AnalogInConfig.Disabled);
+                return StaticExtentionClass.ParseEnum<AnalogInConfig>(this[HoldingRegister.AnalogInConfig_2_IOM], AnalogInConfig.Disabled);
             }
             set
             {
-                this[HoldingRegister.ANALOGINCONF2] = (ushort)value;
+                this[HoldingRegister.AnalogInConfig_2_IOM] = (ushort)value;
             }
         }
         public enum ThermistorConfig : ushort
@@ -371,11 +371,11 @@ namespace LANNERIO.DRHX
         {
             get
             {
-                return StaticExtentionClass.ParseEnum<ThermistorConfig>(this[HoldingRegister.THERMISTORINPUTCONF1], ThermistorConfig.Disabled);
+                return StaticExtentionClass.ParseEnum<ThermistorConfig>(this[HoldingRegister.ThermistorConfig_IOM], ThermistorConfig.Disabled);
             }
             set
             {
-                this[HoldingRegister.THERMISTORINPUTCONF1] = (ushort)value;
+                this[HoldingRegister.ThermistorConfig_IOM] = (ushort)value;
             }
         }
         public short NumberOfRetries
@@ -384,11 +384,11 @@ namespace LANNERIO.DRHX
             {
                 // The cast keeps the bit pattern, so register values above 32767 read as negative;
                 // writing a negative count stores it as a large unsigned word.
-                return (short)this[HoldingRegister.NUMBER_OF_RETRIES];
+                return (short)this[HoldingRegister.NumberOfRetries];
             }
             set
             {
-                this[HoldingRegister.NUMBER_OF_RETRIES] = (ushort)value;
+                this[HoldingRegister.NumberOfRetries] = (ushort)value;
             }
         }
         public static string SwitchMode_tToString(SwitchMode_t type)
@@ -550,18 +550,18 @@ namespace LANNERIO.DRHX
             {
                 // The instance number spans two registers with B holding the high word: B = 1 and
                 // A = 2 read as 65538.
-                int objectInstance = this[HoldingRegister.BACNET_DEVICE_OBJECT_INSTANCE_B];
+                int objectInstance = this[HoldingRegister.BACnetDeviceObjectInstanceHIGH];
                 // The int result can hold 32 bits, so a B word of 0x8000 or more makes the value
                 // negative.
-                objectInstance = (objectInstance << 16) + this[HoldingRegister.BACNET_DEVICE_OBJECT_INSTANCE_A];
+                objectInstance = (objectInstance << 16) + this[HoldingRegister.BACnetDeviceObjectInstanceLOW];
                 return objectInstance;
             }
             set
             {                
                 // A takes the low 16 bits and B the next 16, the reverse order of the getter's
                 // shift, so a set then get returns the same value.
-                this[HoldingRegister.BACNET_DEVICE_OBJECT_INSTANCE_A] = (ushort)(value & 0xFFFF);
-                this[HoldingRegister.BACNET_DEVICE_OBJECT_INSTANCE_B] = (ushort)(value >> 16 & 0xFFFF);
+                this[HoldingRegister.BACnetDeviceObjectInstanceLOW] = (ushort)(value & 0xFFFF);
+                this[HoldingRegister.BACnetDeviceObjectInstanceHIGH] = (ushort)(value >> 16 & 0xFFFF);
             }
         }
         public enum DriveTypeEnum : int{
@@ -573,7 +573,7 @@ namespace LANNERIO.DRHX
         {
             get
             {
-                return GetDriveType(this[HoldingRegister.DRIVE_TYPE]);
+                return GetDriveType(this[HoldingRegister.DRHX_Type]);
             }
         }
 

@@ -78,7 +78,7 @@ namespace LANNERIO.DRHX
                 // Without the swap, AOC_SW_VERSION really holds the MOC version, so the registers
                 // are read crossed; both getters and setters must test the same condition to stay
                 // consistent.
-                if (AOC_SW_AtReg2(this[InputRegister.AOC_SW_VERSION], this[InputRegister.DRIVE_VARIANT]))
+                if (AOC_SW_AtReg2(this[InputRegister.AOC_SW_VERSION], this[InputRegister.AOC_SW_VARIANT]))
                 {
                     return (LANNERIO.DV.Common.Version_t)this[InputRegister.AOC_SW_VERSION];
                 }
@@ -91,7 +91,7 @@ namespace LANNERIO.DRHX
             {
                 // The test reads the current AOC register, so setting a value can change which
                 // register the next read uses.
-                if (AOC_SW_AtReg2(this[InputRegister.AOC_SW_VERSION], this[InputRegister.DRIVE_VARIANT]))
+                if (AOC_SW_AtReg2(this[InputRegister.AOC_SW_VERSION], this[InputRegister.AOC_SW_VARIANT]))
                 {
                     this[InputRegister.AOC_SW_VERSION] = (ushort)value;
                 }
@@ -105,7 +105,7 @@ namespace LANNERIO.DRHX
         {
             get
             {
-                if (AOC_SW_AtReg2(this[InputRegister.AOC_SW_VERSION], this[InputRegister.DRIVE_VARIANT]))
+                if (AOC_SW_AtReg2(this[InputRegister.AOC_SW_VERSION], this[InputRegister.AOC_SW_VARIANT]))
                 {
                     return (LANNERIO.DV.Common.Version_t)this[InputRegister.MOC_SW_VERSION];
                 }
@@ -116,7 +116,7 @@ namespace LANNERIO.DRHX
             }
             set
             {
-                if (AOC_SW_AtReg2(this[InputRegister.AOC_SW_VERSION], this[InputRegister.DRIVE_VARIANT]))
+                if (AOC_SW_AtReg2(this[InputRegister.AOC_SW_VERSION], this[InputRegister.AOC_SW_VARIANT]))
                 {
                     this[InputRegister.MOC_SW_VERSION] = (ushort)value;
                 }
@@ -142,11 +142,11 @@ namespace LANNERIO.DRHX
         {
             get
             {
-                return (LANNERIO.DV.Common.Version_t)this[InputRegister.DRIVE_CONFIGURATION_VERSION];
+                return (LANNERIO.DV.Common.Version_t)this[InputRegister.CONTROLLER_CONFIG_VERSION];
             }
             set
             {
-                this[InputRegister.DRIVE_CONFIGURATION_VERSION] = (ushort)value;
+                this[InputRegister.CONTROLLER_CONFIG_VERSION] = (ushort)value;
             }
         }
 
@@ -154,11 +154,11 @@ namespace LANNERIO.DRHX
         {
             get
             { 
-                return (LANNERIO.DV.Common.Version_t)this[InputRegister.AOC_BOOT_SW_VERSION];
+                return (LANNERIO.DV.Common.Version_t)this[InputRegister.AOC_BOOT_VERSION];
             }
             set
             {
-                this[InputRegister.AOC_BOOT_SW_VERSION] = (ushort)value;
+                this[InputRegister.AOC_BOOT_VERSION] = (ushort)value;
             }
         }
 
@@ -166,11 +166,11 @@ namespace LANNERIO.DRHX
         {
             get
             {
-                return (LANNERIO.DV.Common.Version_t)this[InputRegister.MOC_BOOT_SW_VERSION];
+                return (LANNERIO.DV.Common.Version_t)this[InputRegister.MOC_BOOT_VERSION];
             }
             set
             {
-                this[InputRegister.MOC_BOOT_SW_VERSION] = (ushort)value;
+                this[InputRegister.MOC_BOOT_VERSION] = (ushort)value;
             }
         }
 
@@ -178,11 +178,11 @@ namespace LANNERIO.DRHX
         {
             get
             {
-                return (LANNERIO.DV.Common.Version_t)this[InputRegister.MOTOR_CONFIGURATION_VERSION];
+                return (LANNERIO.DV.Common.Version_t)this[InputRegister.MOTOR_CONFIG_VERSION];
             }
             set
             {
-                this[InputRegister.MOTOR_CONFIGURATION_VERSION] = (ushort)value;
+                this[InputRegister.MOTOR_CONFIG_VERSION] = (ushort)value;
             }
         }
 
@@ -190,11 +190,11 @@ namespace LANNERIO.DRHX
         {
             get
             {
-                return (LANNERIO.DV.Common.Version_t)this[InputRegister.ROTOR_CONFIGURATION_VERSION];
+                return (LANNERIO.DV.Common.Version_t)this[InputRegister.ROTOR_CONFIG_VERSION];
             }
             set
             {
-                this[InputRegister.ROTOR_CONFIGURATION_VERSION] = (ushort)value;
+                this[InputRegister.ROTOR_CONFIG_VERSION] = (ushort)value;
             }
         }
 
@@ -202,11 +202,11 @@ namespace LANNERIO.DRHX
         {
             get
             {
-                return (LANNERIO.DV.Common.Version_t)this[InputRegister.USER_CONFIGURATION_VERSION];
+                return (LANNERIO.DV.Common.Version_t)this[InputRegister.USER_DATA_VERSION];
             }
             set
             {
-                this[InputRegister.USER_CONFIGURATION_VERSION] = (ushort)value;
+                this[InputRegister.USER_DATA_VERSION] = (ushort)value;
             }
         }
 
@@ -217,11 +217,11 @@ namespace LANNERIO.DRHX
         {
             get
             {
-                return (LANNERIO.DV.Common.Version3_t)this[InputRegister.BACNET_SW_VERSION];
+                return (LANNERIO.DV.Common.Version3_t)this[InputRegister.BACNET_VERSION];
             }
             set
             {
-                this[InputRegister.BACNET_SW_VERSION] = (ushort)value;
+                this[InputRegister.BACNET_VERSION] = (ushort)value;
             }
         }
 
@@ -233,11 +233,11 @@ namespace LANNERIO.DRHX
         {
             get
             {
-                return new LANNERIO.DV.Common.ControllerConfigVariant(this[InputRegister.DRIVE_CONFIGURATION_VARIANT]);
+                return new LANNERIO.DV.Common.ControllerConfigVariant(this[InputRegister.CONTROLLER_CONFIG_VARIANT]);
             }
             set
             {
-                this[InputRegister.DRIVE_CONFIGURATION_VARIANT] = value.RAW;
+                this[InputRegister.CONTROLLER_CONFIG_VARIANT] = value.RAW;
             }
         }
 
@@ -262,8 +262,8 @@ namespace LANNERIO.DRHX
         {
             get
             {
-                // Hours and minutes come from separate registers; seconds are always zero.
-                return new TimeSpan(this[InputRegister.DRIVE_RUNTIME_HOURS], this[InputRegister.DRIVE_RUNTIME_MINUTES], 0);
+                // Days and minutes come from separate registers; seconds are always zero.
+                return new TimeSpan(this[InputRegister.OPERATION_DAYS], 0, this[InputRegister.OPERATION_MIN], 0);
             }
         }
 
@@ -271,9 +271,9 @@ namespace LANNERIO.DRHX
         {
             get
             {
-                // The variant comes from DRIVE_VARIANT, not the configuration variant register,
+                // The variant comes from AOC_SW_VARIANT, not the configuration variant register,
                 // and the versions use the swapped AOC and MOC getters.
-                return new DRHX.HWVariantInfo_c(new LANNERIO.DV.Common.ControllerConfigVariant(this[InputRegister.DRIVE_VARIANT]),
+                return new DRHX.HWVariantInfo_c(new LANNERIO.DV.Common.ControllerConfigVariant(this[InputRegister.AOC_SW_VARIANT]),
                     (LANNERIO.DV.Common.Version_t)this[InputRegister.IOM_SW_VERSION],
                     AOC_SW_Version, MOC_SW_Version);
             }
@@ -352,7 +352,7 @@ namespace LANNERIO.DRHX
             StringBuilder sb = new StringBuilder();
 
             sb.AppendFormat("Drive Type;{0}\n", this[InputRegister.DRHX_TYPE]);
-            sb.AppendFormat("Drive Variant;{0}\n", this[InputRegister.DRIVE_VARIANT]);
+            sb.AppendFormat("Drive Variant;{0}\n", this[InputRegister.AOC_SW_VARIANT]);
             // Builds HWVariantInfo from the registers on every use; with no AOC the single
             // processor's version is shown under the Drive label through MOC_SW_Version.
             if (HWVariantInfo.HasAOCProcessor)
@@ -369,11 +369,11 @@ namespace LANNERIO.DRHX
             }
             sb.AppendFormat("Drive Config Variant;{0}\n", ControllerConfigVariant);
             sb.AppendFormat("Drive Config Version;{0}\n", ControllerConfigVersion);
-            sb.AppendFormat("Motor Config Variant;{0}\n", this[InputRegister.MOTOR_CONFIGURATION_VARIANT]);
+            sb.AppendFormat("Motor Config Variant;{0}\n", this[InputRegister.MOTOR_CONFIG_VARIANT]);
             sb.AppendFormat("Motor Config Version;{0}\n", MotorConfigVersion);
-            sb.AppendFormat("Rotor Config Variant;{0}\n", this[InputRegister.ROTOR_CONFIGURATION_VARIANT]);
+            sb.AppendFormat("Rotor Config Variant;{0}\n", this[InputRegister.ROTOR_CONFIG_VARIANT]);
             sb.AppendFormat("Rotor Config Version;{0}\n", RotorConfigVersion);
-            sb.AppendFormat("User Config Variant;{0}\n", this[InputRegister.USER_CONFIGURATION_VARIANT]);
+            sb.AppendFormat("User Config Variant;{0}\n", this[InputRegister.USER_DATA_VARIANT]);
             sb.AppendFormat("User Config Version;{0}\n", UserConfigVersion);
             if (HWVariantInfo.HasIOMInstalled)
             {
@@ -395,7 +395,7 @@ namespace LANNERIO.DRHX
             // Same fields and conditions as GetVersionInfoCSV but with aligned labels; keep the
             // two in step when a field is added.
             sb.AppendFormat("Drive Type             : {0}\n", this[InputRegister.DRHX_TYPE]);
-            sb.AppendFormat("Drive Variant          : {0}\n", this[InputRegister.DRIVE_VARIANT]);
+            sb.AppendFormat("Drive Variant          : {0}\n", this[InputRegister.AOC_SW_VARIANT]);
             if (HWVariantInfo.HasAOCProcessor)
             {
                 sb.AppendFormat("AOC SW Version         : {0}\n", AOC_SW_Version);
@@ -411,11 +411,11 @@ namespace LANNERIO.DRHX
           
             sb.AppendFormat("Drive Config Variant   : {0}\n", ControllerConfigVariant);
             sb.AppendFormat("Drive Config Version   : {0}\n", ControllerConfigVersion);
-            sb.AppendFormat("Motor Config Variant   : {0}\n", this[InputRegister.MOTOR_CONFIGURATION_VARIANT]);
+            sb.AppendFormat("Motor Config Variant   : {0}\n", this[InputRegister.MOTOR_CONFIG_VARIANT]);
             sb.AppendFormat("Motor Config Version   : {0}\n", MotorConfigVersion);
-            sb.AppendFormat("Rotor Config Variant   : {0}\n", this[InputRegister.ROTOR_CONFIGURATION_VARIANT]);
+            sb.AppendFormat("Rotor Config Variant   : {0}\n", this[InputRegister.ROTOR_CONFIG_VARIANT]);
             sb.AppendFormat("Rotor Config Version   : {0}\n", RotorConfigVersion);
-            sb.AppendFormat("User Config Variant    : {0}\n", this[InputRegister.USER_CONFIGURATION_VARIANT]);
+            sb.AppendFormat("User Config Variant    : {0}\n", this[InputRegister.USER_DATA_VARIANT]);
             sb.AppendFormat("User Config Version    : {0}\n", UserConfigVersion);
             if (HWVariantInfo.HasIOMInstalled)
             {

@@ -191,7 +191,7 @@ namespace LANNERIO.DRHX
         {
             get
             {
-                return Status[StateBits.HeatingOn];
+                return Status[StateBits.TEST_FUNCTION_ACTIVE];
             }
         }
 
@@ -199,7 +199,7 @@ namespace LANNERIO.DRHX
         {
             get
             {
-                return Status[StateBits.PurgingActive];
+                return Status[StateBits.PURGING_ACTIVE];
             }
         }
 
@@ -207,7 +207,7 @@ namespace LANNERIO.DRHX
         {
             get
             {
-                return Status[StateBits.FixedSpeedActive];
+                return Status[StateBits.FIXED_SPEED_ACTIVE];
             }
         }
 

@@ -244,7 +244,7 @@ namespace LANNERIO.DRHX
             else
             {
                 //titelcase the result
-                result = LANNERIO.DRHX.StaticExtentionClass.ToTitelCase(result.Replace("__", "/").Replace("_", " "));
+                result = LANNERIO.StaticExtentionClass.ToTitelCase(result.Replace("__", "/").Replace("_", " "));
             }
 
             return result;

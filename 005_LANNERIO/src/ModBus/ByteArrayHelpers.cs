@@ -189,7 +189,7 @@ namespace LANNERIO.ModBus
         /// <param name="ByteOffset">Count by byte.</param>
         /// <param name="BitCount">Count by bit.</param>
         /// <returns></returns>
-        public static bool[] GetBoolArrayFromBitMap(byte[] data, int ByteOffset, int BitCount)
+        public static bool[] GetBoolArrayFromBitMap(this byte[] data, int ByteOffset, int BitCount)
         {
             // This is the reverse of GetBytes(bool[]): bit i is read from byte ByteOffset + i/8,
             // low bit first. The caller has to pass the bit count, because padding bits cannot be
