@@ -573,7 +573,8 @@ namespace LANNERIO.ModBus
 				log.DebugFormat("DiscardNull : {0}", value); 
 				_ModBusPortConfig.DiscardNull = value;
 				
-				if(IsOpen && value != serialPort.DiscardNull)
+				// Mono's SerialPort has no DiscardNull: it is only touched when it is asked for.
+				if(IsOpen && value != (value && serialPort.DiscardNull))
 				{
 					Close();
 					Open();
@@ -1689,7 +1690,8 @@ namespace LANNERIO.ModBus
 			serialPort.ReadTimeout = this.ReadTimeout;
 			serialPort.WriteTimeout = _ModBusPortConfig.WriteTimeout;
 
-			serialPort.DiscardNull = _ModBusPortConfig.DiscardNull;
+			if (_ModBusPortConfig.DiscardNull)
+				serialPort.DiscardNull = true;
 			serialPort.DataBits = _ModBusPortConfig.DataBits;
 			
 			// Opening is tried up to 10 times, 50 ms apart, because the port may still be held
