@@ -16,7 +16,7 @@ namespace DRHX_PC_Tool
    }
    else
    {
-    this.ControllerMotorRotorUserConfig.ContentDescriptions[index].DataType = LANNERIO.DataTypes.Config_t.DataType.UInt32;
+    this.ControllerMotorRotorUserConfig.ContentDescriptions[index].DataType = LANNERIO.DataTypes.Config_t.DataType.U32;
    }
 
 
@@ -24,7 +24,7 @@ namespace DRHX_PC_Tool
    this.ConfigEdit_DoNotHandleValueChange = true;
    switch( t )
    {
-    case LANNERIO.DataTypes.Config_t.DataType.Boolean:
+    case LANNERIO.DataTypes.Config_t.DataType.Bit:
      this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnBit.Name].ReadOnly = ( this.AccessLevel != AccessLevel_t.OJINTERN );
      this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnBit.Name].Style = WHITE_TEXTBOX;
 
@@ -54,15 +54,15 @@ namespace DRHX_PC_Tool
 
      break;
 
-    case LANNERIO.DataTypes.Config_t.DataType.UInt8:
-    case LANNERIO.DataTypes.Config_t.DataType.UInt16:
-    case LANNERIO.DataTypes.Config_t.DataType.UInt32:
-    case LANNERIO.DataTypes.Config_t.DataType.UInt64:
-    case LANNERIO.DataTypes.Config_t.DataType.Int8:
-    case LANNERIO.DataTypes.Config_t.DataType.Int16:
-    case LANNERIO.DataTypes.Config_t.DataType.Int32:
-    case LANNERIO.DataTypes.Config_t.DataType.Int64:
-    case LANNERIO.DataTypes.Config_t.DataType.Float:
+    case LANNERIO.DataTypes.Config_t.DataType.U8:
+    case LANNERIO.DataTypes.Config_t.DataType.U16:
+    case LANNERIO.DataTypes.Config_t.DataType.U32:
+    case LANNERIO.DataTypes.Config_t.DataType.U24:
+    case LANNERIO.DataTypes.Config_t.DataType.S8:
+    case LANNERIO.DataTypes.Config_t.DataType.S16:
+    case LANNERIO.DataTypes.Config_t.DataType.S32:
+    case LANNERIO.DataTypes.Config_t.DataType.Frac16:
+    case LANNERIO.DataTypes.Config_t.DataType.SFrac16:
      this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnBit.Name].Style = GRAY_TEXTBOX;
      this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnBit.Name].ReadOnly = true;
 
@@ -85,7 +85,7 @@ namespace DRHX_PC_Tool
 
      break;
 
-    case LANNERIO.DataTypes.Config_t.DataType.Versioning:
+    case LANNERIO.DataTypes.Config_t.DataType.Variant:
      this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnBit.Name].Style = GRAY_TEXTBOX;
      this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnBit.Name].ReadOnly = true;
 
@@ -113,7 +113,7 @@ namespace DRHX_PC_Tool
 
      break;
 
-    case LANNERIO.DataTypes.Config_t.DataType.FanVariant:
+    case LANNERIO.DataTypes.Config_t.DataType.MotorFanConfigVariant:
      this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnBit.Name].Style = GRAY_TEXTBOX;
      this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnBit.Name].ReadOnly = true;
 
@@ -141,7 +141,7 @@ namespace DRHX_PC_Tool
 
      break;
 
-    case LANNERIO.DataTypes.Config_t.DataType.UserTuningVariant:
+    case LANNERIO.DataTypes.Config_t.DataType.UserConfigVariant:
      this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnBit.Name].Style = GRAY_TEXTBOX;
      this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnBit.Name].ReadOnly = true;
 
@@ -169,7 +169,7 @@ namespace DRHX_PC_Tool
 
      break;
 
-    case LANNERIO.DataTypes.Config_t.DataType.NONE:
+    case LANNERIO.DataTypes.Config_t.DataType.U4:
      this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnBit.Name].Style = WHITE_TEXTBOX;
      this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnBit.Name].ReadOnly = ( this.AccessLevel != AccessLevel_t.OJINTERN );
 
@@ -197,7 +197,7 @@ namespace DRHX_PC_Tool
 
      break;
 
-    case LANNERIO.DataTypes.Config_t.DataType.Reserved:
+    case LANNERIO.DataTypes.Config_t.DataType.InfoText:
      this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnBit.Name].Style = GRAY_TEXTBOX;
      this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnBit.Name].ReadOnly = true;
 

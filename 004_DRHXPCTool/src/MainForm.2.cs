@@ -52,12 +52,19 @@ namespace DRHX_PC_Tool
 
 		public MainForm()
 		{
+			int buildNumber = CheckClickOnceVersion();
 			// Scaling is turned off before InitializeComponent so the designer sizes are used as
 			// laid out.
 			AutoScale = false;
 			this.AutoScaleMode = AutoScaleMode.None;
 			this.DoubleBuffered = true;
 			InitializeComponent();
+#if RELEASE
+			this.Text = "Northwind DRHXTM 3.3k v" + this.ApplicationProductVersion + " - " + buildNumber;
+#endif
+#if DEBUG
+			this.Text = "Northwind DRHXTM 3.3k v" + this.ApplicationProductVersion + " - build " + buildNumber +" ***** DEBUG *****";
+#endif
 			// AccessLevel must be known before the tab init methods run. ApplyAccessLevel comes
 			// last, after LoadConfig, because it may remove whole tab pages that the earlier steps
 			// still set up.
@@ -243,6 +250,7 @@ namespace DRHX_PC_Tool
 		private void MainFormLoad(object sender, EventArgs e)
 		{
 			RestoreWindowsState();
+			LayoutAboutLogosAndHideToolTips();
 		}
 
 		private void SaveWindowsState()
@@ -304,7 +312,7 @@ namespace DRHX_PC_Tool
 							StartPosition = FormStartPosition.WindowsDefaultLocation;
 						}
 					}
-					if (TryParseSize((string)Registry.GetValue(registryPath, "WindowSize", size.ToString()), out size))
+					if (TryParseSize((string)Registry.GetValue(registryPath, "WindowSize", Size.ToString()), out size))
 					{
 						Size = size;
 					}

@@ -2,11 +2,8 @@ using System;
 using System.Deployment.Application;
 using System.Drawing;
 using System.Threading;
-using LANNERIO.DetailProperties;
 using LANNERIO.DV.Common;
 using LANNERIO.DRHX;
-using LANNERIO.SettingsFileHandling;
-using LANNERIO.Modbus;
 using System.Windows.Forms;
 using log4net;
 using LANNERIO.DataTypes;
@@ -281,7 +278,7 @@ namespace DRHX_PC_Tool
             // accepts any hardware flags. Any other type must be contained in the file's HWType
             // flags.
             if (SoftwareStruct.TryParse(fileName, out parsedObject) &&
-                (parsedObject.ProductNumber == 1034) &&
+                (parsedObject.ProductNumber == ProductNumbers.DRHX) &&
                 (parsedObject.MCU == MCU.AOC))
             {
                 if (hwType == HWType.Default)
@@ -305,7 +302,7 @@ namespace DRHX_PC_Tool
             // the requested type gets past this test. The variant and MOC boot version checks
             // below then narrow it further. No other combination is accepted.
             if (SoftwareStruct.TryParse(fileName, out parsedObject) &&
-                (parsedObject.ProductNumber == 1034) &&
+                (parsedObject.ProductNumber == ProductNumbers.DRHX) &&
                 (parsedObject.MCU == MCU.MOC) &&
                 (parsedObject.HWType.HasFlag(hwType)))
             {
@@ -328,12 +325,12 @@ namespace DRHX_PC_Tool
 
         private bool ValidConfig(string fileName, ConfigType_t type)
         {
-            ConfigStruct parsedObject;
+            Config_t parsedObject;
 
             // All four conditions must hold: the file parses, the type matches, and both the
             // variant and the version fit the file's own data. A failed parse returns false rather
             // than throwing.
-            if (ConfigStruct.TryParse(fileName, out parsedObject) &&
+            if (Config_t.TryParse(fileName, out parsedObject) &&
                 (parsedObject.ConfigType == type) &&
                 parsedObject.VariantMatchesData() &&
                 parsedObject.VersionMatchesData())

@@ -67,17 +67,17 @@ namespace DRHX_PC_Tool
                     // Each read runs only if every earlier one succeeded, so the first failure
                     // stops the chain. The product ID is read only when the drive reports that it
                     // has one.
-                    bwr.successful = drhX.GetInputRegister_OpenClose(ref inputRegister);
-                    if (bwr.successful) bwr.successful = drhX.GetCoilsBits_OpenClose(ref coilsBits);
-                    if (bwr.successful) bwr.successful = drhX.GetStatusBits_OpenClose(ref stateBits);
-                    if (bwr.successful && drhX.HasProductID) bwr.successful = drhX.GetProductId_OpenClose(ref productID);
+                    bwr.successful = drhX.GetInputRegister_OpenClose(out inputRegister);
+                    if (bwr.successful) bwr.successful = drhX.GetCoilsBits_OpenClose(out coilsBits);
+                    if (bwr.successful) bwr.successful = drhX.GetStatusBits_OpenClose(out stateBits);
+                    if (bwr.successful && drhX.HasProductID) bwr.successful = drhX.GetProductId_OpenClose(out productID);
                 } else if (buttonInfoProductIdSet.Equals(e.Argument))
                 {
                     bwr.successful = drhX.SetProductId_OpenClose(productID, productIDPassword);
                 }
                 else if (buttonConfigureSetDRHX_Type.Equals(e.Argument))
                 {
-                    bwr.successful = drhX.SetDriveType_OpenClose(holdingRegister[DRHX.HoldingRegister.DrHX_TypeNo]);
+                    bwr.successful = drhX.SetDriveType_OpenClose(holdingRegister[DRHX.HoldingRegister.DRHX_Type]);
                     if (bwr.successful) bwr.successful = AutoStoreDisabledWarning(drhX);
                     // After the drive type is set, the loop waits 3 seconds before the completed
                     // handler reads the configuration back. It reports the seconds remaining every
@@ -91,11 +91,11 @@ namespace DRHX_PC_Tool
                     // These reads fill shared form fields that the completed handler then
                     // displays. The order matters only because a failure skips every read after
                     // it.
-                    bwr.successful = drhX.GetHoldingRegister_OpenClose(ref holdingRegister);
-                    if (bwr.successful) bwr.successful = drhX.GetCoilsBits_OpenClose(ref coilsBits);
-                    if (bwr.successful) bwr.successful = drhX.GetInputRegister_OpenClose(ref inputRegister);
-                    if (bwr.successful) bwr.successful = drhX.GetMotorConfigList_OpenClose(ref motorVarianter );
-                    if (bwr.successful) bwr.successful = drhX.GetRotorConfigList_OpenClose(ref rotorVarianter);
+                    bwr.successful = drhX.GetHoldingRegister_OpenClose(out holdingRegister);
+                    if (bwr.successful) bwr.successful = drhX.GetCoilsBits_OpenClose(out coilsBits);
+                    if (bwr.successful) bwr.successful = drhX.GetInputRegister_OpenClose(out inputRegister);
+                    if (bwr.successful) bwr.successful = drhX.GetMotorConfigList_OpenClose(out motorVarianter );
+                    if (bwr.successful) bwr.successful = drhX.GetRotorConfigList_OpenClose(out rotorVarianter);
                 }
                 else if (buttonConfigureSet.Equals(e.Argument))
                 {
@@ -151,7 +151,7 @@ namespace DRHX_PC_Tool
                             // The AOC version is returned with the user config. The completed
                             // handler uses it to choose the descriptor structure, and it stays at
                             // Default if either read fails.
-                            bwr.successful = drhX.GetAOC_Version_OpenClose(ref aoc_verner);
+                            bwr.successful = drhX.GetAOC_Version_OpenClose(out aoc_verner);
                         }
                         bwr.AOCVersion = aoc_verner;
                     }
@@ -166,7 +166,7 @@ namespace DRHX_PC_Tool
                         MessageBox.Show("The config is empy and will not be send to the drive.");
                         bwr.successful = false;
                     }
-                    else if ( ControllerMotorRotorUserConfig.ConfigType == DV.Common.ConfigType_t.Controller )
+                    else if ( ControllerMotorRotorUserConfig.ConfigType == DV.Common.ConfigType_t.ControllerConfig )
                     {
                         // A config whose variant or version is zero is refused before anything is
                         // sent to the drive.
@@ -182,7 +182,7 @@ namespace DRHX_PC_Tool
                         }
                     }
                     // Configure Motor
-                    else if ( ControllerMotorRotorUserConfig.ConfigType == DV.Common.ConfigType_t.Motor)
+                    else if ( ControllerMotorRotorUserConfig.ConfigType == DV.Common.ConfigType_t.MotorConfig)
                     {
                         if ( ControllerMotorRotorUserConfig.GetData<ushort>("Motor Config Var") == 0 ||
                             ControllerMotorRotorUserConfig.GetData<ushort>("Motor Config Ver") == 0 )
@@ -195,7 +195,7 @@ namespace DRHX_PC_Tool
                         }
                     }
                     // Configure Rotor
-                    else if ( ControllerMotorRotorUserConfig.ConfigType == DV.Common.ConfigType_t.Rotor)
+                    else if ( ControllerMotorRotorUserConfig.ConfigType == DV.Common.ConfigType_t.RotorConfig)
                     {
                         if ( ControllerMotorRotorUserConfig.GetData<ushort>("Rotor Config Var") == 0 ||
                             ControllerMotorRotorUserConfig.GetData<ushort>("Rotor Config Ver") == 0 )
@@ -208,7 +208,7 @@ namespace DRHX_PC_Tool
                         }
                     }
                     // Configure User
-                    else if ( ControllerMotorRotorUserConfig.ConfigType == DV.Common.ConfigType_t.User)
+                    else if ( ControllerMotorRotorUserConfig.ConfigType == DV.Common.ConfigType_t.UserConfig)
                     {
                         // The version is read as an object first, so a missing "Version" entry
                         // becomes 0 instead of failing the cast. That 0 then fails the
@@ -262,9 +262,9 @@ namespace DRHX_PC_Tool
                         // The protocol warnings apply only when autodetect is disabled, because
                         // then the selected protocol is the only one the drive will answer on.
                         // Cancelling the BACnet prompt stops the write.
-                        if ( coilsBits.ProtocolAutodetect == DRHX.Coils_t.ProtocolAutodetect_t.Disable)
+                        if ( coilsBits.ProtocolAutodetect == DRHX.Coils_t.ProtocolAutodetect_t.None)
                         {
-                            if ( coilsBits.ActiveProtocol == DRHX.Coils_t.Protocol_t.BACNet_MSTP )
+                            if ( coilsBits.ActiveProtocol == DRHX.Coils_t.Protocol_t.BACnet )
                             {
                                 // A throwaway TopMost form is used as the owner, so the prompt
                                 // appears above the main window even though it is shown from the
@@ -280,11 +280,11 @@ namespace DRHX_PC_Tool
                                     bwr.successful = false;
                                 }
                             }
-                            if ( coilsBits.ActiveProtocol == DRHX.Coils_t.Protocol_t.ModbusMSTP &&
-                                 holdingRegister[DRHX.HoldingRegister.ComModbusId] != 0)
+                            if ( coilsBits.ActiveProtocol == DRHX.Coils_t.Protocol_t.ModbusOJ &&
+                                 holdingRegister[DRHX.HoldingRegister.ModbusID] != 0)
                             {
                                 MessageBox.Show ( new Form{ TopMost = true },
-                                                  "Fixed Modbus is selcted. The Alternativ ModbusId [" + holdingRegister[DRHX.HoldingRegister.ComModbusId] + "] is used in combination with LANNERIO Default comport settings");
+                                                  "Fixed Modbus is selcted. The Alternativ ModbusId [" + holdingRegister[DRHX.HoldingRegister.ModbusID] + "] is used in combination with LANNERIO Default comport settings");
                             }
                         }
                         if ( bwr.successful ) bwr.successful = drhX.SetDeviceComunication_OpenClose ( holdingRegister, coilsBits );
@@ -292,8 +292,8 @@ namespace DRHX_PC_Tool
                     }
                     // Get and Set both end by reading the registers back, so the panel shows what
                     // the drive actually holds after a write.
-                    if ( bwr.successful ) bwr.successful = drhX.GetHoldingRegister_OpenClose ( ref holdingRegister );
-                    if ( bwr.successful ) bwr.successful = drhX.GetCoilsBits_OpenClose ( ref coilsBits );
+                    if ( bwr.successful ) bwr.successful = drhX.GetHoldingRegister_OpenClose ( out holdingRegister );
+                    if ( bwr.successful ) bwr.successful = drhX.GetCoilsBits_OpenClose ( out coilsBits );
                 }
                 else if ( buttonLogClear.Equals ( e.Argument ))
                 {
@@ -302,8 +302,8 @@ namespace DRHX_PC_Tool
                 else if ( buttonLogUploade.Equals ( e.Argument ))
                 {
                     byte[] conf = null;
-                    bwr.successful = drhX.GetLog_OpenClose ( ref logData );
-                    if ( bwr.successful ) bwr.successful = drhX.GetInputRegister_OpenClose ( ref inputRegister );
+                    bwr.successful = drhX.GetLog_OpenClose ( out logData );
+                    if ( bwr.successful ) bwr.successful = drhX.GetInputRegister_OpenClose ( out inputRegister );
                     if ( bwr.successful )
                     {
                         bwr.successful = drhX.GetUserConfig_OpenClose ( out conf );
@@ -318,7 +318,7 @@ namespace DRHX_PC_Tool
                         textBoxMotorRotorConfigFileName.Text = "";
                         try
                         {
-                            string File_path = ConfigurationManager.AppSettings["ConfigPath"] + "\\";
+                            string File_path = ConfigurationManager.AppSettings["ConfigPath"] + Path.DirectorySeparatorChar;
                             File_path += ConfigurationManager.AppSettings["UserConfigDescriptorFile"];
                             logUserConfig = LANNERIO.DataTypes.Config_t.LoadConfigDescription ( File_path );
                             logUserConfig.Data = conf;
@@ -362,12 +362,12 @@ namespace DRHX_PC_Tool
                                 if ( (ushort)inputRegister.MOC_BootVersion == 0 )
                                 {
                                     // Re-read input registers
-                                    bwr.successful = drhX.GetInputRegister_OpenClose ( ref inputRegister );
+                                    bwr.successful = drhX.GetInputRegister_OpenClose ( out inputRegister );
                                     if ( !bwr.successful )
                                     {
                                         log.Debug ( "Boot version is not valid!!" );
                                         DV.Common.Version_t dv_tmp_bootloader_ver = new DV.Common.Version_t();
-                                        if ( drhX.getVersionInfoInBootloader ( ref dv_tmp_bootloader_ver, ref hw_type) )
+                                        if ( drhX.getVersionInfoInBootloader ( out dv_tmp_bootloader_ver, out hw_type) )
                                         {
                                             inputRegister.MOC_BootVersion = dv_tmp_bootloader_ver;
                                         }
@@ -437,7 +437,7 @@ namespace DRHX_PC_Tool
 
                 } else if ( tabPageFirmware_Config.Equals ( e.Argument ) )
                 {
-                    bwr.successful = drhX.GetInputRegister_OpenClose ( ref inputRegister );
+                    bwr.successful = drhX.GetInputRegister_OpenClose ( out inputRegister );
                 } else
                 {
                     ReportUnknownSenderError ( e.Argument );
@@ -535,7 +535,7 @@ namespace DRHX_PC_Tool
                         // Assigning the data may change ConfigType, so the type is checked only
                         // after this assignment.
                         ControllerMotorRotorUserConfig.Data = (byte[]) bwr.data ;
-                        if ( ControllerMotorRotorUserConfig.ConfigType.Equals ( DV.Common.ConfigType_t.User) )
+                        if ( ControllerMotorRotorUserConfig.ConfigType.Equals ( DV.Common.ConfigType_t.UserConfig) )
                         {
                             UInt16 UsesUDFStructureVersion = 0;
 
@@ -551,7 +551,7 @@ namespace DRHX_PC_Tool
 
                             if (UsesUDFStructureVersion == 2)
                             {
-                                string File_path = ConfigurationManager.AppSettings["ConfigPath"] + "\\" + ConfigurationManager.AppSettings["UserConfigDescriptorFile2"];
+                                string File_path = ConfigurationManager.AppSettings["ConfigPath"] + Path.DirectorySeparatorChar + ConfigurationManager.AppSettings["UserConfigDescriptorFile2"];
                                 LANNERIO.DataTypes.Config_t ld = LANNERIO.DataTypes.Config_t.LoadConfigDescription(File_path);
                                 ControllerMotorRotorUserConfig.ContentDescriptions = ld.ContentDescriptions;
                                 // ConfigVersion is set to the descriptor's version plus one, and
@@ -560,7 +560,7 @@ namespace DRHX_PC_Tool
                             } 
                             if (UsesUDFStructureVersion == 1)
                             {
-                                string File_path = ConfigurationManager.AppSettings["ConfigPath"] + "\\" + ConfigurationManager.AppSettings["UserConfigDescriptorFile"];
+                                string File_path = ConfigurationManager.AppSettings["ConfigPath"] + Path.DirectorySeparatorChar + ConfigurationManager.AppSettings["UserConfigDescriptorFile"];
                                 LANNERIO.DataTypes.Config_t ld = LANNERIO.DataTypes.Config_t.LoadConfigDescription(File_path);
                                 ControllerMotorRotorUserConfig.ContentDescriptions = ld.ContentDescriptions;
                                 ControllerMotorRotorUserConfig.ConfigVersion = ld.ConfigVersion + 1;

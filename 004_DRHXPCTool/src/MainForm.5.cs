@@ -81,7 +81,7 @@ namespace DRHX_PC_Tool
             this.comboBoxConfigureSpeedCompensation.DataSource = Enum.GetValues(typeof(Coils_t.SpeedCompensation_t));
             this.comboBoxConfigureStartingVoltage.DataSource = Enum.GetValues(typeof(Coils_t.StartVoltage_t));
 
-            if (!this.comboBoxConfigureAnalogInput2.SelectedIndex.Equals(HoldingRegister_t.AnalogInConfig.Analog))
+            if (!this.comboBoxConfigureAnalogInput2.SelectedIndex.Equals(HoldingRegister_t.AnalogInConfig.SpeedControl))
             {
                 this.labelConfigureStartingVoltage.Visible = false;
                 this.comboBoxConfigureStartingVoltage.Visible = false;
@@ -92,11 +92,11 @@ namespace DRHX_PC_Tool
             {
                 this.digitalinput_t_values[i].Clear();
                 this.digitalinput_t_values[i].AddRange(Enum.GetValues(typeof(HoldingRegister_t.DigitalInputConfig)).Cast<HoldingRegister_t.DigitalInputConfig>());
-                // Inputs 3 and 4 (index 2 and up) do not offer ConfigUpImpulse; only inputs 1 and
-                // 2 list it.
+                // Inputs 3 and 4 (index 2 and up) do not offer ExternalRotorGuardSignal; only inputs
+                // 1 and 2 list it.
                 if (i > 1)
                 {
-                    this.digitalinput_t_values[i].Remove(HoldingRegister_t.DigitalInputConfig.ConfigUpImpulse);
+                    this.digitalinput_t_values[i].Remove(HoldingRegister_t.DigitalInputConfig.ExternalRotorGuardSignal);
                 }
             }
 
@@ -181,25 +181,25 @@ namespace DRHX_PC_Tool
             }
             else if (this.numericUpDownConfigurePurgingRotations.Equals(sender))
             {
-                this.holdingRegister[HoldingRegister.PurgingNumberOfRotations] = (ushort)this.numericUpDownConfigurePurgingRotations.Value;
+                this.holdingRegister[HoldingRegister.PurgingRotations] = (ushort)this.numericUpDownConfigurePurgingRotations.Value;
             }
             else if (this.numericUpDownConfigureRampTimeDown.Equals(sender))
             {
-                this.holdingRegister[HoldingRegister.RampTimeDown] = (ushort)this.numericUpDownConfigureRampTimeDown.Value;
+                this.holdingRegister[HoldingRegister.DownRamp] = (ushort)this.numericUpDownConfigureRampTimeDown.Value;
             }
             else if (this.numericUpDownConfigureRampTimeUp.Equals(sender))
             {
-                this.holdingRegister[HoldingRegister.RampTimeUp] = (ushort)this.numericUpDownConfigureRampTimeUp.Value;
+                this.holdingRegister[HoldingRegister.UpRamp] = (ushort)this.numericUpDownConfigureRampTimeUp.Value;
             }
             else if (this.numericUpDownConfigureRPMMax.Equals(sender))
             {
                 // The raw speed value comes from coilsBits, so its scaling follows the selected
                 // speed resolution stored there.
-                this.holdingRegister[HoldingRegister.MaxRPMLimit] = this.coilsBits.ConvertSpeedToRaw((double)this.numericUpDownConfigureRPMMax.Value);
+                this.holdingRegister[HoldingRegister.MaxMotorRpm] = this.coilsBits.ConvertSpeedToRaw((double)this.numericUpDownConfigureRPMMax.Value);
             }
             else if (this.numericUpDownConfigureRPMMin.Equals(sender))
             {
-                this.holdingRegister[HoldingRegister.MinRPMLimit] = this.coilsBits.ConvertSpeedToRaw((double)this.numericUpDownConfigureRPMMin.Value);
+                this.holdingRegister[HoldingRegister.MinMotorRpm] = this.coilsBits.ConvertSpeedToRaw((double)this.numericUpDownConfigureRPMMin.Value);
             }
             else if (this.comboBoxConfigureRotationDirection.Equals(sender))
             {
@@ -224,20 +224,20 @@ namespace DRHX_PC_Tool
                 // decimal-to-ushort cast drops any remaining fraction and throws OverflowException
                 // outside 0..65535, so the control range must keep the scaled value inside that
                 // span.
-                this.holdingRegister[HoldingRegister.MaxOutputCurrent] = (ushort)(this.numericUpDownConfigureMaxIOut.Value * 1000);
+                this.holdingRegister[HoldingRegister.MaxIOut] = (ushort)(this.numericUpDownConfigureMaxIOut.Value * 1000);
             }
             else if (this.numericUpDownConfigureBoostCurrent.Equals(sender))
             {
-                this.holdingRegister[HoldingRegister.BoostCurrent] = (ushort)(this.numericUpDownConfigureBoostCurrent.Value * 1000);
+                this.holdingRegister[HoldingRegister.StartIOut] = (ushort)(this.numericUpDownConfigureBoostCurrent.Value * 1000);
             }
             else if (this.numericUpDownConfigureBoostTime.Equals(sender))
             {
-                this.holdingRegister[HoldingRegister.BoostTime] = (ushort)this.numericUpDownConfigureBoostTime.Value;
+                this.holdingRegister[HoldingRegister.StartTime] = (ushort)this.numericUpDownConfigureBoostTime.Value;
             }
             else if (this.numericUpDownConfigureHoldingTorque.Equals(sender))
             {
                 // Scaled by 10, so 12.5 is stored as 125.
-                this.holdingRegister[HoldingRegister.HoldingTorque] = (ushort)(this.numericUpDownConfigureHoldingTorque.Value * 10);
+                this.holdingRegister[HoldingRegister.PrcHoldingTorque] = (ushort)(this.numericUpDownConfigureHoldingTorque.Value * 10);
             }
             else if (this.numericUpDownConfigurePulleySize.Equals(sender))
             {
@@ -252,11 +252,11 @@ namespace DRHX_PC_Tool
                 // SelectedValue is the "Variant" member set in tabPageConfigureInit. Unboxing to
                 // ushort throws InvalidCastException unless that member is boxed as exactly
                 // ushort.
-                this.holdingRegister[HoldingRegister.MotorVariant] = (ushort)this.comboBoxConfigureMotorVariant.SelectedValue;
+                this.holdingRegister[HoldingRegister.MotorConfigVariant] = (ushort)this.comboBoxConfigureMotorVariant.SelectedValue;
             }
             else if (this.comboBoxConfigureRotorVariant.Equals(sender))
             {
-                this.holdingRegister[HoldingRegister.RotorVariant] = (ushort)this.comboBoxConfigureRotorVariant.SelectedValue;
+                this.holdingRegister[HoldingRegister.RotorConfigVariant] = (ushort)this.comboBoxConfigureRotorVariant.SelectedValue;
             }
             else if (this.comboBoxConfigureDigitalInput1.Equals(sender))
             {
@@ -286,7 +286,7 @@ namespace DRHX_PC_Tool
             {
                 this.holdingRegister.AnalogIn2 = (HoldingRegister_t.AnalogInConfig)this.comboBoxConfigureAnalogInput2.SelectedValue;
 
-                if (this.holdingRegister.AnalogIn2 == HoldingRegister_t.AnalogInConfig.Analog)
+                if (this.holdingRegister.AnalogIn2 == HoldingRegister_t.AnalogInConfig.SpeedControl)
                 {
                     this.labelConfigureStartingVoltage.Visible = true;
                     this.comboBoxConfigureStartingVoltage.Visible = true;
@@ -306,28 +306,27 @@ namespace DRHX_PC_Tool
                 this.coilsBits.SpeedControlSource = (Coils_t.SpeedControlSource_t)this.comboBoxConfigureSpeedControlSource.SelectedItem;
                 // Start/stop source and K factor are hidden while the drive uses its internal
                 // speed source.
-                this.labelConfigureStart_Stop.Visible = (this.coilsBits.SpeedControlSource != Coils_t.SpeedControlSource_t.Internal);
-                this.comboBoxConfigureStartStopSource.Visible = (this.coilsBits.SpeedControlSource != Coils_t.SpeedControlSource_t.Internal);
+                this.labelConfigureStart_Stop.Visible = (this.coilsBits.SpeedControlSource != Coils_t.SpeedControlSource_t.Protocol);
+                this.comboBoxConfigureStartStopSource.Visible = (this.coilsBits.SpeedControlSource != Coils_t.SpeedControlSource_t.Protocol);
 
-                this.labelConfigureKFaktor.Visible = (this.coilsBits.SpeedControlSource != Coils_t.SpeedControlSource_t.Internal);
-                this.numericUpDownConfigureKFactor.Visible = (this.coilsBits.SpeedControlSource != Coils_t.SpeedControlSource_t.Internal);
+                this.labelConfigureKFaktor.Visible = (this.coilsBits.SpeedControlSource != Coils_t.SpeedControlSource_t.Protocol);
+                this.numericUpDownConfigureKFactor.Visible = (this.coilsBits.SpeedControlSource != Coils_t.SpeedControlSource_t.Protocol);
 
-                // Speed compensation is offered only when the reported version is at least 206 and
-                // the speed source is not CAN.
-                this.labelConfigureSpeedCompensation.Visible = ((ushort)this.coilsBits.Version >= 206) && (this.coilsBits.SpeedControlSource != Coils_t.SpeedControlSource_t.CAN);
-                this.comboBoxConfigureSpeedCompensation.Visible = ((ushort)this.coilsBits.Version >= 206) && (this.coilsBits.SpeedControlSource != Coils_t.SpeedControlSource_t.CAN);
+                // Speed compensation is offered only when the reported version is at least 206.
+                this.labelConfigureSpeedCompensation.Visible = ((ushort)this.coilsBits.Version >= 206);
+                this.comboBoxConfigureSpeedCompensation.Visible = ((ushort)this.coilsBits.Version >= 206);
 
                 // This overrides the line above. With the Internal source and compensation
                 // enabled, the K factor is shown even though Internal would otherwise hide it.
-                if (coilsBits.SpeedControlSource == Coils_t.SpeedControlSource_t.Internal && coilsBits.SpeedCompensation == Coils_t.SpeedCompensation_t.Enabled)
+                if (coilsBits.SpeedControlSource == Coils_t.SpeedControlSource_t.Protocol && coilsBits.SpeedCompensation == Coils_t.SpeedCompensation_t.Linear)
                 {
-                    this.labelConfigureKFaktor.Visible = (this.coilsBits.SpeedControlSource == Coils_t.SpeedControlSource_t.Internal);
-                    this.numericUpDownConfigureKFactor.Visible = (this.coilsBits.SpeedControlSource == Coils_t.SpeedControlSource_t.Internal);
+                    this.labelConfigureKFaktor.Visible = (this.coilsBits.SpeedControlSource == Coils_t.SpeedControlSource_t.Protocol);
+                    this.numericUpDownConfigureKFactor.Visible = (this.coilsBits.SpeedControlSource == Coils_t.SpeedControlSource_t.Protocol);
                 }
             }
             else if (this.numericUpDownConfigureKFactor.Equals(sender))
             {
-                this.holdingRegister[HoldingRegister.KFactor] = (ushort)this.numericUpDownConfigureKFactor.Value;
+                this.holdingRegister[HoldingRegister.K_factor] = (ushort)this.numericUpDownConfigureKFactor.Value;
             }
             else if (this.numericUpDownConfigureNoOfRetries.Equals(sender))
             {
@@ -348,15 +347,15 @@ namespace DRHX_PC_Tool
             else if (this.comboBoxConfigureSpeedCompensation.Equals(sender))
             {
                 this.coilsBits.SpeedCompensation = (Coils_t.SpeedCompensation_t)this.comboBoxConfigureSpeedCompensation.SelectedItem;
-                this.labelConfigureKFaktor.Visible = (this.coilsBits.SpeedCompensation != Coils_t.SpeedCompensation_t.Disabled);
-                this.numericUpDownConfigureKFactor.Visible = (this.coilsBits.SpeedCompensation != Coils_t.SpeedCompensation_t.Disabled);
+                this.labelConfigureKFaktor.Visible = (this.coilsBits.SpeedCompensation != Coils_t.SpeedCompensation_t.Nonlinear);
+                this.numericUpDownConfigureKFactor.Visible = (this.coilsBits.SpeedCompensation != Coils_t.SpeedCompensation_t.Nonlinear);
 
-                // This overrides the line above. With the Interface source the K factor stays
-                // visible even when compensation is disabled.
-                if (this.coilsBits.SpeedControlSource == Coils_t.SpeedControlSource_t.Interface && this.coilsBits.SpeedCompensation == Coils_t.SpeedCompensation_t.Disabled)
+                // This overrides the line above. With the Analog source the K factor stays visible
+                // even when compensation is disabled.
+                if (this.coilsBits.SpeedControlSource == Coils_t.SpeedControlSource_t.Analog && this.coilsBits.SpeedCompensation == Coils_t.SpeedCompensation_t.Nonlinear)
                 {
-                    this.labelConfigureKFaktor.Visible = (this.coilsBits.SpeedCompensation == Coils_t.SpeedCompensation_t.Disabled);
-                    this.numericUpDownConfigureKFactor.Visible = (this.coilsBits.SpeedCompensation == Coils_t.SpeedCompensation_t.Disabled);
+                    this.labelConfigureKFaktor.Visible = (this.coilsBits.SpeedCompensation == Coils_t.SpeedCompensation_t.Nonlinear);
+                    this.numericUpDownConfigureKFactor.Visible = (this.coilsBits.SpeedCompensation == Coils_t.SpeedCompensation_t.Nonlinear);
                 }
             }
             else if (this.comboBoxConfigureSpeedResolution.Equals(sender))
@@ -367,35 +366,35 @@ namespace DRHX_PC_Tool
                     // Compare the old resolution (still in coilsBits) with the new one before line
                     // 339 stores it. Reversing that order would skip or invert the scaling of the
                     // stored RPM limits.
-                    if (this.coilsBits.HighSpeedResolution == Coils_t.HighSpeedResolution_t.High)
+                    if (this.coilsBits.HighSpeedResolution == Coils_t.HighSpeedResolution_t.HighResolution)
                     {
                         // Going from High back to the coarser resolution divides the raw limits by
                         // 10 with integer truncation, so 1234 becomes 123 and the last digit is
                         // lost.
-                        this.holdingRegister[HoldingRegister.MinRPMLimit] /= 10;
-                        this.holdingRegister[HoldingRegister.MaxRPMLimit] /= 10;
+                        this.holdingRegister[HoldingRegister.MinMotorRpm] /= 10;
+                        this.holdingRegister[HoldingRegister.MaxMotorRpm] /= 10;
                     }
                     else
                     {
                         // Check the product before storing so a limit above 6553 saturates at
                         // 65535 instead of wrapping in the 16-bit register; 7000 * 10 = 70000 is
                         // clamped to 65535.
-                        if (this.holdingRegister[HoldingRegister.MinRPMLimit] * 10 <= 65535)
+                        if (this.holdingRegister[HoldingRegister.MinMotorRpm] * 10 <= 65535)
                         {
-                            this.holdingRegister[HoldingRegister.MinRPMLimit] *= 10;
+                            this.holdingRegister[HoldingRegister.MinMotorRpm] *= 10;
                         }
                         else
                         {
-                            this.holdingRegister[HoldingRegister.MinRPMLimit] = 65535;
+                            this.holdingRegister[HoldingRegister.MinMotorRpm] = 65535;
                         }
 
-                        if (this.holdingRegister[HoldingRegister.MaxRPMLimit] * 10 <= 65535)
+                        if (this.holdingRegister[HoldingRegister.MaxMotorRpm] * 10 <= 65535)
                         {
-                            this.holdingRegister[HoldingRegister.MaxRPMLimit] *= 10;
+                            this.holdingRegister[HoldingRegister.MaxMotorRpm] *= 10;
                         }
                         else
                         {
-                            this.holdingRegister[HoldingRegister.MaxRPMLimit] = 65535;
+                            this.holdingRegister[HoldingRegister.MaxMotorRpm] = 65535;
                         }
                     }
                     //update coils
@@ -407,12 +406,12 @@ namespace DRHX_PC_Tool
             }
             else if (this.numericUpDownConfigureUminHz.Equals(sender))
             {
-                holdingRegister[HoldingRegister.U_min_Hz] = (ushort)numericUpDownConfigureUminHz.Value;
+                holdingRegister[HoldingRegister.UminHz] = (ushort)numericUpDownConfigureUminHz.Value;
             }
             else if (this.numericUpDownConfigureFreqUmax.Equals(sender))
             {
                 // Scaled by 100, so 50.25 is stored as 5025.
-                holdingRegister[HoldingRegister.Freq_U_max] = (ushort)(numericUpDownConfigureFreqUmax.Value * 100);
+                holdingRegister[HoldingRegister.FreqUmax] = (ushort)(numericUpDownConfigureFreqUmax.Value * 100);
             }
             else if (this.numericUpDownConfigureExpSet.Equals(sender))
             {
@@ -420,20 +419,20 @@ namespace DRHX_PC_Tool
             }
             else if (this.numericUpDownConfigureACMotorPolePairs.Equals(sender))
             {
-                holdingRegister[HoldingRegister.AC_MotorPolePairs] = (ushort)this.numericUpDownConfigureACMotorPolePairs.Value;
+                holdingRegister[HoldingRegister.ACMotorPolePairs] = (ushort)this.numericUpDownConfigureACMotorPolePairs.Value;
             }
             else if (this.numericUpDownConfigureGearRatio.Equals(sender))
             {
-                holdingRegister[HoldingRegister.AC_GearRatio] = (ushort)this.numericUpDownConfigureGearRatio.Value;
+                holdingRegister[HoldingRegister.GearRatio] = (ushort)this.numericUpDownConfigureGearRatio.Value;
             }
             else if (this.numericUpDownConfigureFixedSpeed.Equals(sender))
             {
                 // Scaled by 100 like the frequency above, so 12.34 becomes 1234.
-                holdingRegister[HoldingRegister.FixedSpeed] = (ushort)(numericUpDownConfigureFixedSpeed.Value * 100);
+                holdingRegister[HoldingRegister.AC_FixedSpeed] = (ushort)(numericUpDownConfigureFixedSpeed.Value * 100);
             }
             else if (this.numericUpDownConfigureThermistorThreshhold.Equals(sender))
             {
-                holdingRegister[HoldingRegister.AlarmTemp] = (ushort)numericUpDownConfigureThermistorThreshhold.Value;
+                holdingRegister[HoldingRegister.ThermistorThreshold_DI] = (ushort)numericUpDownConfigureThermistorThreshhold.Value;
             }
             else
             {

@@ -60,7 +60,7 @@ tabPageConfigureUpdate(object sender)
     //Update configuration box only if Drive Type options item has changed
     if (!numericUpDownConfigureDRHX_Type.Equals(sender))
     {
-        SetNumberBoxWithAutoLimit(numericUpDownConfigureDRHX_Type, holdingRegister[LANNERIO.DRHX.HoldingRegister.DriveType]);
+        SetNumberBoxWithAutoLimit(numericUpDownConfigureDRHX_Type, holdingRegister[LANNERIO.DRHX.HoldingRegister.DRHX_Type]);
     }
 
     if (hw.HasSpeedHighResolutionMode)
@@ -99,17 +99,17 @@ tabPageConfigureUpdate(object sender)
 
     // Maximum and DecimalPlaces are set above, before these values are written. A speed that only
     // fits the new range is therefore applied against that new range.
-    SetNumberBoxWithAutoLimit(numericUpDownConfigureRPMMin, (decimal)coilsBits.ConvertSpeedToReal(holdingRegister[LANNERIO.DRHX.HoldingRegister.MinimumSpeed]));
-    SetNumberBoxWithAutoLimit(numericUpDownConfigureRPMMax, (decimal)coilsBits.ConvertSpeedToReal(holdingRegister[LANNERIO.DRHX.HoldingRegister.MaximumSpeed]));
-    SetNumberBoxWithAutoLimit(numericUpDownConfigureRampTimeUp, holdingRegister[LANNERIO.DRHX.HoldingRegister.RampTime_Up]);
-    SetNumberBoxWithAutoLimit(numericUpDownConfigureRampTimeDown, holdingRegister[LANNERIO.DRHX.HoldingRegister.RampTime_Down]);
+    SetNumberBoxWithAutoLimit(numericUpDownConfigureRPMMin, (decimal)coilsBits.ConvertSpeedToReal(holdingRegister[LANNERIO.DRHX.HoldingRegister.MinMotorRpm]));
+    SetNumberBoxWithAutoLimit(numericUpDownConfigureRPMMax, (decimal)coilsBits.ConvertSpeedToReal(holdingRegister[LANNERIO.DRHX.HoldingRegister.MaxMotorRpm]));
+    SetNumberBoxWithAutoLimit(numericUpDownConfigureRampTimeUp, holdingRegister[LANNERIO.DRHX.HoldingRegister.UpRamp]);
+    SetNumberBoxWithAutoLimit(numericUpDownConfigureRampTimeDown, holdingRegister[LANNERIO.DRHX.HoldingRegister.DownRamp]);
     // The register value is divided by 1000 for display, e.g. 2500 shows as 2.500.
-    SetNumberBoxWithAutoLimit(numericUpDownConfigureMaxIOut, holdingRegister[LANNERIO.DRHX.HoldingRegister.MaximumI_Out] / 1000M);
-    SetNumberBoxWithAutoLimit(numericUpDownConfigureThermistorThreshhold, holdingRegister[LANNERIO.DRHX.HoldingRegister.Thermistor_Threshhold]);
+    SetNumberBoxWithAutoLimit(numericUpDownConfigureMaxIOut, holdingRegister[LANNERIO.DRHX.HoldingRegister.MaxIOut] / 1000M);
+    SetNumberBoxWithAutoLimit(numericUpDownConfigureThermistorThreshhold, holdingRegister[LANNERIO.DRHX.HoldingRegister.ThermistorThreshold_DI]);
 
 
     // Motor variant
-    ushort variant = holdingRegister[LANNERIO.DRHX.HoldingRegister.MotorVariant];
+    ushort variant = holdingRegister[LANNERIO.DRHX.HoldingRegister.MotorConfigVariant];
     comboBoxConfigureMotorVariant.DataSource = motorVarianter;
 
     // A motor variant is selected only when exactly one entry matches. Variant 1 and entries with
@@ -119,7 +119,7 @@ tabPageConfigureUpdate(object sender)
         comboBoxConfigureMotorVariant.SelectedItem = motorVarianter.Single(v => v.Variant == variant && v.Variant != 1 && v.Version != 0);
 
     // Rotor variant
-    ushort rotorVariant = holdingRegister[LANNERIO.DRHX.HoldingRegister.RotorVariant];
+    ushort rotorVariant = holdingRegister[LANNERIO.DRHX.HoldingRegister.RotorConfigVariant];
     comboBoxConfigureRotorVariant.DataSource = rotorVarianter;
 
     // Same rule as for the motor variant: no match leaves the selection unchanged, and a duplicate
@@ -131,49 +131,49 @@ tabPageConfigureUpdate(object sender)
     SetNumberBoxWithAutoLimit(numericUpDownConfigureRotorSize, holdingRegister[LANNERIO.DRHX.HoldingRegister.RotorSize]);
 
     // The rotor guard list is edited in place so that its binding keeps the same list. Without an
-    // AOC processor both excitation modes are removed. AC motors on firmware above 2.51 lose
-    // CurrentFeedback and Excitation_AvoidReStart. All other cases get all three modes back.
+    // AOC processor both modes with the external guard are removed. AC motors on firmware above
+    // 2.51 lose Internal and Internal_and_External. All other cases get all three modes back.
     if (!hw.HasAOCProcessor)
     {
         // Contains is checked before each Add or Remove, so repeated refreshes never add the same
         // mode twice.
-        if (rotorGuardMode_t_values.Contains(LANNERIO.DRHX.Coils_t.RotorGuardMode_t.Excitation))
+        if (rotorGuardMode_t_values.Contains(LANNERIO.DRHX.Coils_t.RotorGuardMode_t.External))
         {
-            rotorGuardMode_t_values.Remove(LANNERIO.DRHX.Coils_t.RotorGuardMode_t.Excitation);
+            rotorGuardMode_t_values.Remove(LANNERIO.DRHX.Coils_t.RotorGuardMode_t.External);
         }
 
-        if (rotorGuardMode_t_values.Contains(LANNERIO.DRHX.Coils_t.RotorGuardMode_t.Excitation_AvoidReStart))
+        if (rotorGuardMode_t_values.Contains(LANNERIO.DRHX.Coils_t.RotorGuardMode_t.Internal_and_External))
         {
-            rotorGuardMode_t_values.Remove(LANNERIO.DRHX.Coils_t.RotorGuardMode_t.Excitation_AvoidReStart);
+            rotorGuardMode_t_values.Remove(LANNERIO.DRHX.Coils_t.RotorGuardMode_t.Internal_and_External);
         }
     }
     else if (holdingRegister.IsACMotor() && holdingRegister.Version > LANNERIO.DRHX.DRHX.Version.VERSION_251)
     {
-        if (rotorGuardMode_t_values.Contains(LANNERIO.DRHX.Coils_t.RotorGuardMode_t.CurrentFeedback))
+        if (rotorGuardMode_t_values.Contains(LANNERIO.DRHX.Coils_t.RotorGuardMode_t.Internal))
         {
-            rotorGuardMode_t_values.Remove(LANNERIO.DRHX.Coils_t.RotorGuardMode_t.CurrentFeedback);
+            rotorGuardMode_t_values.Remove(LANNERIO.DRHX.Coils_t.RotorGuardMode_t.Internal);
         }
 
-        if (rotorGuardMode_t_values.Contains(LANNERIO.DRHX.Coils_t.RotorGuardMode_t.Excitation_AvoidReStart))
+        if (rotorGuardMode_t_values.Contains(LANNERIO.DRHX.Coils_t.RotorGuardMode_t.Internal_and_External))
         {
-            rotorGuardMode_t_values.Remove(LANNERIO.DRHX.Coils_t.RotorGuardMode_t.Excitation_AvoidReStart);
+            rotorGuardMode_t_values.Remove(LANNERIO.DRHX.Coils_t.RotorGuardMode_t.Internal_and_External);
         }
     }
     else
     {
-        if (!rotorGuardMode_t_values.Contains(LANNERIO.DRHX.Coils_t.RotorGuardMode_t.CurrentFeedback))
+        if (!rotorGuardMode_t_values.Contains(LANNERIO.DRHX.Coils_t.RotorGuardMode_t.Internal))
         {
-            rotorGuardMode_t_values.Add(LANNERIO.DRHX.Coils_t.RotorGuardMode_t.CurrentFeedback);
+            rotorGuardMode_t_values.Add(LANNERIO.DRHX.Coils_t.RotorGuardMode_t.Internal);
         }
 
-        if (!rotorGuardMode_t_values.Contains(LANNERIO.DRHX.Coils_t.RotorGuardMode_t.Excitation))
+        if (!rotorGuardMode_t_values.Contains(LANNERIO.DRHX.Coils_t.RotorGuardMode_t.External))
         {
-            rotorGuardMode_t_values.Add(LANNERIO.DRHX.Coils_t.RotorGuardMode_t.Excitation);
+            rotorGuardMode_t_values.Add(LANNERIO.DRHX.Coils_t.RotorGuardMode_t.External);
         }
 
-        if (!rotorGuardMode_t_values.Contains(LANNERIO.DRHX.Coils_t.RotorGuardMode_t.Excitation_AvoidReStart))
+        if (!rotorGuardMode_t_values.Contains(LANNERIO.DRHX.Coils_t.RotorGuardMode_t.Internal_and_External))
         {
-            rotorGuardMode_t_values.Add(LANNERIO.DRHX.Coils_t.RotorGuardMode_t.Excitation_AvoidReStart);
+            rotorGuardMode_t_values.Add(LANNERIO.DRHX.Coils_t.RotorGuardMode_t.Internal_and_External);
         }
     }
     
@@ -183,38 +183,20 @@ tabPageConfigureUpdate(object sender)
     {
         for (int i = 0; i < digitalinput_t_values.Length; i++)
         {
-            if (!digitalinput_t_values[i].Contains(LANNERIO.DRHX.HoldingRegister_t.DigitalInputConfig.Thermistor))
+            if (!digitalinput_t_values[i].Contains(LANNERIO.DRHX.HoldingRegister_t.DigitalInputConfig.MotorOverHeat))
             {
-                digitalinput_t_values[i].Add(LANNERIO.DRHX.HoldingRegister_t.DigitalInputConfig.Thermistor);
+                digitalinput_t_values[i].Add(LANNERIO.DRHX.HoldingRegister_t.DigitalInputConfig.MotorOverHeat);
             }
-            // PurgingEvenInStop is offered only on the first two digital inputs (i < 2).
-            // Thermistor is offered on all of them.
-            if (!digitalinput_t_values[i].Contains(LANNERIO.DRHX.HoldingRegister_t.DigitalInputConfig.PurgingEvenInStop) && (i < 2))
-            {
-                digitalinput_t_values[i].Add(LANNERIO.DRHX.HoldingRegister_t.DigitalInputConfig.PurgingEvenInStop);
-            }
-        }
-        if (!analogInConfig_t_values.Contains(LANNERIO.DRHX.HoldingRegister_t.AnalogInConfig.StartStop_PotMeter))
-        {
-            analogInConfig_t_values.Add(LANNERIO.DRHX.HoldingRegister_t.AnalogInConfig.StartStop_PotMeter);
         }
     }
     else
     {
         for (int i = 0; i < digitalinput_t_values.Length; i++)
         {
-            if (digitalinput_t_values[i].Contains(LANNERIO.DRHX.HoldingRegister_t.DigitalInputConfig.Thermistor))
+            if (digitalinput_t_values[i].Contains(LANNERIO.DRHX.HoldingRegister_t.DigitalInputConfig.MotorOverHeat))
             {
-                digitalinput_t_values[i].Remove(LANNERIO.DRHX.HoldingRegister_t.DigitalInputConfig.Thermistor);
+                digitalinput_t_values[i].Remove(LANNERIO.DRHX.HoldingRegister_t.DigitalInputConfig.MotorOverHeat);
             }
-            if (digitalinput_t_values[i].Contains(LANNERIO.DRHX.HoldingRegister_t.DigitalInputConfig.PurgingEvenInStop))
-            {
-                digitalinput_t_values[i].Remove(LANNERIO.DRHX.HoldingRegister_t.DigitalInputConfig.PurgingEvenInStop);
-            }
-        }
-        if (analogInConfig_t_values.Contains(LANNERIO.DRHX.HoldingRegister_t.AnalogInConfig.StartStop_PotMeter))
-        {
-            analogInConfig_t_values.Remove(LANNERIO.DRHX.HoldingRegister_t.AnalogInConfig.StartStop_PotMeter);
         }
     }
 
@@ -236,10 +218,10 @@ tabPageConfigureUpdate(object sender)
     comboBoxConfigureRotorGuard.SelectedItem = coilsBits.RotorGuardMode;
 
     // Divided by 1000 like the maximum current, e.g. 1500 shows as 1.500.
-    SetNumberBoxWithAutoLimit(numericUpDownConfigureBoostCurrent, (decimal)holdingRegister[LANNERIO.DRHX.HoldingRegister.BoostI_Out] / 1000);
-    SetNumberBoxWithAutoLimit(numericUpDownConfigureBoostTime, holdingRegister[LANNERIO.DRHX.HoldingRegister.BoostTime]);
+    SetNumberBoxWithAutoLimit(numericUpDownConfigureBoostCurrent, (decimal)holdingRegister[LANNERIO.DRHX.HoldingRegister.StartIOut] / 1000);
+    SetNumberBoxWithAutoLimit(numericUpDownConfigureBoostTime, holdingRegister[LANNERIO.DRHX.HoldingRegister.StartTime]);
     // Divided by 10, e.g. 125 shows as 12.5.
-    SetNumberBoxWithAutoLimit(numericUpDownConfigureHoldingTorque, (decimal)holdingRegister[LANNERIO.DRHX.HoldingRegister.HoldingTorque] / 10);
+    SetNumberBoxWithAutoLimit(numericUpDownConfigureHoldingTorque, (decimal)holdingRegister[LANNERIO.DRHX.HoldingRegister.PrcHoldingTorque] / 10);
 
     // Revision 2.06 Changes
      labelConfigurePurgingInterval.Visible = holdingRegister.Version >= LANNERIO.DRHX.DRHX.Version.VERSION_206;
@@ -267,10 +249,10 @@ tabPageConfigureUpdate(object sender)
     //Checking the version and AC Operational Mode
     if (holdingRegister.Version >= LANNERIO.DRHX.DRHX.Version.VERSION_252 && holdingRegister.IsACMotor())
     {
-             SetNumberBoxWithAutoLimit(numericUpDownConfigureUminHz, holdingRegister[LANNERIO.DRHX.HoldingRegister.U_min_Hz]);
+             SetNumberBoxWithAutoLimit(numericUpDownConfigureUminHz, holdingRegister[LANNERIO.DRHX.HoldingRegister.UminHz]);
              // Divided by 100, e.g. 5000 shows as 50.00.
-             SetNumberBoxWithAutoLimit(numericUpDownConfigureFreqUmax, holdingRegister[LANNERIO.DRHX.HoldingRegister.Freq_U_max] / 100M);
-             SetNumberBoxWithAutoLimit(numericUpDownConfigureExpSet, holdingRegister[LANNERIO.DRHX.HoldingRegister.ExponentSetting]);
+             SetNumberBoxWithAutoLimit(numericUpDownConfigureFreqUmax, holdingRegister[LANNERIO.DRHX.HoldingRegister.FreqUmax] / 100M);
+             SetNumberBoxWithAutoLimit(numericUpDownConfigureExpSet, holdingRegister[LANNERIO.DRHX.HoldingRegister.ExpSet]);
              SetNumberBoxWithAutoLimit(numericUpDownConfigureACMotorPolePairs, holdingRegister[LANNERIO.DRHX.HoldingRegister.ACMotorPolePairs]);
              SetNumberBoxWithAutoLimit(numericUpDownConfigureGearRatio, holdingRegister[LANNERIO.DRHX.HoldingRegister.GearRatio]);
 
@@ -305,7 +287,7 @@ tabPageConfigureUpdate(object sender)
              }
 
              // AC motors always use resolution x1. The resolution box is hidden in this branch.
-             comboBoxConfigureSpeedResolution.SelectedItem = LANNERIO.DRHX.Coils_t.HighSpeedResolution_t.x1; 
+             comboBoxConfigureSpeedResolution.SelectedItem = LANNERIO.DRHX.Coils_t.HighSpeedResolution_t.HighResolution; 
     }
     else
     {
@@ -397,15 +379,15 @@ tabPageConfigureUpdate(object sender)
             comboBoxConfigureRelayOutput2.Visible = hw.IsH1AndIOMIsInstalled;
             labelConfigureRelayOutput2.Visible = hw.IsH1AndIOMIsInstalled;
             comboBoxConfigureStartStopSource.SelectedItem = coilsBits.StartStopSource;
-            labelConfigureStart_Stop.Visible = hw.HasAOCProcessor && coilsBits.SpeedControlSource != LANNERIO.DRHX.Coils_t.SpeedControlSource_t.ModbusOnly;
-            comboBoxConfigureStartStopSource.Visible = hw.HasAOCProcessor && coilsBits.SpeedControlSource != LANNERIO.DRHX.Coils_t.SpeedControlSource_t.ModbusOnly;
+            labelConfigureStart_Stop.Visible = hw.HasAOCProcessor && coilsBits.SpeedControlSource != LANNERIO.DRHX.Coils_t.SpeedControlSource_t.Protocol;
+            comboBoxConfigureStartStopSource.Visible = hw.HasAOCProcessor && coilsBits.SpeedControlSource != LANNERIO.DRHX.Coils_t.SpeedControlSource_t.Protocol;
             comboBoxConfigureRotationDirection.SelectedItem = coilsBits.RotationDirection;
             comboBoxConfigureSpeedControlSource.SelectedItem = coilsBits.SpeedControlSource;
             labelConfigureSpeedControl.Visible = hw.HasAOCProcessor;
             comboBoxConfigureSpeedControlSource.Visible = hw.HasAOCProcessor;
             SetNumberBoxWithAutoLimit(numericUpDownConfigureNoOfRetries, holdingRegister.NumberOfRetries);
             SetNumberBoxWithAutoLimit(numericUpDownConfigurePulsesPerRotation, holdingRegister[LANNERIO.DRHX.HoldingRegister.PulsesPerRotation]);
-            SetNumberBoxWithAutoLimit(numericUpDownConfigureKFactor, holdingRegister[LANNERIO.DRHX.HoldingRegister.KFactor]);
+            SetNumberBoxWithAutoLimit(numericUpDownConfigureKFactor, holdingRegister[LANNERIO.DRHX.HoldingRegister.K_factor]);
             
             // The resolution combo is set from the coil only on hardware with high resolution
             // mode. Otherwise it keeps its previous selection.
@@ -448,9 +430,9 @@ tabPageConfigureUpdate(object sender)
     /// </summary>
     private void NumericUpDownConfigureDriveTypeValueChanged(object sender, EventArgs e)
     {
-        this.holdingRegister[LANNERIO.DRHX.HoldingRegister.DriveType] = (ushort)numericUpDownConfigureDRHX_Type.Value;
+        this.holdingRegister[LANNERIO.DRHX.HoldingRegister.DRHX_Type] = (ushort)numericUpDownConfigureDRHX_Type.Value;
 
-        if (holdingRegister.DriveType == LANNERIO.DRHX.HoldingRegister_t.DriveTypeEnum.ACMotor)
+        if (holdingRegister.DriveType == LANNERIO.DRHX.HoldingRegister_t.DriveTypeEnum.AC_MotorOpenLoop)
         {
             // Index 4 is the AC squirrel entry and index 5 the DC brushless entry, per the combo
             // box order.
@@ -472,7 +454,7 @@ tabPageConfigureUpdate(object sender)
         NumericUpDownConfigure_RPMHZ(numericUpDownConfigureRPMMin, labelConfigureMinRPM);
         NumericUpDownConfigure_RPMHZ(numericUpDownConfigureRPMMax, labelConfigureMaxRPM);
 
-        if (holdingRegister.DriveType == LANNERIO.DRHX.HoldingRegister_t.DriveTypeEnum.ACMotor)
+        if (holdingRegister.DriveType == LANNERIO.DRHX.HoldingRegister_t.DriveTypeEnum.AC_MotorOpenLoop)
         {
             labelConfigureUminHz.Visible = true;
             labelConfigureFreqUmax.Visible = true;
@@ -491,12 +473,12 @@ tabPageConfigureUpdate(object sender)
             numericUpDownConfigureExpSet.Visible = false;
         }
         // Motor and rotor variant controls are shown only for DC motors.
-        tableLayoutPanelConfigureMotorVariant.Visible = holdingRegister.DriveType == LANNERIO.DRHX.HoldingRegister_t.DriveTypeEnum.DCMotor;
-        tableLayoutPanelConfigureRotorVariant.Visible = holdingRegister.DriveType == LANNERIO.DRHX.HoldingRegister_t.DriveTypeEnum.DCMotor;
-        comboBoxConfigureMotorVariant.Visible = holdingRegister.DriveType == LANNERIO.DRHX.HoldingRegister_t.DriveTypeEnum.DCMotor;
-        comboBoxConfigureRotorVariant.Visible = holdingRegister.DriveType == LANNERIO.DRHX.HoldingRegister_t.DriveTypeEnum.DCMotor;
-        labelConfigureRotorVariant.Visible = holdingRegister.DriveType == LANNERIO.DRHX.HoldingRegister_t.DriveTypeEnum.DCMotor;
-        labelConfigureMotorVariant.Visible = holdingRegister.DriveType == LANNERIO.DRHX.HoldingRegister_t.DriveTypeEnum.DCMotor;
+        tableLayoutPanelConfigureMotorVariant.Visible = holdingRegister.DriveType == LANNERIO.DRHX.HoldingRegister_t.DriveTypeEnum.PM;
+        tableLayoutPanelConfigureRotorVariant.Visible = holdingRegister.DriveType == LANNERIO.DRHX.HoldingRegister_t.DriveTypeEnum.PM;
+        comboBoxConfigureMotorVariant.Visible = holdingRegister.DriveType == LANNERIO.DRHX.HoldingRegister_t.DriveTypeEnum.PM;
+        comboBoxConfigureRotorVariant.Visible = holdingRegister.DriveType == LANNERIO.DRHX.HoldingRegister_t.DriveTypeEnum.PM;
+        labelConfigureRotorVariant.Visible = holdingRegister.DriveType == LANNERIO.DRHX.HoldingRegister_t.DriveTypeEnum.PM;
+        labelConfigureMotorVariant.Visible = holdingRegister.DriveType == LANNERIO.DRHX.HoldingRegister_t.DriveTypeEnum.PM;
 
         // The sender is passed through, so the page update skips rewriting the drive type box.
         tabPageConfigureUpdate(sender);
@@ -605,10 +587,10 @@ tabPageConfigureUpdate(object sender)
     {
         lock (operateData.SyncLock)
         {
-            // && binds tighter than ||, so ModbusOnly always turns the drive off when the tab is
-            // left. DigitalInputs turns it off only if the user has changed control data.
-            if (operateData.SpeedControlSource == LANNERIO.DRHX.Coils_t.SpeedControlSource_t.ModbusOnly
-                || operateData.SpeedControlSource == LANNERIO.DRHX.Coils_t.SpeedControlSource_t.DigitalInputs
+            // && binds tighter than ||, so Protocol always turns the drive off when the tab is
+            // left. Analog turns it off only if the user has changed control data.
+            if (operateData.SpeedControlSource == LANNERIO.DRHX.Coils_t.SpeedControlSource_t.Protocol
+                || operateData.SpeedControlSource == LANNERIO.DRHX.Coils_t.SpeedControlSource_t.Analog
                 && operateData.UserHasChangedControlData)
             {
                 // stop if we loose focus

@@ -7,15 +7,12 @@ using System.IO.Ports;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using AGauge;
-using DRHX_LowLevel;
 using log4net;
 using NPlot;
 using LANNERIO;
 using LANNERIO.DRHX;
 using LANNERIO.DV.Common;
 using LANNERIO.DataTypes;
-using LANNERIO.Modbus;
 
 namespace DRHX_PC_Tool
 {
@@ -121,7 +118,7 @@ namespace DRHX_PC_Tool
             }
             else if (numericUpDownSetupDeviceComModbusID.Equals(sender))
             {
-                holdingRegister[HoldingRegister.Port1ModbusId] = (ushort)numericUpDownSetupDeviceComModbusID.Value;
+                holdingRegister[HoldingRegister.ModbusID] = (ushort)numericUpDownSetupDeviceComModbusID.Value;
             }
             else if (comboBoxSetupDeviceComParity.Equals(sender))
             {
@@ -133,7 +130,7 @@ namespace DRHX_PC_Tool
             }
             else if (numericUpDownSetupBACnetMAC.Equals(sender))
             {
-                holdingRegister[HoldingRegister.BACnetMacAddress] = (ushort)numericUpDownSetupBACnetMAC.Value;
+                holdingRegister[HoldingRegister.BACnetMAC] = (ushort)numericUpDownSetupBACnetMAC.Value;
             }
             else if (numericUpDownSetupBACnetDeviceObjectID.Equals(sender))
             {
@@ -170,7 +167,7 @@ namespace DRHX_PC_Tool
                 // leaves the previous selection in place.
                 comboBoxSetupDeviceSerialBaudrate.SelectedItem = holdingRegister.Baudrate;
 
-                SetNumberBoxWithAutoLimit(numericUpDownSetupDeviceComModbusID, holdingRegister[HoldingRegister.Port1ModbusId]);
+                SetNumberBoxWithAutoLimit(numericUpDownSetupDeviceComModbusID, holdingRegister[HoldingRegister.ModbusID]);
 
                 comboBoxSetupDeviceComParity.SelectedItem = holdingRegister.Parity;
                 comboBoxSetupDeviceComStopBits.SelectedItem = holdingRegister.StopBit;
@@ -180,7 +177,7 @@ namespace DRHX_PC_Tool
                 if (DRHX.HasBACnet(coilsBits.Version))
                 {
 
-                    SetNumberBoxWithAutoLimit(numericUpDownSetupBACnetMAC, holdingRegister[HoldingRegister.BACnetMacAddress]);
+                    SetNumberBoxWithAutoLimit(numericUpDownSetupBACnetMAC, holdingRegister[HoldingRegister.BACnetMAC]);
                     SetNumberBoxWithAutoLimit(numericUpDownSetupBACnetDeviceObjectID, holdingRegister.BACnetDeviceObjectInstance);
                     SetNumberBoxWithAutoLimit(numericUpDownSetupBACnetMaxMaster, holdingRegister[HoldingRegister.BACnetMaxMaster]);
                 }
@@ -225,11 +222,11 @@ namespace DRHX_PC_Tool
             if (comboBoxSetupActiveProtocols.SelectedItem != null)
             {
                 Coils_t.ProtocolAutodetect_t x = (Coils_t.ProtocolAutodetect_t)comboBoxSetupActiveProtocols.SelectedItem;
-                groupBoxSetupModbusAlternative.Visible = x.HasFlag(Coils_t.ProtocolAutodetect_t.Modbus);
+                groupBoxSetupModbusAlternative.Visible = x.HasFlag(Coils_t.ProtocolAutodetect_t.ModbusAlternative);
                 groupBoxSetupBACnet.Visible = x.HasFlag(Coils_t.ProtocolAutodetect_t.BACnet);
-                // Baud rate selection is hidden only for the exact Autodetect value, not for any
-                // combination that merely contains it.
-                if (x == Coils_t.ProtocolAutodetect_t.Autodetect)
+                // Baud rate selection is hidden only for exactly the Modbus autodetect pair, not for
+                // any combination that merely contains it.
+                if (x == (Coils_t.ProtocolAutodetect_t.ModbusOJ | Coils_t.ProtocolAutodetect_t.ModbusAlternative))
                 {
                     labelSetupDeviceSerialBaudrate.Visible = false;
                     comboBoxSetupDeviceSerialBaudrate.Visible = false;
@@ -263,9 +260,9 @@ namespace DRHX_PC_Tool
         private void tabPageInfoUpdate()
         {
             DRHX.HWVariantInfo_c HWVariantInfo = inputRegister.HWVariantInfo;
-            textBoxInfoDRHXType.Text = inputRegister[InputRegister.ProductType].ToString();
+            textBoxInfoDRHXType.Text = inputRegister[InputRegister.DRHX_TYPE].ToString();
 
-            textBoxInfoAOC_SW_Variant.Text = inputRegister[InputRegister.Aoc_sw_variant].ToString();
+            textBoxInfoAOC_SW_Variant.Text = inputRegister[InputRegister.AOC_SW_VARIANT].ToString();
 
             textBoxInfoAOC_SW_Version.Visible = HWVariantInfo.HasAOCProcessor;
             labelInfoAOC_SW_Ver.Visible = HWVariantInfo.HasAOCProcessor;
@@ -292,9 +289,9 @@ namespace DRHX_PC_Tool
             textBoxInfoControllerConfigVariant.Text = inputRegister.ControllerConfigVariant.ToString();
 
             textBoxInfoControllerConfigVersion.Text = inputRegister.ControllerConfigVersion.ToString();
-            textBoxInfoMotorConfigVariant.Text = inputRegister[InputRegister.MotorConfig_Variant].ToString();
+            textBoxInfoMotorConfigVariant.Text = inputRegister[InputRegister.MOTOR_CONFIG_VARIANT].ToString();
             textBoxInfoMotorConfigVersion.Text = inputRegister.MotorConfigVersion.ToString();
-            textBoxInfoRotorConfigVariant.Text = inputRegister[InputRegister.RotorConfig_Variant].ToString();
+            textBoxInfoRotorConfigVariant.Text = inputRegister[InputRegister.ROTOR_CONFIG_VARIANT].ToString();
             textBoxInfoRotorConfigVersion.Text = inputRegister.RotorConfigVersion.ToString();
             labelInfoIOMVersion.Visible = HWVariantInfo.HasIOMInstalled;
             textBoxInfoIOMVersion.Visible = HWVariantInfo.HasIOMInstalled;
@@ -303,7 +300,7 @@ namespace DRHX_PC_Tool
                 textBoxInfoIOMVersion.Text = inputRegister.IOM_SW_Version.ToString();
             }
             textBoxInfoUserConfigVersion.Text = inputRegister.UserConfigVersion.ToString();
-            textBoxInfoUserConfigVariant.Text = inputRegister[InputRegister.UserConfig_Variant].ToString();
+            textBoxInfoUserConfigVariant.Text = inputRegister[InputRegister.USER_DATA_VARIANT].ToString();
 
             // The BACnet version is shown only when the firmware supports BACnet and reports a
             // non-zero version. A zero value hides the field just as an unsupported firmware does.
@@ -473,7 +470,7 @@ namespace DRHX_PC_Tool
         {          
             // CurrentCell.RowIndex is used to index ContentDescriptions, so the grid rows must
             // stay in the same order as the descriptions.
-            if (ControllerMotorRotorUserConfig.ContentDescriptions[dataGridViewMotorRotorConfig.CurrentCell.RowIndex].DataType == Config_t.DataType.String)
+            if (ControllerMotorRotorUserConfig.ContentDescriptions[dataGridViewMotorRotorConfig.CurrentCell.RowIndex].DataType == Config_t.DataType.InfoText)
             {
                 if (dataGridViewMotorRotorConfig.CurrentCell.OwningColumn.Name == "ColumnValue" || dataGridViewMotorRotorConfig.CurrentCell.OwningColumn.Name == "ColumnDefault_Value")
                 {
@@ -506,12 +503,21 @@ namespace DRHX_PC_Tool
             // entry further on, or past the end of the filter list.
             if (ShowOpenDialog(filter, "", out sfileName, comboBoxMotorRotorConfigConfigType.SelectedIndex + 1))
             {
+                Configure_LoadConfig(sfileName);
+            }
+        }
+
+        /// <summary>
+        /// Loads a config file into the editor through the descriptor that its extension names.
+        /// </summary>
+        private void Configure_LoadConfig(String sfileName)
+        {
                 try
                 {
-                    String ConfigDescriptorPath = ConfigurationManager.AppSettings["ConfigPath"] + "\\";
+                    String ConfigDescriptorPath = ConfigurationManager.AppSettings["ConfigPath"] + Path.DirectorySeparatorChar;
                     String extension = Path.GetExtension(sfileName);
                     // If the extension matches none of the four filters, only the ConfigPath
-                    // folder plus a backslash is passed to LoadConfigDescription.
+                    // folder plus a directory separator is passed to LoadConfigDescription.
                     if (extension == fileDialogFilterMotor)
                     {
                         ConfigDescriptorPath += ConfigurationManager.AppSettings["MotorConfigDescriptorFile"];
@@ -536,7 +542,7 @@ namespace DRHX_PC_Tool
                     // User configs get their descriptor chosen again from the file's own "Version"
                     // field. The UDF structure version selects descriptor file 2 or the first
                     // descriptor, and the loaded data is kept in both cases.
-                    if (ControllerMotorRotorUserConfig.ConfigType.Equals(ConfigType_t.Userconfig))
+                    if (ControllerMotorRotorUserConfig.ConfigType.Equals(ConfigType_t.UserConfig))
                     {
                         // This stays zero when the file has no "Version" entry, and the first
                         // descriptor loaded above is then kept.
@@ -548,7 +554,7 @@ namespace DRHX_PC_Tool
                             if (flashStructureVersion == 2)
                             {
                                 //UFLASH struct strcture is equal to 2
-                                String _ConfigDescriptorPath = ConfigurationManager.AppSettings["ConfigPath"] + "\\" + ConfigurationManager.AppSettings["UserConfigDescriptorFile2"];
+                                String _ConfigDescriptorPath = ConfigurationManager.AppSettings["ConfigPath"] + Path.DirectorySeparatorChar + ConfigurationManager.AppSettings["UserConfigDescriptorFile2"];
                                 Config_t x = Config_t.LoadConfigDescription(_ConfigDescriptorPath);
 
                                 ControllerMotorRotorUserConfig.ContentDescriptions = x.ContentDescriptions;
@@ -558,7 +564,7 @@ namespace DRHX_PC_Tool
                             if (flashStructureVersion == 1)
                             {
                                 //UFLASH struct strcture is equal to 1
-                                String _ConfigDescriptorPath = ConfigurationManager.AppSettings["ConfigPath"] + "\\" + ConfigurationManager.AppSettings["UserConfigDescriptorFile"];
+                                String _ConfigDescriptorPath = ConfigurationManager.AppSettings["ConfigPath"] + Path.DirectorySeparatorChar + ConfigurationManager.AppSettings["UserConfigDescriptorFile"];
                                 Config_t x = Config_t.LoadConfigDescription(_ConfigDescriptorPath);
 
                                 ControllerMotorRotorUserConfig.ContentDescriptions = x.ContentDescriptions;
@@ -586,7 +592,6 @@ namespace DRHX_PC_Tool
                         throw;
                     }
                 }
-            }
         }
 
         private void ButtonMotorRotorConfig_SaveConfigClick(object sender, EventArgs e)
@@ -602,22 +607,22 @@ namespace DRHX_PC_Tool
                 return;
             }
 
-            if (ControllerMotorRotorUserConfig.ConfigType == ConfigType_t.Motorconfig)
+            if (ControllerMotorRotorUserConfig.ConfigType == ConfigType_t.MotorConfig)
             {
                 Filter = fileDialogFilterMotorConfig;
                 DefaultExt = "";
             }
-            else if (ControllerMotorRotorUserConfig.ConfigType == ConfigType_t.Rotorconfig)
+            else if (ControllerMotorRotorUserConfig.ConfigType == ConfigType_t.RotorConfig)
             {
                 Filter = fileDialogFilterRotorConfig;
                 DefaultExt = "";
             }
-            else if (ControllerMotorRotorUserConfig.ConfigType == ConfigType_t.Controllerconfig)
+            else if (ControllerMotorRotorUserConfig.ConfigType == ConfigType_t.ControllerConfig)
             {
                 Filter = fileDialogFilterControllerConfig;
                 DefaultExt = "";
             }
-            else if (ControllerMotorRotorUserConfig.ConfigType == ConfigType_t.Userconfig)
+            else if (ControllerMotorRotorUserConfig.ConfigType == ConfigType_t.UserConfig)
             {
                 Filter = fileDialogFilterUserData;
                 DefaultExt = "";
@@ -733,7 +738,7 @@ namespace DRHX_PC_Tool
             textBoxMotorRotorConfigFileName.Text = "";
             try
             {
-                String ConfigDescriptorPath = ConfigurationManager.AppSettings["ConfigPath"] + "\\";
+                String ConfigDescriptorPath = ConfigurationManager.AppSettings["ConfigPath"] + Path.DirectorySeparatorChar;
                 if (buttonMotorRotorConfigGetControllerConfig.Equals(sender))
                 {
                     ConfigDescriptorPath += ConfigurationManager.AppSettings["ControllerConfigDescriptorFile"];

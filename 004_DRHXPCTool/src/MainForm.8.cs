@@ -1,4 +1,3 @@
-using OJ.Controls;
 using System;
 using System.Collections.Concurrent;
 using System.ComponentModel;
@@ -6,16 +5,9 @@ using System.Data;
 using System.Drawing;
 using System.IO.Ports;
 using System.Windows.Forms;
-using OJ.Communication.DataAnalysis;
 using LANNERIO.DataTypes;
 using LANNERIO.DV.Common;
-using OJ.Forms;
-using OJ.Forms.Android;
-using OJ.Forms.ChartControlV2;
-using OJ.Modbus;
 
-using OJ.Tool;
-using DRHX_LowLevel;
 using DRHX_PC_Tool;
 
 namespace DRHX_PC_Tool
@@ -174,7 +166,7 @@ namespace DRHX_PC_Tool
                                         // e.Cancel.
                                         bool.Parse(e.FormattedValue.ToString());
                                         break;
-                                    case Config_t.DataType.Nibble:
+                                    case Config_t.DataType.U4:
                                         Nibble.Parse(e.FormattedValue.ToString());
                                         break;
                                     case Config_t.DataType.U8:
@@ -201,20 +193,20 @@ namespace DRHX_PC_Tool
                                     case Config_t.DataType.Frac16:
                                         Frac16.Parse(e.FormattedValue.ToString());
                                         break;
-                                    case Config_t.DataType.Sfrac16:
+                                    case Config_t.DataType.SFrac16:
                                         SFrac16.Parse(e.FormattedValue.ToString());
                                         break;
-                                    case Config_t.DataType.ControllerConfigState:
+                                    case Config_t.DataType.Variant:
                                         ControllerConfigVariant.Parse(e.FormattedValue.ToString());
                                         break;
-                                    case Config_t.DataType.MotorFanConfigState:
+                                    case Config_t.DataType.MotorFanConfigVariant:
                                         MotorFanConfigVariant.Parse(e.FormattedValue.ToString());
                                         break;
-                                    case Config_t.DataType.UserConfigState:
+                                    case Config_t.DataType.UserConfigVariant:
                                         UserConfigVariant.Parse(e.FormattedValue.ToString());
                                         break;
-                                    // UDataType entries accept any text.
-                                    case Config_t.DataType.UDataType:
+                                    // InfoText entries accept any text.
+                                    case Config_t.DataType.InfoText:
                                         break;
                                     default:
                                         e.Cancel = true;

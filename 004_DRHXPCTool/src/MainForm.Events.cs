@@ -230,8 +230,8 @@ namespace DRHX_PC_Tool
 					operateData.Coil_HighSpeedResolution = true;
 				}
 
-				double rpm = LANNERIO.DRHX.Coils_t.ConvertSpeedToReal(operateData.InputRegister[LANNERIO.DRHX.InputRegister.MotorRPM], operateData.Coil_HighSpeedResolution);
-				double art = LANNERIO.DRHX.Coils_t.ConvertSpeedToReal(operateData.InputRegister[LANNERIO.DRHX.InputRegister.ArtRotorRPM], operateData.Coil_HighSpeedResolution);
+				double rpm = LANNERIO.DRHX.Coils_t.ConvertSpeedToReal(operateData.InputRegister[LANNERIO.DRHX.InputRegister.MOTOR_RPM_OUT], operateData.Coil_HighSpeedResolution);
+				double art = LANNERIO.DRHX.Coils_t.ConvertSpeedToReal(operateData.InputRegister[LANNERIO.DRHX.InputRegister.ROTOR_RPM_OUT], operateData.Coil_HighSpeedResolution);
 
 				if (!operateData.Coil_HighSpeedResolution)
 				{
@@ -249,12 +249,12 @@ namespace DRHX_PC_Tool
 				}
 
 				textBoxOperateTemp.Text = operateData.InputRegister.Temperature.ToString("0.00 °C");
-				textBoxOperateInputVoltage.Text = operateData.InputRegister[LANNERIO.DRHX.InputRegister.InputVoltage].ToString() + " V";
-				textBoxOperatePowerIn.Text = operateData.InputRegister[LANNERIO.DRHX.InputRegister.InputPower].ToString() + " W";
-				textBoxOperateCurrentOut.Text = (operateData.InputRegister[LANNERIO.DRHX.InputRegister.OutputCurrent] / 1000.0f).ToString("0.000 A");
-				textBoxOperateV_DC_BusPeak.Text = operateData.InputRegister[LANNERIO.DRHX.InputRegister.V_DC_Maximum].ToString() + " V";
-				textBoxOperateVMotorPeak.Text = operateData.InputRegister[LANNERIO.DRHX.InputRegister.V_MotorMaximum].ToString() + " V";
-				textBoxOperateTorque.Text = (operateData.InputRegister[LANNERIO.DRHX.InputRegister.TorqueSensorValue] * 0.01).ToString("0.00 Nm");
+				textBoxOperateInputVoltage.Text = operateData.InputRegister[LANNERIO.DRHX.InputRegister.V_IN].ToString() + " V";
+				textBoxOperatePowerIn.Text = operateData.InputRegister[LANNERIO.DRHX.InputRegister.POWER_IN].ToString() + " W";
+				textBoxOperateCurrentOut.Text = (operateData.InputRegister[LANNERIO.DRHX.InputRegister.I_OUT] / 1000.0f).ToString("0.000 A");
+				textBoxOperateV_DC_BusPeak.Text = operateData.InputRegister[LANNERIO.DRHX.InputRegister.V_DC_BUS_PEAK].ToString() + " V";
+				textBoxOperateVMotorPeak.Text = operateData.InputRegister[LANNERIO.DRHX.InputRegister.V_MOTOR_PEAK].ToString() + " V";
+				textBoxOperateTorque.Text = (operateData.InputRegister[LANNERIO.DRHX.InputRegister.TORQUE] * 0.01).ToString("0.00 Nm");
 
 				operateAlarmActive = operateData.Status.ThereIsAnWarning() || operateData.Status.ThereIsAnAlarm();
 
@@ -341,11 +341,11 @@ namespace DRHX_PC_Tool
 						switch (WhatToCopy)
 						{
 							case 0:		// MotorRPM
-								ret.Add(LANNERIO.DRHX.Coils_t.ConvertSpeedToReal(od.Value.InputRegister[LANNERIO.DRHX.InputRegister.MotorRPM], od.Value.Coil_HighSpeedResolution));
+								ret.Add(LANNERIO.DRHX.Coils_t.ConvertSpeedToReal(od.Value.InputRegister[LANNERIO.DRHX.InputRegister.MOTOR_RPM_OUT], od.Value.Coil_HighSpeedResolution));
 								break;
 
 							case 1:		// ArtificialRotorRPM
-								ret.Add(LANNERIO.DRHX.Coils_t.ConvertSpeedToReal(od.Value.InputRegister[LANNERIO.DRHX.InputRegister.ArtRotorRPM], od.Value.Coil_HighSpeedResolution));
+								ret.Add(LANNERIO.DRHX.Coils_t.ConvertSpeedToReal(od.Value.InputRegister[LANNERIO.DRHX.InputRegister.ROTOR_RPM_OUT], od.Value.Coil_HighSpeedResolution));
 								break;
 
 							case 2:		// Temperature
@@ -353,27 +353,27 @@ namespace DRHX_PC_Tool
 								break;
 
 							case 3:		// InputVoltage
-								ret.Add(od.Value.InputRegister[LANNERIO.DRHX.InputRegister.InputVoltage]);
+								ret.Add(od.Value.InputRegister[LANNERIO.DRHX.InputRegister.V_IN]);
 								break;
 
 							case 4:		// InputPower
-								ret.Add(od.Value.InputRegister[LANNERIO.DRHX.InputRegister.InputPower]);
+								ret.Add(od.Value.InputRegister[LANNERIO.DRHX.InputRegister.POWER_IN]);
 								break;
 
 							case 5:		// OutputCurrent
-								ret.Add(od.Value.InputRegister[LANNERIO.DRHX.InputRegister.OutputCurrent] * 0.001);
+								ret.Add(od.Value.InputRegister[LANNERIO.DRHX.InputRegister.I_OUT] * 0.001);
 								break;
 
 							case 6:		// DC_Bus
-								ret.Add(od.Value.InputRegister[LANNERIO.DRHX.InputRegister.V_DC_Maximum]);
+								ret.Add(od.Value.InputRegister[LANNERIO.DRHX.InputRegister.V_DC_BUS_PEAK]);
 								break;
 
 							case 7:		// V_Motor
-								ret.Add(od.Value.InputRegister[LANNERIO.DRHX.InputRegister.V_MotorMaximum]);
+								ret.Add(od.Value.InputRegister[LANNERIO.DRHX.InputRegister.V_MOTOR_PEAK]);
 								break;
 
 							case 8:		// Torque
-								ret.Add(od.Value.InputRegister[LANNERIO.DRHX.InputRegister.TorqueSensorValue] * 0.01);
+								ret.Add(od.Value.InputRegister[LANNERIO.DRHX.InputRegister.TORQUE] * 0.01);
 								break;
 
 							default:

@@ -30,7 +30,7 @@ namespace DRHX_PC_Tool
 			{
 				// Below OJINTERN, only protocol combinations that include a Modbus RTU slave plus
 				// at least one other protocol are offered.
-				pl.RemoveAll(p => ((p&LANNERIO.DRHX.Coils_t.ProtocolAutodetect_t.ModbusRtuSlaveFound) == 0 || p == LANNERIO.DRHX.Coils_t.ProtocolAutodetect_t.ModbusRtuSlaveFound));
+				pl.RemoveAll(p => ((p&LANNERIO.DRHX.Coils_t.ProtocolAutodetect_t.ModbusOJ) == 0 || p == LANNERIO.DRHX.Coils_t.ProtocolAutodetect_t.ModbusOJ));
 			}
 
 			comboBoxSetupActiveProtocols.DataSource = pl;

@@ -15,11 +15,7 @@ using NPlot;
 using LANNERIO;
 using LANNERIO.DRHX;
 using LANNERIO.DataTypes;
-using OJ.Modbus;
-using OJ.Modbus.SerialPort;
 using LANNERIO.DV.Common;
-
-using DRHX_PC_Tool.OperatingDataGraphSettings;
 
 namespace DRHX_PC_Tool
 {
@@ -57,35 +53,57 @@ namespace DRHX_PC_Tool
         private const string ConfigGeneratorStringFormat = @"0.#####";
 
         private const int OperateGraphCount = 9; 
+
+        // Label, unit and colour of each operate graph curve, in curve order (0 MotorRPM ... 8
+        // Torque, as CopyToChart in OperateUpdateDataChart numbers them).
+        private static readonly string[] OperateGraphLabel = { "Motor RPM", "Artificial rotor RPM", "Temperature", "Input voltage", "Input power", "Output current", "DC bus (peak)", "V motor (peak)", "Torque" };
+        private static readonly string[] OperateGraphUnit = { "rpm", "rpm", "°C", "V", "W", "A", "V", "V", "Nm" };
+        private static readonly Color[] GraphColor = { Color.Blue, Color.Green, Color.Red, Color.DarkOrange, Color.Purple, Color.Brown, Color.DarkCyan, Color.Magenta, Color.Olive };
+
+        // MD5 hashes of the access level pass phrases. The real values are not part of this
+        // source: these are 16-byte placeholders that are no hash of any text, so every start
+        // resolves to the User level. AccessLevel_User differs from the other four.
+        private static readonly byte[] AccessLevel_User = { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x01 };
+        private static readonly byte[] AccessLevel_OJINTERN = { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
+        private static readonly byte[] AccessLevel_Engineer = { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
+        private static readonly byte[] AccessLevel_Service = { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
+        private static readonly byte[] AccessLevel_Production = { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
         #endregion Constants
 
         #region Constructor
 
-        public MainForm()
+        /// <summary>
+        /// The build number shown in the window title: the revision of the assembly version, as
+        /// the tool is not deployed by ClickOnce.
+        /// </summary>
+        private static int CheckClickOnceVersion()
         {
-            int buildNumber = CheckClickOnceVersion();
+            return typeof(MainForm).Assembly.GetName().Version.Revision;
+        }
 
-            this.AccessLevel = MainForm.AccessLevel_t.operate;
-#if RELEASE
-            AccessLevel = MainForm.AccessLevel_t.production;
-
-#endif
-#if DEBUG
-            AccessLevel = AccessLevel_t.everything;
-#endif
-
-            InitializeComponent();
-
-#if RELEASE
-            this.Text = "Northwind DRHXTM 3.3k v" + this.ApplicationProductVersion + " - " + buildNumber;
-#endif
-#if DEBUG
-            this.Text = "Northwind DRHXTM 3.3k v" + this.ApplicationProductVersion + " - build " + buildNumber +" ***** DEBUG *****";
-#endif
+        private string ApplicationProductVersion
+        {
+            get { return Application.ProductVersion; }
         }
         #endregion Constructor
 
         #region Properties
+
+        /// <summary>
+        /// Access levels, ordered: OJINTERN is the highest.
+        /// </summary>
+        public enum AccessLevel_t
+        {
+            Undefined,
+            User,
+            USER = User,
+            Production,
+            Service,
+            Engineer,
+            OJINTERN,
+        }
+
+        private static readonly ILog log = LogManager.GetLogger(typeof(MainForm));
 
         private readonly MainForm.AccessLevel_t AccessLevel;
         LANNERIO.DRHX.DRHX_Tool_Config_t config;
@@ -93,12 +111,6 @@ namespace DRHX_PC_Tool
         #endregion Properties
 
         #region Fileds
-
-        #region Configurator
-
-        private bool LoadingConfigDiscriptor;
-        private bool ConfigEdit_DoNotHandleValueChange;
-        #endregion Configurator
 
         #region Setup
 
@@ -117,6 +129,16 @@ namespace DRHX_PC_Tool
         private bool operateDisableRPMSetAndON_OFF_Update;
         private LANNERIO.TimeStampDataCollection<LANNERIO.DRHX.OperateData_t> OperatingDataCollection;
         private MainForm.OperateLinePlotStruct[] operateLinePlot;
+
+        /// <summary>
+        /// One curve of the operate graph and the Y axis it is drawn on.
+        /// </summary>
+        private struct OperateLinePlotStruct
+        {
+            public int axes;
+            public NPlot.LinePlot linePlot;
+        }
+
         private NPlot.Legend operateLinePlotLegend;
         private bool Operate_LogToFileEnabled;
         #endregion Operate
@@ -135,45 +157,16 @@ namespace DRHX_PC_Tool
         #region Events
         #region Form Events
 
-        private void MainForm_FormClosed(object sender, FormClosedEventArgs e)
+        /// <summary>
+        /// The part of the form's Load handling that lays out the About tab logos and hides the
+        /// Configure tool tips. Called from MainFormLoad.
+        /// </summary>
+        private void LayoutAboutLogosAndHideToolTips()
         {
-            if(this.serialPort !=null)
-                if (this.serialPort.IsOpen)
-                {
-                    this.backgroundWorkerGetVersion.CancelAsync();
-                    this.backgroundWorkerProgram.CancelAsync();
-                    while (this.timerOperate.Enabled ||
-                        this.backgroundWorkerGetVersion.IsBusy ||
-                        this.backgroundWorkerProgram.IsBusy)
-                    {
-                        Application.DoEvents();
-                    }
-
-                    this.serialPort.Close();
-                    this.serialPort.Modbus_Master.Client_Dispose();
-                    this.serialPort.Dispose();
-                }
-        }
-
-        private void Form1_Load(object sender, EventArgs e)
-        {
-            this.config = new LANNERIO.DRHX.DRHX_Tool_Config_t();
-            MainForm.UpdatePortListSetup(true);
-            this.Setup_UpdateControlVisivility(false);
-            this.Setup_SetConfig(false);
-
-
-            this.Configure_UpdateControlVisivility(LANNERIO.DRHX.DRHX_Protocol_t.Protocol.none);
-            this.Configure_SetUserDataConfig(null);
-
-            this.numericUpDownOperateRPMSet.Value = this.numericUpDownConfigureRPMMin.Value;
-
-            this.File_ClearLog();
-
             // Show all logo images
             this.panelAboutLogo.Left = 0;
             this.panelAboutLogo.Width = this.tabPageAbout.Width;
-            ResourceManager resourceManager = new ResourceManager(typeof(DRHX_PC_Tool.Properties.Resources));
+            ResourceManager resourceManager = DRHX_PC_Tool.Properties.Resources.ResourceManager;
             {
                 Image oJLogoImage = (Image)resourceManager.GetObject("OJ_Electronics_logo_Highres", System.Globalization.CultureInfo.CurrentCulture);
                 const int topMargin = 100;
@@ -186,7 +179,6 @@ namespace DRHX_PC_Tool
                 };
                 pictureBox.Left = (this.panelAboutLogo.Width - pictureBox.Width) / 2;
 
-                this.textBoxAbout.Text = "";
                 int numberOfLogos = 1;
                 int topForNextLogo = topMargin + oJLogoImage.Height;
                 try
@@ -244,27 +236,8 @@ namespace DRHX_PC_Tool
         #endregion
         #region Setup
 
-        private void numericUpDownSetupSerialPortModBusId_ValueChanged(object sender, EventArgs e)
-        {
-            if (this.serialPort != null)
-            {
-                this.serialPort.Modbus_Master.Client_ModbusAdress = MainForm.GetModbusID(this.numericUpDownSetupSerialPortModBusId);
-            }
-        }
-
 
         #region Time control events
-        private void buttonInfoUpdate_Click(object sender, EventArgs e)
-        {
-            if (this.InfoIsControlValidOperation())
-            {
-                this.Info_UpdateVersionInfo();
-            }
-        }
-        private void buttonSetupSearchModbusId_Click(object sender, EventArgs e)
-        {
-            this.comport_Search_Modbus_ID_Advanced();
-        }
         #endregion Time control events
 
         private void buttonInfoUpdate_EnabledChanged(object sender, EventArgs e)
@@ -277,6 +250,14 @@ namespace DRHX_PC_Tool
         private void buttonSetupSearchModbusId_EnabledChanged(object sender, EventArgs e)
         {
             MainForm.UpdateButtonColor((Control)sender);
+        }
+
+        /// <summary>
+        /// Colours a button by its Enabled state.
+        /// </summary>
+        private static void UpdateButtonColor(Control control)
+        {
+            control.BackColor = control.Enabled ? ApplicationLookAndFeel.ButtonGray : ApplicationLookAndFeel.ButtonDisabled;
         }
 
 
@@ -298,143 +279,28 @@ namespace DRHX_PC_Tool
         #region Tool configurator
         #region Event handler
 
-        private void buttonConfigureSet_Click(object sender, EventArgs e)
-        {
-            this.Configure_CreateUserDataConfig(true);
-            LANNERIO.DRHX.DRHX_Config_t userConfig = this.config.ControllerConfig.GetDRHX_Controller_Config_t();
-            this.Configure_SetUserDataConfig(userConfig);
-        }
-
-        private void buttonFirmwareRotorDownload_Click(object sender, EventArgs e)
-        {
-            if (this.FirmwareIsControlValidOperation() && this.Firmware_BeginUpdateControllerFirmware())
-            {
-                this.Firmware_UpdateController(LANNERIO.DRHX.Addresses.Address_Options.Address_Rotor);
-            }
-        }
-
-        private void buttonGetConfig_Click(object sender, EventArgs e)
-        {
-            DRHX_Config_t currentUserConfig;
-            if (this.Configure_ValidateConfigFromForm(out currentUserConfig))
-            {
-                this.ConfigEdit_SetConfigVariant();
-                DRHX_Config_t newUserConfig = this.Configure_GetConfigFromDRHX();
-
-                if (newUserConfig != null)
-                {
-                    if (currentUserConfig != newUserConfig)
-                    {
-                        this.Configure_SetUserDataConfig(currentUserConfig);
-                    }
-                    else
-                    {
-                        this.Configure_SetUserDataConfig(newUserConfig);
-                    }
-                }
-                else
-                {
-                    this.Configure_SetUserDataConfig(null);
-                }
-
-                this.ConfigEdit_UpdateConfigEditor();
-            }
-        }
-
-        private void buttonFirmwareControllerDownload_Click(object sender, EventArgs e)
-        {
-            if (this.FirmwareIsControlValidOperation() && this.Firmware_BeginUpdateControllerFirmware())
-            {
-                this.Firmware_UpdateController(LANNERIO.DRHX.Addresses.Address_Options.Address_Control);
-            }
-        }
         #endregion Event handler
         #endregion Tool configurator
 
         #region Firmware update
 
-        private void buttonFirmwareMotorDownload_Click(object sender, EventArgs e)
-        {
-            if (this.FirmwareIsControlValidOperation() && this.Firmware_BeginUpdateControllerFirmware())
-            {
-                this.Firmware_UpdateController(LANNERIO.DRHX.Addresses.Address_Options.Address_Motor);
-            }
-        }
-
-        private void buttonFirmwareMOCDownload_Click(object sender, EventArgs e)
-        {
-            if (this.FirmwareIsControlValidOperation() && this.Firmware_BeginUpdateControllerFirmware())
-            {
-                this.Firmware_UpdateController(LANNERIO.DRHX.Addresses.Address_Options.Address_AOC);
-            }
-        }
-
-        private void buttonFirmwareAOCDownload_Click(object sender, EventArgs e)
-        {
-            if (this.FirmwareIsControlValidOperation() && this.Firmware_BeginUpdateControllerFirmware())
-            {
-                this.Firmware_UpdateController(LANNERIO.DRHX.Addresses.Address_Options.Address_MOC);
-            }
-        }
-
-        private void buttonFirmwareUserDownload_Click(object sender, EventArgs e)
-        {
-            if (this.FirmwareIsControlValidOperation() && this.Firmware_BeginUpdateControllerFirmware())
-            {
-                this.Firmware_UpdateController(LANNERIO.DRHX.Addresses.Address_Options.Address_User_data);
-            }
-        }
         #endregion Firmware update
 
         #region Log
-        private void dataGridViewLog_DoubleClick(object sender, EventArgs e)
-        {
-            this.Log_DataGridViewMax_DoubleClick(sender, e);
-        }
-
-        private void dataGridViewLogAlarm_DoubleClick(object sender, EventArgs e)
-        {
-            this.Log_DataGridViewAlarm_DoubleClick(sender, e);
-        }
-
-        private void dataGridViewLogMaxData_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
-        {
-            this.Log_DataGridViewMax_CellValueNeeded(sender, e);
-        }
-
-        private void dataGridViewLogAlarm_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
-        {
-            this.Log_DataGridViewAlarm_CellValueNeeded(sender, e);
-        }
-
-        private void buttonLogUploade_Click(object sender, EventArgs e)
-        {
-            if (this.Log_IsControlValidOperation())
-            {
-                this.Log_RecieveLog();
-            }
-        }
-
-        private void buttonLogSave_Click(object sender, EventArgs e)
-        {
-            this.Log_SaveLog(false);
-        }
-
-        private void buttonLogExport_Click(object sender, EventArgs e)
-        {
-            this.Log_ExportLog();
-        }
-
-        private void buttonLogClear_Click(object sender, EventArgs e)
-        {
-            this.Log_LogCleare();
-        }
         #endregion Log
 
         #region Property changed
         private void backgroundWorkerOperate_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             MainForm.TimeStamp("BackgroundWorker: Operate");
+        }
+
+        /// <summary>
+        /// Writes the text with the current time as a log line.
+        /// </summary>
+        private static void TimeStamp(string text)
+        {
+            log.Debug(DateTime.Now.ToString("HH:mm:ss.fff") + " " + text);
         }
         #endregion Property changed
 
@@ -445,46 +311,6 @@ namespace DRHX_PC_Tool
 
         #region Event handler
 
-        private void backgroundWorkerProgram_DoWork(object sender, DoWorkEventArgs e)
-        {
-            this.Firmware_BackgroundWorkerProgram_DoWork(sender, e);
-        }
-
-        private void backgroundWorkerProgram_ProgressChanged(object sender, ProgressChangedEventArgs e)
-        {
-            this.Firmware_BackgroundWorkerProgram_ProgressChanged(sender, e);
-        }
-
-
-        private void buttonFirmwareRotorSelectFile_Click(object sender, EventArgs e)
-        {
-            this.Firmware_BrowseFile(LANNERIO.DRHX.Addresses.Address_Options.Address_Rotor);
-        }
-
-        private void buttonFirmwareMotorSelectFile_Click(object sender, EventArgs e)
-        {
-            this.Firmware_BrowseFile(LANNERIO.DRHX.Addresses.Address_Options.Address_Motor);
-        }
-
-        private void buttonFirmwareAOCSelectFile_Click(object sender, EventArgs e)
-        {
-            this.Firmware_BrowseFile(LANNERIO.DRHX.Addresses.Address_Options.Address_MOC);
-        }
-
-        private void buttonFirmwareMOCSelectFile_Click(object sender, EventArgs e)
-        {
-            this.Firmware_BrowseFile(LANNERIO.DRHX.Addresses.Address_Options.Address_AOC);
-        }
-
-        private void buttonFirmwareUserSelectFile_Click(object sender, EventArgs e)
-        {
-            this.Firmware_BrowseFile(LANNERIO.DRHX.Addresses.Address_Options.Address_User_data);
-        }
-
-        private void buttonFirmwareControllerSelectFile_Click(object sender, EventArgs e)
-        {
-            this.Firmware_BrowseFile(LANNERIO.DRHX.Addresses.Address_Options.Address_Control);
-        }
 
         private void Firmware_LoadConfigFileName_ContextMenuStripClick(object sender, EventArgs e)
         {
@@ -507,12 +333,18 @@ namespace DRHX_PC_Tool
 
             if(System.IO.File.Exists(filename))
             {
-                this.ConfigEdit_ActiveEditor = ConfigEditors.Motor;
-                this.ConfigEdit_ConfigEditor = this.ConfigEdit_ConfigGeneratorPath;
-
                 this.Configure_LoadConfig(filename);
                 this.tabControlMain.SelectedTab = this.tabPageMotor_Rotor_ControllerConfigEditor;
             }
+        }
+
+        /// <summary>
+        /// The firmware config file boxes share one context menu: its item gets the box the menu
+        /// was opened on, which Firmware_LoadConfigFileName_ContextMenuStripClick reads.
+        /// </summary>
+        private void contextMenuStripFirmwareConfigFile_Opening(object sender, CancelEventArgs e)
+        {
+            this.toolStripMenuItemFirmwareConfigFileOpenInEditor.Tag = this.contextMenuStripFirmwareConfigFile.SourceControl;
         }
 
         #endregion Event handler
@@ -522,119 +354,9 @@ namespace DRHX_PC_Tool
         #region Production program
 
         #region Event handler
-        private void buttonProductionSave_Click(object sender, EventArgs e)
-        {
-            this.SetProductionConfigFromForm();
-            this.productionConfig.Save();
-        }
-
-        private void buttonProductionOpen_Click(object sender, EventArgs e)
-        {
-            if (File_DialogOpenProductionConfig(out string FileName))
-            {
-                this.Production_LoadConfig(FileName);
-            }
-        }
-
         #region Production write file select
-        private void ButtonProductionWriteMOC_SW_Select_Click(object sender, EventArgs e)
-        {
-            if (this.File_DialogOpenFirmware(fileDialogFilterSRecord, this.textBoxProductionMOC_SW_File.Text, out string FileName))
-            {
-                this.textBoxProductionMOC_SW_File.Text = FileName;
-            }
-
-            this.tabControlMain.SelectedTab = this.tabPageProduction;
-        }
-
-        private void ButtonProductionWriteAOC_SW_Select_Click(object sender, EventArgs e)
-        {
-            if (this.File_DialogOpenFirmware(fileDialogFilterSRecord, this.textBoxProductionAOC_SW_File.Text, out string FileName))
-            {
-                this.textBoxProductionAOC_SW_File.Text = FileName;
-            }
-
-            this.tabControlMain.SelectedTab = this.tabPageProduction;
-        }
-
-        private void buttonProductionWriteControllerConfigSelect_Click(object sender, EventArgs e)
-        {
-            if (this.File_DialogOpenProductController_Motor_Rotor(this.textBoxProductionControllerConfigFile.Text, out string FileName))
-            {
-                this.textBoxProductionControllerConfigFile.Text = FileName;
-            }
-
-            this.tabControlMain.SelectedTab = this.tabPageProduction;
-        }
-
-        private void buttonProductionWriteMotorConfigSelect_Click(object sender, EventArgs e)
-        {
-            if (this.File_DialogOpenProductMotorFiles(this.textBoxProductionMotorConfigFiles.Text, out string[] FileName))
-            {
-                string fileNames = "";
-                foreach (string fn in FileName)
-                {
-                    if (!string.IsNullOrEmpty(fileNames))
-                    {
-                        fileNames += ",";
-                    }
-                    fileNames += fn;
-                }
-                this.textBoxProductionMotorConfigFiles.Text = fileNames;
-            }
-
-            this.tabControlMain.SelectedTab = this.tabPageProduction;
-        }
-
-        private void buttonProductionWriteRotorConfigSelect_Click(object sender, EventArgs e)
-        {
-            if (this.File_DialogOpenProductRotorFiles(this.textBoxProductionRotorConfigFiles.Text, out string[] FileName))
-            {
-                string fileNames = "";
-                foreach (string fn in FileName)
-                {
-                    if (!string.IsNullOrEmpty(fileNames))
-                    {
-                        fileNames += ",";
-                    }
-                    fileNames += fn;
-                }
-                this.textBoxProductionRotorConfigFiles.Text = fileNames;
-            }
-
-            this.tabControlMain.SelectedTab = this.tabPageProduction;
-        }
-
-        private void ButtonProductionWriteUserConfigSelect_Click(object sender, EventArgs e)
-        {
-            if (this.File_DialogOpenProductUserConfigFiles(this.textBoxProductionUserConfigFile.Text, out string FileName))
-            {
-                this.textBoxProductionUserConfigFile.Text = FileName;
-            }
-
-            this.tabControlMain.SelectedTab = this.tabPageProduction;
-        }
-
-        private void buttonProductionProgramQuickStart_Click(object sender, EventArgs e)
-        {
-            this.Product_DoProgramming(ProgrammingMode_t.ForceProgramming);
-        }
-
-        private void buttonProductionProgramStart_Click(object sender, EventArgs e)
-        {
-            this.Product_DoProgramming(ProgrammingMode_t.SmartProgrammiong);
-        }
-
-        private void buttonProductionProgramCancel_Click(object sender, EventArgs e)
-        {
-            this.Product_CancelProgram();
-        }
         #endregion Production write file select
 
-        private void buttonInfoProductIdSet_Click(object sender, EventArgs e)
-        {
-            this.WriteProductID();
-        }
         #endregion Event handler
 
         #endregion Production program
@@ -666,19 +388,9 @@ namespace DRHX_PC_Tool
 
         #endregion Events
 
-        private void numericUpDownOperateRPMSet_ValueChanged(object sender, EventArgs e)
-        {
-                        this.rpmSet_ValueChanged();
-        }
-
         private void numericUpDownOperateRPMSet_MouseWheel(object sender, MouseEventArgs e)
         {
             ((HandledMouseEventArgs)e).Handled = true;
-        }
-
-        private void numericUpDownInfoProductIDPassword_ValueChanged(object sender, EventArgs e)
-        {
-            this.ValidateProductIDPassword();
         }
 
 
@@ -723,6 +435,7 @@ namespace DRHX_PC_Tool
         private System.Windows.Forms.Button buttonMotorFanConfigDescriptorInsertLine;
         private System.Windows.Forms.Label labelConfigureSpeedCompensation;
         private System.Windows.Forms.ComboBox comboBoxConfigureSpeedCompensation;
+        private System.Windows.Forms.Button buttonConfigureSpeedCompensationHelp;
         private System.Windows.Forms.TextBox textBoxOperatePowerIn;
         private System.Windows.Forms.TextBox textBoxLogSpeedStepFailures;
         private System.Windows.Forms.Label labelLogSpeedStepFailures;
@@ -921,6 +634,8 @@ namespace DRHX_PC_Tool
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanelFirmware;
         private System.Windows.Forms.Button buttonFirmwareControllerSelectFile;
         private System.Windows.Forms.TextBox textBoxFirmwareControllerFile;
+        private System.Windows.Forms.ContextMenuStrip contextMenuStripFirmwareConfigFile;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemFirmwareConfigFileOpenInEditor;
         private System.Windows.Forms.Button buttonFirmwareControllerDownload;
         private System.Windows.Forms.GroupBox groupBoxFirmwareControllerConfig;
         private System.Windows.Forms.Panel panelAboutLogo;

@@ -924,6 +924,42 @@ namespace LANNERIO.DataTypes
 			return retVal;
 		}
 
+		/// <summary>
+		/// Reads a raw config file; its type comes from the extension (.mcf, .ccf, .udf, .rcf).
+		/// A file that cannot be read, or another extension, returns false.
+		/// </summary>
+		public static bool TryParse(string fileName, out Config_t config)
+		{
+			config = new Config_t() { ContentDescriptions = new ContentDescription_t[0] };
+			int type = Array.IndexOf(new string[] { ".mcf", "", ".ccf", ".udf", ".rcf" }, Path.GetExtension(fileName ?? "").ToLower()) + 1;
+			try
+			{
+				config.Data = LoadConfig(fileName);
+			}
+			catch
+			{
+				return false;
+			}
+			config.ConfigType = (ConfigType_t)type;
+			return type > 0;
+		}
+
+		/// <summary>
+		/// The block's "Variant" entry, where its description has one, lies within its limits.
+		/// </summary>
+		public bool VariantMatchesData()
+		{
+			return FindIndex("Variant") < 0 || DataIsInRange("Variant");
+		}
+
+		/// <summary>
+		/// The data holds every field that this version's description places in it.
+		/// </summary>
+		public bool VersionMatchesData()
+		{
+			return Data != null && Data.Length >= EstimerConfigLength();
+		}
+
 		public static byte[] LoadConfig(string filename)
 		{
 			byte[] retVal;
