@@ -10,8 +10,8 @@ set -u
 here=$(cd "$(dirname "$0")" && pwd)
 run=${DRHX_LINE_DIR:-${TMPDIR:-/tmp}/drhx-line}
 lib=$here/ptyioctl/bin/libptyioctl.so
-tool_end=/dev/ttyUSB90
-drive_end=/dev/ttyUSB91
+tool_end=${DRHX_TOOL_PORT:-/dev/ttyUSB90}
+drive_end=${DRHX_DRIVE_PORT:-/dev/ttyUSB91}
 
 stop() {
 	for name in drive socat; do
