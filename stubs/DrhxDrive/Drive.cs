@@ -406,15 +406,15 @@ namespace DrhxDrive
             prc = prc < target ? Math.Min(target, prc + step) : Math.Max(target, prc - step);
             double load = prc / 10000;
 
-            ushort rotor = prc <= 0 ? (ushort)0 : U16(Math.Max(1, hr[HrMin] + (hr[HrMax] - hr[HrMin]) * load));
+            ushort motor = prc <= 0 ? (ushort)0 : U16(Math.Max(1, hr[HrMin] + (hr[HrMax] - hr[HrMin]) * load));
             double current = prc <= 0 ? 0 : hr[HrMaxCurrent] * (0.25 + 0.65 * load);
             temperature += (25 + 30 * load - temperature) * (1 - Math.Exp(-dt / 60));
 
             ir[IrType] = hr[HrType];
             ir[IrPrc] = U16(prc);
             ir[IrTemp] = (ushort)(short)Math.Round(temperature * 100);
-            ir[IrRotorRpm] = rotor;
-            ir[IrMotorRpm] = U16(hr[HrPulley] == 0 ? rotor : rotor * (double)hr[HrRotor] / hr[HrPulley]);
+            ir[IrRotorRpm] = U16(hr[HrRotor] == 0 ? motor : motor * (double)hr[HrPulley] / hr[HrRotor]);
+            ir[IrMotorRpm] = motor;
             ir[IrVin] = U16(230 - 4 * load);
             ir[IrIout] = U16(current);
             ir[IrPower] = U16(3 + ir[IrVin] * current / 1000 * 0.85);
@@ -432,8 +432,8 @@ namespace DrhxDrive
             if (ir.Length > IrSpeedStepFails)
                 ir[IrSpeedStepFails] = speedStepFails;
 
-            bits[BitRotorGuard] = rotor > 0;
-            bits[BitRotationOk] = rotor > 0 && Math.Abs(prc - target) < 50;
+            bits[BitRotorGuard] = motor > 0;
+            bits[BitRotationOk] = motor > 0 && Math.Abs(prc - target) < 50;
             // Test mode and purging show until the rotor has stopped again.
             testRun = test || (testRun && prc > 0 && !on);
             purgeRun = purging || (purgeRun && prc > 0 && !on && !test);
