@@ -64,7 +64,9 @@ namespace DRHX_PC_Tool
             textBoxProductionRotorConfigFiles.Text = StringArrayToString(productionConfig.RotorConfigFiles);
             textBoxProductionUserConfigFile.Text = productionConfig.UserConfigFile;
             checkBoxProductionWriteUserConfig.Checked = productionConfig.UserConfigWrite;
+            checkBoxProductionSetDefaultMotorVariant.Checked = productionConfig.SetDefaultMotorVariant;
             SetNumberBoxWithAutoLimit(numericUpDownProductionMotorVariant, productionConfig.MotorVariant);
+            checkBoxProductionSetDefaultRotorVariant.Checked = productionConfig.SetDefaultRotorVariant;
             SetNumberBoxWithAutoLimit(numericUpDownProductionRotorVariant, productionConfig.RotorVariant);
             checkBoxProductionModbusAfterProgramming.Checked = productionConfig.ChangeModbusIdAfterProgramming;
             // An out-of-range Modbus id from the file is replaced with 79 before it reaches the

@@ -358,7 +358,8 @@ namespace DRHX_PC_Tool
                                 // A boot version of 0 means it was never read. The input registers
                                 // are read again, and if that fails the version is queried from
                                 // the bootloader instead. The hardware type used for the firmware
-                                // check can be updated by that bootloader query.
+                                // check is taken from the registers read again, or from that
+                                // bootloader query.
                                 if ( (ushort)inputRegister.MOC_BootVersion == 0 )
                                 {
                                     // Re-read input registers
@@ -372,6 +373,7 @@ namespace DRHX_PC_Tool
                                             inputRegister.MOC_BootVersion = dv_tmp_bootloader_ver;
                                         }
                                     }
+                                    else hw_type = inputRegister.HWVariantInfo.HWType;
                                     
                                 }
                                 // At the OJINTERN level the firmware file check is skipped. At

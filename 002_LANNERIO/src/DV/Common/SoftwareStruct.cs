@@ -98,7 +98,7 @@ namespace LANNERIO.DV.Common
                 ProductNumber = ProductNumbers.DRHX,
                 Variant = "B",
                 MCU = MCU.MOC,
-                HWType = HWType.All_DV,
+                HWType = HWType.All_H1,
                 minBootloaderVer = Version_t.MinValue,
                 maxBootloaderVer = Version_t.MaxValue
             },
