@@ -35,7 +35,7 @@ namespace DrhxDrive
         const int HrSet = 0, HrMin = 1, HrMax = 2, HrMaxCurrent = 6, HrUpRamp = 9, HrDownRamp = 10, HrType = 12,
             HrId = 13, HrBaud = 14, HrParity = 15, HrStop = 16, HrPulley = 19, HrRotor = 20, HrMotorVariant = 26,
             HrRotorVariant = 27, HrPurgeInterval = 38, HrPurgeRotations = 39;
-        const int CoilOn = 0, CoilReset = 1, CoilJump = 4, CoilAltComm = 8, CoilAutodetect = 9, CoilHighRes = 14, CoilUdfStore = 16;
+        const int CoilOn = 0, CoilReset = 1, CoilJump = 4, CoilAltComm = 8, CoilAutodetect = 9, CoilHighRes = 14, CoilUdfStore = 16, CoilBacnetAutodetect = 19;
         const int BitRotorGuard = 8, BitRotationOk = 23, BitTest = 24, BitPurging = 25;
         const int IrType = 0, IrMoc = 1, IrPrc = 2, IrTemp = 3, IrMotorRpm = 4, IrVin = 5, IrIout = 6, IrPower = 7,
             IrDays = 9, IrMinutes = 10, IrIRipple = 11, IrURipple = 12, IrCtVariant = 13, IrCtVersion = 14, IrAoc = 15,
@@ -106,6 +106,12 @@ namespace DrhxDrive
         byte StoredId
         {
             get { return (byte)(hr[HrId] != 0 ? hr[HrId] : DefaultId); }
+        }
+
+        /// <summary>Protocol autodetect as the client reads it: Modbus autodetect, or BACnet autodetect where the firmware has that coil.</summary>
+        bool Autodetect
+        {
+            get { return coils[CoilAutodetect] || coils.Length > CoilBacnetAutodetect && coils[CoilBacnetAutodetect]; }
         }
 
         bool HasAoc
@@ -254,7 +260,7 @@ namespace DrhxDrive
                 case CoilJump:
                     return value ? Jump() : (byte)0;
                 case CoilAltComm:
-                    if (!coils[CoilAutodetect])
+                    if (!Autodetect)
                         AfterReply = ApplyCommunication;
                     break;
                 case CoilOn:
@@ -296,7 +302,7 @@ namespace DrhxDrive
                     if (value >= BootId)
                         return 3;
                     // With protocol autodetect on, the new ID waits for the next start.
-                    if (!coils[CoilAutodetect])
+                    if (!Autodetect)
                         AfterReply = () => Address = StoredId;
                     break;
                 case HrMotorVariant:
@@ -310,11 +316,12 @@ namespace DrhxDrive
         }
 
         /// <summary>
-        /// Serial settings after the alternate-settings coil: holding registers 14..16 when it is on,
-        /// 38400 8N1 when it is off.
+        /// ID and serial settings after the alternate-settings coil (the client then addresses the ID in
+        /// holding register 13): holding registers 14..16 when it is on, 38400 8N1 when it is off.
         /// </summary>
         void ApplyCommunication()
         {
+            Address = StoredId;
             if (coils[CoilAltComm] && hr[HrBaud] < BaudRates.Length)
             {
                 Baud = BaudRates[hr[HrBaud]];
@@ -355,7 +362,6 @@ namespace DrhxDrive
             coils[CoilOn] = false;
             prc = 0;
             offSince = now;
-            Address = StoredId;
             ApplyCommunication();
         }
 
