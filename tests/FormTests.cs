@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -18,7 +19,10 @@ namespace DRHX.Tests
 					names[i] = tabs.TabPages[i].Text;
 				return names;
 			}));
-			Assert.Contains("User access level", Tool.On(() => about.Text));
+			// About: program name, version, access level, and the three logos the Load handling lays out
+			Assert.Equal(new[] { "Northwind DRHX PC Tool", "Version 1.0.0", "", "User access level" }, Tool.On(() => about.Lines.Take(4).ToArray()));
+			var logos = Tool.Get<Panel>("panelAboutLogo");
+			Assert.Equal(3, Tool.On(() => logos.Controls.OfType<PictureBox>().Count(p => p.Image != null)));
 		}
 	}
 }
