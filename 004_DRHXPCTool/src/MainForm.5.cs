@@ -315,6 +315,7 @@ namespace DRHX_PC_Tool
                 // Speed compensation is offered only when the reported version is at least 206.
                 this.labelConfigureSpeedCompensation.Visible = ((ushort)this.coilsBits.Version >= 206);
                 this.comboBoxConfigureSpeedCompensation.Visible = ((ushort)this.coilsBits.Version >= 206);
+                this.buttonConfigureSpeedCompensationHelp.Visible = ((ushort)this.coilsBits.Version >= 206);
 
                 // This overrides the line above. With the Internal source and compensation
                 // enabled, the K factor is shown even though Internal would otherwise hide it.

@@ -231,6 +231,7 @@ tabPageConfigureUpdate(object sender)
 
     labelConfigureSpeedCompensation.Visible = holdingRegister.Version >= LANNERIO.DRHX.DRHX.Version.VERSION_206;
     comboBoxConfigureSpeedCompensation.Visible = holdingRegister.Version >= LANNERIO.DRHX.DRHX.Version.VERSION_206;
+    buttonConfigureSpeedCompensationHelp.Visible = holdingRegister.Version >= LANNERIO.DRHX.DRHX.Version.VERSION_206;
 
     comboBoxConfigureSpeedResolution.Visible = hw.HasSpeedHighResolutionMode;
     labelConfigureSpeedResolution.Visible = hw.HasSpeedHighResolutionMode;

@@ -100,6 +100,12 @@ namespace DRHX_PC_Tool
             // started typing into is one before it. For example, with 3 stored rows plus the
             // placeholder, e.Row.Index is 4 and the new entry is inserted at 3.
             int index = e.Row.Index - 1;
+            // Mono also raises this event for the placeholder row when the grid is created
+            // (Index 0); no row was started by the user then.
+            if (index < 0)
+            {
+                return;
+            }
             ControllerMotorRotorUserConfig.Insert(index);
             MotorRotorConfig_CopyConfigDescriptionToGridView(index);
         }
@@ -436,6 +442,10 @@ namespace DRHX_PC_Tool
             if ((ControllerMotorRotorUserConfig.ContentDescriptions != null) && (ControllerMotorRotorUserConfig.ContentDescriptions.Length > index))
             {
                 Config_t.ContentDescription_t ContentDescription = ControllerMotorRotorUserConfig.ContentDescriptions[index];
+                // Mono raises CellValueChanged for every cell write, also of an equal value, and the
+                // handler renders the row again: the writes below must not re-enter it.
+                bool loading = LoadingConfigDiscriptor;
+                LoadingConfigDiscriptor = true;
                 // Pads the grid with rows up to the index. When the row count equals the index, no
                 // row is added, so the row must already exist there.
                 while(dataGridViewMotorRotorConfig.Rows.Count < index)
@@ -487,6 +497,7 @@ namespace DRHX_PC_Tool
                 {
                     dataGridViewMotorRotorConfig.Rows[index].Cells["ColumnDescription"].Value = ContentDescription.Description;
                 }
+                LoadingConfigDiscriptor = loading;
                 object dataInObject = (object)ControllerMotorRotorUserConfig.GetData(index);
                 if (ControllerMotorRotorUserConfig.ContentDescriptions[index].CheckIfInRange(dataInObject) == true)
                 {
