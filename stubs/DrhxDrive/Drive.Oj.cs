@@ -113,9 +113,11 @@ namespace DrhxDrive
                     if (index < 0)
                         return OjError(f, 0);
                     list.RemoveAt(index);
+                    ClearDeletedVariants();
                     return new byte[] { f[0], f[1], sub, f[3], f[4] };
                 default:
                     list.Clear();
+                    ClearDeletedVariants();
                     return new byte[] { f[0], f[1], sub };
             }
         }
@@ -151,6 +153,17 @@ namespace DrhxDrive
         {
             int offset = options.ConfigOffset + delta;
             return blob == null || offset + 1 >= blob.Length ? (ushort)0 : (ushort)(blob[offset] | blob[offset + 1] << 8);
+        }
+
+        /// <summary>
+        /// A deleted config is no longer the active variant (holding register 26 motor, 27 rotor).
+        /// </summary>
+        void ClearDeletedVariants()
+        {
+            if (Find(motorConfigs, hr[HrMotorVariant]) < 0)
+                hr[HrMotorVariant] = 0;
+            if (Find(rotorConfigs, hr[HrRotorVariant]) < 0)
+                hr[HrRotorVariant] = 0;
         }
 
         int Find(List<byte[]> list, ushort variant)
