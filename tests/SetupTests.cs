@@ -251,6 +251,7 @@ namespace DRHX.Tests
 				// clicked as a user does; the search tries the set ID, then 79, where the stand-in answers
 				Assert.True(Tool.On(() =>
 				{
+					Tool.Get<TabControl>("tabControlMain").SelectedTab = Tool.Get<TabPage>("tabPageSetup");
 					Tool.Get<Button>("buttonSetupSearchModbusId").PerformClick();
 					return Busy();
 				}));
