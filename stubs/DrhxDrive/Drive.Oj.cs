@@ -12,7 +12,8 @@ namespace DrhxDrive
     {
         const int LogSize = 248, AlarmSlots = 28, MaxVariants = 63;
 
-        byte[] controllerConfig, userConfig;
+        // The user config (UDF) block is always there, blank (variant 0, version 0) until one is written.
+        byte[] controllerConfig, userConfig = new byte[4];
         readonly List<byte[]> motorConfigs = new List<byte[]>(), rotorConfigs = new List<byte[]>();
 
         // Log: alarm slots (type, start, end; end NaN while active), stress seconds, maxima.
