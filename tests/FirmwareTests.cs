@@ -22,7 +22,7 @@ namespace DRHX.Tests
 	[Collection("serial line")]
 	public class FirmwareTests
 	{
-		static readonly string Dir = Path.Combine(Path.GetTempPath(), "drhx-firmware-tests");
+		static readonly string Dir = Path.Combine(Path.GetTempPath(), "drhx-firmware-" + Guid.NewGuid().ToString("N"));
 
 		// A start record, two S3 records of 16 bytes and the entry address.
 		static readonly string[] Image = { "S00600004844521B", "S31500008000000102030405060708090A0B0C0D0E0FF2",
