@@ -20,43 +20,6 @@ namespace DRHX.Tests
 			Directory.Delete(Dir, true);
 		}
 
-		static object Field(object o, string name)
-		{
-			for (var t = o.GetType(); ; t = t.BaseType)
-			{
-				var f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
-				if (f != null)
-					return f.GetValue(o);
-			}
-		}
-
-		/// <summary>Restarts the serial line and the stand-in drive (stubs/line.sh) with these drive arguments.</summary>
-		static void Line(string arguments)
-		{
-			string dir = AppDomain.CurrentDomain.BaseDirectory;
-			while (!File.Exists(Path.Combine(dir, "stubs", "line.sh")))
-				dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-			var p = Process.Start(new ProcessStartInfo("bash", "-c \"bash stubs/line.sh start " + arguments + " >/dev/null\"") { WorkingDirectory = dir, UseShellExecute = false });
-			p.WaitForExit();
-			Assert.Equal(0, p.ExitCode);
-		}
-
-		static void Show(string page)
-		{
-			Tool.On(() => Tool.Get<TabControl>("tabControlMain").SelectedTab = Tool.Get<TabPage>(page));
-		}
-
-		/// <summary>Picks the tool-end port and the stand-in's Modbus ID on Setup, then opens the Log tab.</summary>
-		static void Connect()
-		{
-			var combo = Tool.Get<ComboBox>("comboBoxSetupSerialComPort");
-			Show("tabPageSetup");
-			Assert.True(Tool.WaitFor(() => combo.Items.Contains(Tool.Port)), "port");
-			Tool.On(() => combo.SelectedItem = Tool.Port);
-			Tool.On(() => Tool.Get<NumericUpDown>("numericUpDownSetupSerialPortModBusId").Value = 79);
-			Show("tabPageLog");
-		}
-
 		static bool Idle()
 		{
 			return !Tool.Get<BackgroundWorker>("backgroundWorkerGetVersion").IsBusy;
@@ -103,7 +66,7 @@ namespace DRHX.Tests
 		/// <summary>Notes the text of a message box and closes it.</summary>
 		static void Message(Form box)
 		{
-			message = (string)Field(box, "msgbox_text");
+			message = (string)Tool.Field(box, "msgbox_text");
 			box.Close();
 		}
 
@@ -112,10 +75,10 @@ namespace DRHX.Tests
 		{
 			return f =>
 			{
-				var d = Field(f, "owner");
-				((ComboBox)Field(d, "fileTypeComboBox")).SelectedIndex = type - 1;
-				((ComboBox)Field(d, "fileNameComboBox")).Text = path;
-				((Button)Field(d, "openSaveButton")).PerformClick();
+				var d = Tool.Field(f, "owner");
+				((ComboBox)Tool.Field(d, "fileTypeComboBox")).SelectedIndex = type - 1;
+				((ComboBox)Tool.Field(d, "fileNameComboBox")).Text = path;
+				((Button)Tool.Field(d, "openSaveButton")).PerformClick();
 			};
 		}
 
@@ -146,10 +109,10 @@ namespace DRHX.Tests
 		{
 			var clear = Tool.Get<Button>("buttonLogClear");
 			var level = Tool.Get<MainForm.AccessLevel_t>("AccessLevel");
-			Line("--alarm 9");
+			Tool.Line("--alarm 9");
 			try
 			{
-				Connect();
+				Tool.Connect("tabPageLog");
 				Assert.False(Tool.On(() => clear.Visible));
 				Upload();
 				Assert.Equal(new[] { "0d,0h,0m|0m|Rotor blocked" }, Rows("dataGridViewLogAlarm"));
@@ -164,7 +127,7 @@ namespace DRHX.Tests
 			finally
 			{
 				Tool.Set("AccessLevel", level);
-				Line("");
+				Tool.Line("");
 			}
 		}
 
@@ -172,7 +135,7 @@ namespace DRHX.Tests
 		public void OpenShowsALogFilesAlarmsMaximaAndStressAndSaveWritesItBack()
 		{
 			string path = LogFile(), saved = Path.Combine(Dir, "saved.clf");
-			Show("tabPageLog");
+			Tool.Show("tabPageLog");
 			Open(path);
 			// Newest first; of two alarms at the same time the higher slot first; unknown codes by number.
 			Assert.Equal(new[] { "2d,0h,0m|1h,30m|Rotor blocked", "2d,0h,0m|1h,30m|Unknown error type : 200", "1d,0h,5m|5m|Rotor guard signal missing" }, Rows("dataGridViewLogAlarm"));
@@ -192,7 +155,7 @@ namespace DRHX.Tests
 		{
 			string path = Path.Combine(Dir, "big.clf");
 			File.WriteAllBytes(path, new byte[513]);
-			Show("tabPageLog");
+			Tool.Show("tabPageLog");
 			Open(LogFile());
 			Modal("ButtonLogOpenClick", "buttonLogFileOpen", Pick(path), Message);
 			Assert.Equal("Max log file sitz is 512 byte", message);
@@ -207,12 +170,12 @@ namespace DRHX.Tests
 			string path = Path.Combine(Dir, Guid.NewGuid().ToString("N") + (type == 1 ? ".csv" : ".txt"));
 			if (upload)
 			{
-				Connect();
+				Tool.Connect("tabPageLog");
 				Upload();
 			}
 			else
 			{
-				Show("tabPageLog");
+				Tool.Show("tabPageLog");
 				Open(LogFile());
 			}
 			Modal("ButtonLogSaveClick", "buttonLogExport", Pick(path, type));

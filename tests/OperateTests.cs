@@ -15,26 +15,10 @@ namespace DRHX.Tests
 	[Collection("serial line")]
 	public class OperateTests
 	{
-		static void Show(string page)
-		{
-			Tool.On(() => Tool.Get<TabControl>("tabControlMain").SelectedTab = Tool.Get<TabPage>(page));
-		}
-
-		/// <summary>Picks the tool-end port and the stand-in's Modbus ID on Setup, then opens Operate.</summary>
-		static void Connect()
-		{
-			var combo = Tool.Get<ComboBox>("comboBoxSetupSerialComPort");
-			Show("tabPageSetup");
-			Assert.True(Tool.WaitFor(() => combo.Items.Contains(Tool.Port)), "port");
-			Tool.On(() => combo.SelectedItem = Tool.Port);
-			Tool.On(() => Tool.Get<NumericUpDown>("numericUpDownSetupSerialPortModBusId").Value = 79);
-			Show("tabPageOperate");
-		}
-
 		/// <summary>Leaves Operate for a tab without a timer and waits until its worker has closed the port.</summary>
 		static void Leave()
 		{
-			Show("tabPageAbout");
+			Tool.Show("tabPageAbout");
 			Assert.False(Tool.Get<Timer>("timerOperate").Enabled);
 			Assert.True(Tool.WaitFor(() => !Tool.Get<BackgroundWorker>("backgroundWorkerOperate").IsBusy), "busy");
 		}
@@ -51,7 +35,7 @@ namespace DRHX.Tests
 			var button = Tool.Get<Button>("buttonOperateStartStop");
 			var track = Tool.Get<TrackBar>("trackBarOperateRPMSet");
 			var box = Tool.Get<NumericUpDown>("numericUpDownOperateRPMSet");
-			Connect();
+			Tool.Connect("tabPageOperate");
 			try
 			{
 				Assert.True(Tool.WaitFor(() => motor.Text == "0.00 rpm" && track.Maximum == 12), "live values");
@@ -78,7 +62,7 @@ namespace DRHX.Tests
 				Leave();
 			}
 			// Leaving the tab switched the drive off: back on Operate it slows down to a stop.
-			Show("tabPageOperate");
+			Tool.Show("tabPageOperate");
 			Assert.True(Tool.WaitFor(() => motor.Text == "0.00 rpm" && button.Text == "Start"), "stopped");
 			Leave();
 		}
@@ -194,16 +178,6 @@ namespace DRHX.Tests
 			}
 		}
 
-		static object Field(object o, string name)
-		{
-			for (var t = o.GetType(); ; t = t.BaseType)
-			{
-				var f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
-				if (f != null)
-					return f.GetValue(o);
-			}
-		}
-
 		/// <summary>Waits for a modal window besides the main one and answers it from the test.</summary>
 		static void Answer(Action<Form> answer)
 		{
@@ -215,13 +189,13 @@ namespace DRHX.Tests
 		/// <summary>Answers the save dialog with a file name, or cancels it for null.</summary>
 		static void SaveAs(Form dialog, string path)
 		{
-			var d = Field(dialog, "owner");
+			var d = Tool.Field(dialog, "owner");
 			if (path == null)
-				((Button)Field(d, "cancelButton")).PerformClick();
+				((Button)Tool.Field(d, "cancelButton")).PerformClick();
 			else
 			{
-				((ComboBox)Field(d, "fileNameComboBox")).Text = path;
-				((Button)Field(d, "openSaveButton")).PerformClick();
+				((ComboBox)Tool.Field(d, "fileNameComboBox")).Text = path;
+				((Button)Tool.Field(d, "openSaveButton")).PerformClick();
 			}
 		}
 
@@ -238,7 +212,7 @@ namespace DRHX.Tests
 			var check = Tool.Get<CheckBox>("checkBoxOperateLogToFile");
 			var name = Tool.Get<TextBox>("textBoxOperateLogFilename");
 			string path = Path.Combine(Path.GetTempPath(), "operate-" + Guid.NewGuid().ToString("N") + ".csv");
-			Connect();
+			Tool.Connect("tabPageOperate");
 			try
 			{
 				// Cancelling the file dialog leaves the box unchecked.
@@ -266,17 +240,6 @@ namespace DRHX.Tests
 			}
 		}
 
-		/// <summary>Restarts the serial line and the stand-in drive (stubs/line.sh) with these drive arguments.</summary>
-		static void Line(string arguments)
-		{
-			string dir = AppDomain.CurrentDomain.BaseDirectory;
-			while (!File.Exists(Path.Combine(dir, "stubs", "line.sh")))
-				dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-			var p = Process.Start(new ProcessStartInfo("bash", "-c \"bash stubs/line.sh start " + arguments + " >/dev/null\"") { WorkingDirectory = dir, UseShellExecute = false });
-			p.WaitForExit();
-			Assert.Equal(0, p.ExitCode);
-		}
-
 		[Fact]
 		public void TestModeLocksTheControlsAndResetAlarmClearsALatchedAlarm()
 		{
@@ -285,10 +248,10 @@ namespace DRHX.Tests
 			var button = Tool.Get<Button>("buttonOperateStartStop");
 			var led = Tool.Get<LANNERIO.Forms.FlashLed>("flashLedOperateTestModeActive");
 			Leave();
-			Line("--alarm 0 --test-mode 60");
+			Tool.Line("--alarm 0 --test-mode 60");
 			try
 			{
-				Connect();
+				Tool.Connect("tabPageOperate");
 				Assert.True(Tool.WaitFor(() => alarms.Lines.Contains("Rotorguard Alarm") && reset.BackColor == ApplicationLookAndFeel.Yellow), "alarm");
 				Assert.True(Tool.On(() => led.Flash && !button.Enabled && button.Text == "Off"), "test mode");
 				Tool.Raise("ButtonOperateResetAlarmClick", "buttonOperateResetAlarm");
@@ -297,7 +260,7 @@ namespace DRHX.Tests
 			finally
 			{
 				Leave();
-				Line("");
+				Tool.Line("");
 			}
 		}
 	}

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -115,6 +116,44 @@ namespace DRHX.Tests
 				Thread.Sleep(50);
 			}
 			return true;
+		}
+
+		/// <summary>A private field of a Mono control or dialog (or of its base classes).</summary>
+		public static object Field(object o, string name)
+		{
+			for (var t = o.GetType(); ; t = t.BaseType)
+			{
+				var f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+				if (f != null)
+					return f.GetValue(o);
+			}
+		}
+
+		public static void Show(string page)
+		{
+			On(() => Get<TabControl>("tabControlMain").SelectedTab = Get<TabPage>(page));
+		}
+
+		/// <summary>Picks the tool-end port and the stand-in's Modbus ID on Setup, then opens the page.</summary>
+		public static void Connect(string page)
+		{
+			var combo = Get<ComboBox>("comboBoxSetupSerialComPort");
+			Show("tabPageSetup");
+			Assert.True(WaitFor(() => combo.Items.Contains(Port)), "port");
+			On(() => combo.SelectedItem = Port);
+			On(() => Get<NumericUpDown>("numericUpDownSetupSerialPortModBusId").Value = 79);
+			Show(page);
+		}
+
+		/// <summary>Restarts the serial line and the stand-in drive (stubs/line.sh) with these drive arguments.</summary>
+		public static void Line(string arguments)
+		{
+			string dir = AppDomain.CurrentDomain.BaseDirectory;
+			while (!File.Exists(Path.Combine(dir, "stubs", "line.sh")))
+				dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+			var p = Process.Start(new ProcessStartInfo("bash", "-c \"bash stubs/line.sh start " + arguments + " >/dev/null\"") { WorkingDirectory = dir, UseShellExecute = false });
+			p.WaitForExit();
+			Assert.Equal(0, p.ExitCode);
 		}
 	}
 }

@@ -6,7 +6,12 @@ dotnet build DRHX.sln -v q -nologo || exit 1
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 export MONO_IOMAP=all
 [ -f stubs/line.sh ] && bash stubs/line.sh start
-LD_PRELOAD=$PWD/stubs/ptyioctl/bin/libptyioctl.so LD_LIBRARY_PATH=$PWD/stubs/winmm/bin xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Debug/net48/DRHX.Tests.dll -xml tests/bin/results.xml -noshadow
+# a home of the run's own: Mono keeps its registry and the file dialogs' last folder there (a folder left by an
+# earlier run may be gone; the dialogs fall back to Desktop)
+home=$PWD/tests/bin/home
+rm -rf "$home"; mkdir -p "$home/Desktop"
+# a hung test fails the run instead of holding it
+HOME=$home LD_PRELOAD=$PWD/stubs/ptyioctl/bin/libptyioctl.so LD_LIBRARY_PATH=$PWD/stubs/winmm/bin timeout -k 10 2400 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Debug/net48/DRHX.Tests.dll -xml tests/bin/results.xml -noshadow -verbose
 rc=$?
 [ -f stubs/line.sh ] && bash stubs/line.sh stop
 python3 - <<'PY'
