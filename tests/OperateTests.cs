@@ -1,10 +1,8 @@
 using System;
 using System.ComponentModel;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DRHX_PC_Tool;
 using LANNERIO.DRHX;
