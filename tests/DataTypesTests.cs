@@ -31,6 +31,8 @@ namespace DRHX.Tests
 			Assert.False(Frac16.TryParse("2", out value));
 			Assert.Equal(0, value.RAW);
 			Assert.Equal(0x3fff, Frac16.ToFrac16ByScale(5, 10).RAW);
+			Assert.Equal(Frac16.MaxValue, Frac16.ToFrac16(2f));
+			Assert.Equal(Frac16.MinValue, Frac16.ToFrac16(-2f));
 		}
 
 		[Theory]

@@ -233,8 +233,8 @@ namespace LANNERIO.DataTypes
 
 		public static Frac16 ToFrac16(float number)
 		{
-			if ((Frac16)number > MaxValue) return MaxValue;
-			else if ((Frac16)number < MinValue) return MinValue;
+			if (number > (float)MaxValue) return MaxValue;
+			else if (number < (float)MinValue) return MinValue;
 			else return (Frac16)number;
 		}
 
