@@ -62,6 +62,16 @@ namespace DRHX.Tests
 		}
 
 		[Fact]
+		public void SFrac16ComparesBySignAndMagnitude()
+		{
+			Assert.Equal(0.25f, (float)SFrac16.Abs((SFrac16)0.25f), 3);
+			Assert.Equal(2f, (float)SFrac16.Abs((SFrac16)(-2f)), 3);
+			Assert.True((SFrac16)(-4f) < (SFrac16)1f);
+			Assert.True((SFrac16)(Frac16)0.25f < (SFrac16)0.3f);
+			Assert.True((SFrac16)0.3f > (SFrac16)(Frac16)0.25f);
+		}
+
+		[Fact]
 		public void U24AndNibbleRangeChecks()
 		{
 			Assert.Throws<OverflowException>(() => { U24 u = U24.MaxValue; u++; });

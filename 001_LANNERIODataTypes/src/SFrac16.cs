@@ -124,18 +124,14 @@ namespace LANNERIO.DataTypes
 
 		public static bool operator >(SFrac16 x, SFrac16 y)
 		{
-			SFrac16 xs = Scale(x);
-			SFrac16 ys = Scale(y);
-			// With both sides normalized, a larger exponent means a larger magnitude; this
-			// comparison assumes both values are positive.
-			return (xs.scale > ys.scale) || ((x.scale == y.scale) && (xs.frac16 > ys.frac16));
+			// Compared as floats, as CompareTo does: a float holds every SFrac16 exactly, and
+			// the exponent alone orders neither negative values nor a zero.
+			return (float)x > (float)y;
 		}
 
 		public static bool operator <(SFrac16 x, SFrac16 y)
 		{
-			SFrac16 xs = Scale(x);
-			SFrac16 ys = Scale(y);
-			return (xs.scale < ys.scale) || ((x.scale == y.scale) && (xs.frac16 < ys.frac16));
+			return (float)x < (float)y;
 		}
 
 		public static bool operator >=(SFrac16 x, SFrac16 y)
