@@ -72,6 +72,15 @@ namespace DRHX.Tests
 		}
 
 		[Fact]
+		public void SFrac16AddsAcrossExponentGaps()
+		{
+			Assert.Equal(1f, (float)((SFrac16)1e-10f + (SFrac16)1f), 3);
+			Assert.Equal(1f, (float)((SFrac16)1f - (SFrac16)1e-10f), 3);
+			Assert.Equal(0.001f, (float)((SFrac16)0f + (SFrac16)0.001f), 6);
+			Assert.Equal(0.001f, (float)((SFrac16)0.001f - (SFrac16)0f), 6);
+		}
+
+		[Fact]
 		public void U24AndNibbleRangeChecks()
 		{
 			Assert.Throws<OverflowException>(() => { U24 u = U24.MaxValue; u++; });
