@@ -54,6 +54,7 @@ namespace DRHX.Tests
 			Assert.Equal(1f, (float)((SFrac16)3.0f - (SFrac16)2.0f), 3);
 			Assert.Equal(6f, (float)((SFrac16)3.0f * (SFrac16)2.0f), 3);
 			Assert.Equal(1.5f, (float)((SFrac16)3.0f / (SFrac16)2.0f), 3);
+			Assert.Equal(8f, (float)((SFrac16)1f / (SFrac16)(Frac16)0.125f), 3);
 			SFrac16 value;
 			Assert.False(SFrac16.TryParse(null, out value));
 			Assert.Equal(0f, (float)value);

@@ -100,7 +100,9 @@ namespace LANNERIO.DataTypes
 		public static SFrac16 operator /(SFrac16 x, SFrac16 y)
 		{
 			// The dividend is halved first so the quotient fits in Q15 instead of saturating when
-			// |x| >= |y|; the extra +1 in the exponent restores the factor.
+			// |x| >= |y|; the extra +1 in the exponent restores the factor. That needs a normalized
+			// divisor, which a value made from a Frac16 need not be.
+			y = Scale(y);
 			x.frac16 = (x.frac16 >> 1) / y.frac16;
 			x.scale = (sbyte)((x.scale - y.scale) + 1);
 			return Scale(x);
