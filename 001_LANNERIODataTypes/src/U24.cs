@@ -54,9 +54,8 @@ namespace LANNERIO.DataTypes
 
 		public static U24 operator *(U24 x, U24 y)
 		{
-			// The product is formed in int before the range check, so large operands can overflow
-			// int and wrap before the check runs.
-			return new U24(x.value * y.value);
+			// A product past the int range throws too, instead of wrapping back into range.
+			return new U24(checked(x.value * y.value));
 		}
 
 		public static U24 operator /(U24 x, U24 y)
