@@ -102,7 +102,7 @@ namespace LANNERIO.DV.Common
             try
             {
                 product = Parse(s);
-                return true;
+                return product != null;
             }
             catch
             {
