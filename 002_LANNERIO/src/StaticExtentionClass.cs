@@ -18,7 +18,7 @@ namespace LANNERIO
 
             try
             {
-                return (T)(object)(value);
+                return (T)Enum.ToObject(typeof(T), value);
             }
             catch { }
 
