@@ -130,6 +130,7 @@ namespace DRHX.Tests
 		[InlineData("")]
 		[InlineData("1034")]
 		[InlineData("X034A")]
+		[InlineData("1034F")]
 		public void ProductTextIsRefused(string name)
 		{
 			Product p;
@@ -143,6 +144,12 @@ namespace DRHX.Tests
 			// An unknown pair is not an error: it gives null.
 			Assert.Null(Product.Parse("1034F"));
 			Assert.Equal(new[] { 1, 2 }, Product.GetDuplicates(new[] { 1, 2, 1, 1, 3, 2 }));
+		}
+
+		[Fact]
+		public void RegisterValueGivesTheMemberOfAnIntEnum()
+		{
+			Assert.Equal(DayOfWeek.Wednesday, StaticExtentionClass.ParseEnum((ushort)3, DayOfWeek.Sunday));
 		}
 	}
 }
