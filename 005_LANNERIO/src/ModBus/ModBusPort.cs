@@ -185,11 +185,11 @@ namespace LANNERIO.ModBus
 							ok++;
 							dataLineCounter++;
 							dataOut[dataLineCounter][1] = (byte)PRICOMD.MB_cmd.PROGRAM_APP; 
-							// byteCount is added to the data length below, so the length byte at
-							// index 2 covers the 4 address bytes. That is true only for S3.
-							// ConvertSRecordToNewFormat relies on this when it uses the value as
-							// the Take count after index 3.
-							dataOut[dataLineCounter][2] = byteCount;
+							// The data length is added below, so the length byte at index 2
+							// covers the 4 address bytes written here for every record type.
+							// ConvertSRecordToNewFormat uses the value as the Take count after
+							// index 3.
+							dataOut[dataLineCounter][2] = 4;
 							dataOut[dataLineCounter][3] = (byte)((longaddress >> 24) & 0xFF); 
 							dataOut[dataLineCounter][4] = (byte)((longaddress >> 16) & 0xFF); 
 							dataOut[dataLineCounter][5] = (byte)((longaddress >> 8) & 0xFF); 
@@ -704,12 +704,10 @@ namespace LANNERIO.ModBus
 		#endregion
 		#region Disposable
 		
-		/// <summary>
-		/// Throws if the port was never opened, because serialPort is created only in Open.
-		/// </summary>
 		public void Dispose()
 		{
-			serialPort.Dispose();
+			if (serialPort != null)
+				serialPort.Dispose();
 			serialPort = null;
 		}
 		
