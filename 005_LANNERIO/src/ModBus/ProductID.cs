@@ -104,10 +104,10 @@ namespace LANNERIO.ModBus
                 throw new ArgumentException("Data length not equal to 19");
             ProductID p = new ProductID();
             // Out-of-range values are wrapped instead of rejected, so a bad register never throws.
-            // Year 99 becomes 0, and week 0 becomes 52, because C# % keeps the sign (-1 % 52 = -1,
-            // and +1 gives 0, which is not the result).
-            int Year = (data[0]&0xFF)%99;
-            int Week = ((data[0] >> 8) - 1) % 52+1;
+            // Year 100 becomes 0 and week 54 becomes 1. Week 0 stays 0, because C# % keeps the
+            // sign (-1 % 53 = -1, and +1 gives 0).
+            int Year = (data[0]&0xFF)%100;
+            int Week = ((data[0] >> 8) - 1) % 53+1;
             p.productionYearWeek =
                 (ushort)(Week<< 8 | Year);
             // The order number is stored in base 10000: data[1] holds the low 4 digits and data[2]
@@ -168,12 +168,11 @@ namespace LANNERIO.ModBus
             data[1] = (ushort)(this.productionOrderNumber % 10000);
             data[2] = (ushort)(this.productionOrderNumber / 10000);
             data[3] = this.serialNumberOfBatch;
-            // This throws NullReferenceException when ProductName was never set, because a default
-            // struct has a null name.
-            data[4] = (ushort)(this.productName.Length << 8);
+            // A default struct has a null name, which is written as an empty name.
+            data[4] = (ushort)((this.productName ?? "").Length << 8);
             // Characters outside ASCII are encoded as '?', one byte each, so the byte count
             // matches the stored length.
-            byte[] nameData = Encoding.ASCII.GetBytes(this.productName);
+            byte[] nameData = Encoding.ASCII.GetBytes(this.productName ?? "");
             for (int i = 0; i < nameData.Length; i++)
             {
                 data[4 + (i + 1) / 2] |= (ushort)(nameData[i] << 8 * (i % 2));
