@@ -19,24 +19,29 @@ namespace LANNERIO
         public static void accurateSleep(int milliseconds)
         {
             TimeBeginPeriod(1);
-
-            Stopwatch watch = new Stopwatch();
-            watch.Start();
-            while (watch.ElapsedMilliseconds < milliseconds)
+            try
             {
-                // The sleep steps get shorter as the deadline nears (1000, then 5, then 1 ms),
-                // which keeps the overshoot small without spinning the CPU. A zero or negative
-                // wait returns at once.
-                if ((milliseconds - watch.ElapsedMilliseconds) > 1100)
-                    Thread.Sleep(1000);
-                else if ((milliseconds - watch.ElapsedMilliseconds) > 20)
-                    Thread.Sleep(5);
-                else
-                    Thread.Sleep(1);
+                Stopwatch watch = new Stopwatch();
+                watch.Start();
+                while (watch.ElapsedMilliseconds < milliseconds)
+                {
+                    // The sleep steps get shorter as the deadline nears (1000, then 5, then 1 ms),
+                    // which keeps the overshoot small without spinning the CPU. A zero or negative
+                    // wait returns at once.
+                    if ((milliseconds - watch.ElapsedMilliseconds) > 1100)
+                        Thread.Sleep(1000);
+                    else if ((milliseconds - watch.ElapsedMilliseconds) > 20)
+                        Thread.Sleep(5);
+                    else
+                        Thread.Sleep(1);
+                }
+                watch.Stop();
             }
-            watch.Stop();
-            // If the loop throws, this line is skipped and the 1 ms resolution stays in effect.
-            TimeEndPeriod(1);
+            finally
+            {
+                // Also runs when the sleep is interrupted or aborted, so the resolution is restored.
+                TimeEndPeriod(1);
+            }
         }
     }
 }
