@@ -50,6 +50,29 @@ namespace DRHX.Tests
 			Assert.Equal(new ushort[] { 0x0102, 0xFFFE }, ByteArrayHelpers.GetUShortArrayFromByte(Hex("36 04 04 01 02 FF FE"), 3, 2));
 		}
 
+		// Each packet is the 4-byte address and the data of a contiguous run, whatever the address size of the records.
+		[Theory]
+		[InlineData("S107100001020304DE S10510040506DB S9031000EC", "00 00 10 00 01 02 03 04 05 06", "00 00 10 00")]
+		[InlineData("S207012000A1A2A3F1 S804012000DA", "00 01 20 00 A1 A2 A3", "00 01 20 00")]
+		public void SRecordsArePacketedWhole(string records, string data, string entry)
+		{
+			byte[][] packets;
+			Assert.Equal(0, ModBusPort.ConvertSRecordToNewFormat(("S00600004844521B " + records).Split(' '), out packets));
+			Assert.Equal(new[] { new byte[0], Hex(data), Hex(entry) }, packets);
+		}
+
+		[Fact]
+		public void ProductIdWeek53SurvivesTheRegisters()
+		{
+			ProductID id = new ProductID();
+			id.ProductName = "DRHX";
+			id.ProductionWeek = 53;
+			id.ProductionYear = 26;
+			ProductID back = ProductID.FromModbusRegisters(id.GetModbusRegisters());
+			Assert.Equal(53, back.ProductionWeek);
+			Assert.Equal(id.GetSN(), back.GetSN());
+		}
+
 		// Replies are given without CRC; it is appended (and spoiled when badCrc is set).
 		[Theory]
 		[InlineData("36 04 00 00 00 02", "36 04 04 00 01 00 02", false, "passed")]
