@@ -1011,6 +1011,14 @@ namespace LANNERIO.DRHX
                 }
                 catch (Exception e)
                 {
+                    // The drive may have been switched on above: switch it off and set it to 0 on
+                    // this path too.
+                    SerialPortRun(() =>
+                    {
+                        WriteSingleCoil(CoilBits.ON_Off, false);
+                        WriteSingleRegister(HoldingRegister.PrcSet, 0);
+                    }, false);
+
                     if (e is TimeoutException)
                         OnStatusUpdate("Can not connect to drive", 0, true);
                     else if (e is ModbusException)
