@@ -291,6 +291,32 @@ namespace DRHX.Tests
 			}
 		}
 
+		// The bootloader refuses a record below the one before it; each restart meets it again, and the
+		// flash fails. The drive, left in its bootloader, is then programmed with a good image.
+		[Fact]
+		public void FirmwareOutOfOrderFailsAndTheBootloaderTakesAGoodImageAfter()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "drhx_fw_" + Guid.NewGuid().ToString("N") + ".s19");
+			try
+			{
+				bool outOfOrder;
+				using (Drive d = Open())
+				{
+					File.WriteAllLines(file, new[] { "S00600004844521B", SRecord(3, 0x9000, 0), SRecord(3, 0x8000, 1), SRecord(7, 0x8000, -1) });
+					outOfOrder = d.ProgramAOC_OpenClose(file);
+					File.WriteAllLines(file, new[] { "S00600004844521B", SRecord(3, 0x8000, 1), SRecord(3, 0x9000, 0), SRecord(7, 0x8000, -1) });
+					Assert.True(d.ProgramAOC_OpenClose(file));
+				}
+				Assert.False(outOfOrder);
+				Thread.Sleep(400);
+				Assert.Equal(253, Raw(p => p.ReadInputRegister((ushort)InputRegister.AOC_SW_VERSION)));
+			}
+			finally
+			{
+				File.Delete(file);
+			}
+		}
+
 		/// <summary>
 		/// An S-record at address with 16 data bytes (seed..seed+15), or none when seed is negative.
 		/// </summary>

@@ -1848,6 +1848,9 @@ namespace LANNERIO.DRHX
 
             for (int line = 0; line < lineCount; line++)
             {
+                // Each line starts as not written, so a restart, a cancel or a failure ends with
+                // false even when earlier lines went through.
+                success = false;
                 StringBuilder text = new StringBuilder();
                 // A restart is handled at the top of the loop body, so setting line to 0 here
                 // makes this pass send the first line again. The for-increment runs only after
