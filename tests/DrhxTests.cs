@@ -109,6 +109,7 @@ namespace DRHX.Tests
 		[InlineData(12.345, true, 1234, 12.34)]
 		[InlineData(6553.5, false, 65535, 6553.5)]
 		[InlineData(655.35, true, 65535, 655.35)]
+		[InlineData(0.29, true, 29, 0.29)]
 		public void SpeedIsScaledByResolution(double speed, bool high, int raw, double back)
 		{
 			Assert.Equal(raw, Coils_t.ConvertSpeedToRaw(speed, high));

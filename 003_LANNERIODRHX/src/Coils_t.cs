@@ -88,14 +88,15 @@ namespace LANNERIO.DRHX
         {
             if (!HighSpeedResolution) // High speed resolution bit not enabled.
             {
-                // The cast truncates, so 12.34 RPM becomes 123. Speeds above 6553.5 RPM do not fit
-                // in 16 bits.
-                return (ushort)(speed * 10);
+                // Rounded to the nearest step, so 12.34 RPM becomes 123. Speeds above 6553.5 RPM
+                // do not fit in 16 bits.
+                return (ushort)Math.Round(speed * 10);
             }
             else
             {
-                // 12.345 RPM becomes 1234. The 16-bit limit drops to 655.35 RPM in this mode.
-                return (ushort)(speed * 100);
+                // Rounded as well: 0.29 RPM gives 28.999... and becomes 29. The 16-bit limit drops
+                // to 655.35 RPM in this mode.
+                return (ushort)Math.Round(speed * 100);
             }
         }
 
