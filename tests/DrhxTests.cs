@@ -387,6 +387,26 @@ namespace DRHX.Tests
 			Assert.Equal(inRange, c.ContentDescriptions[0].CheckIfInRange((ushort)value));
 		}
 
+		// No port object is made: the file does not convert, or the port is missing. Both handlers hear why.
+		[Fact]
+		public void FirmwareWithoutAPortFailsAndEachHandlerHearsWhy()
+		{
+			var config = DRHX_Tool_Config_t.GetDefault();
+			config.Port.ComPort = "/dev/ttyDRHXmissing";
+			var heard = new System.Collections.Concurrent.ConcurrentQueue<string>();
+			using (var d = new Drive(config, null))
+			{
+				d.StatusUpdate += (s, e) => heard.Enqueue("1 " + e.Text);
+				d.StatusUpdate += (s, e) => heard.Enqueue("2 " + e.Text);
+				Assert.False(d.ProgramAPP_OpenClose(new[] { "X" }, false, -1));
+				Assert.False(d.ProgramAPP_OpenClose(new[] { "S00600004844521B" }, false, -1));
+			}
+			string[] expected = { "1 Invalid data", "2 Invalid data", "1 Can not find ComPort : /dev/ttyDRHXmissing", "2 Can not find ComPort : /dev/ttyDRHXmissing" };
+			for (int i = 0; i < 100 && !expected.All(heard.Contains); i++)
+				Thread.Sleep(20);
+			Assert.All(expected, e => Assert.Contains(e, heard));
+		}
+
 		[Fact]
 		public void ToolSettingsSurviveSaveAndLoad()
 		{

@@ -137,8 +137,9 @@ namespace LANNERIO.DRHX
             if (handler != null)
             {
                 // Handlers run asynchronously through BeginInvoke, so the caller does not wait for
-                // the UI.
-                handler.BeginInvoke(this, new StatusUpdateEventArgs(s, prc, error), null, null);
+                // the UI. BeginInvoke takes one target, so each handler is started by itself.
+                foreach (EventHandler<StatusUpdateEventArgs> h in handler.GetInvocationList())
+                    h.BeginInvoke(this, new StatusUpdateEventArgs(s, prc, error), null, null);
             }
         }
 
@@ -150,7 +151,9 @@ namespace LANNERIO.DRHX
         {
             var handler = StatusUpdate;
             log.Info(s);
-            if (handler != null) handler.BeginInvoke(this, new StatusUpdateEventArgs(s, 0, false), null, null);
+            if (handler != null)
+                foreach (EventHandler<StatusUpdateEventArgs> h in handler.GetInvocationList())
+                    h.BeginInvoke(this, new StatusUpdateEventArgs(s, 0, false), null, null);
         }
 
         /// <summary>
@@ -1792,7 +1795,9 @@ namespace LANNERIO.DRHX
             else
                 OnStatusUpdate("Unknown error : Device ProgramApp", 0, true);
 
-            if (!aborted)
+            // Without a port object (the file did not convert, or the port could not be opened)
+            // there is nothing to set back or close.
+            if (!aborted && modbusPort != null)
             {
                 // Only the address and baud rate are set back here. A requested new Modbus ID
                 // overrides the configured one only when it is between 1 and 255. The value -1
@@ -1826,7 +1831,8 @@ namespace LANNERIO.DRHX
                     OnStatusUpdate("Programing of AOC successful : " + success);
             }
 
-            modbusPort.Close();
+            if (modbusPort != null)
+                modbusPort.Close();
             return success;
         }
 
