@@ -339,8 +339,10 @@ namespace DRHX.Tests
 			id.ProductionOrderNumber = 123456;
 			id.SerialNumberOfBatch = 42;
 			using (Drive d = Open())
-			{
 				Assert.True(d.SetProductId_OpenClose(id, 1000));
+			// Read back as the first operation of a new instance.
+			using (Drive d = Open())
+			{
 				Assert.True(d.GetProductId_OpenClose(out ProductID back));
 				Assert.Equal(id.ToString(), back.ToString());
 				Assert.Equal("DRHX-T7", back.ProductName);

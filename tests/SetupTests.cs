@@ -356,10 +356,8 @@ namespace DRHX.Tests
 			Func<ProductID> read = () =>
 			{
 				var pid = default(ProductID);
-				InputRegister_t ir;
 				var drive = new LANNERIO.DRHX.DRHX(config, null);
-				// GetProductId_OpenClose binds to the port object an earlier call made
-				Assert.True(drive.GetInputRegister_OpenClose(out ir) && drive.GetProductId_OpenClose(out pid));
+				Assert.True(drive.GetProductId_OpenClose(out pid));
 				return pid;
 			};
 			var before = read();

@@ -1354,7 +1354,7 @@ namespace LANNERIO.DRHX
 
         public bool GetProductId_OpenClose(out ProductID productId)
         {
-            return SerialPortOpenRunClose(modbusPort.GetProductId, out productId, true);
+            return SerialPortOpenRunClose(() => modbusPort.GetProductId(), out productId, true);
         }
 
         /// <summary>
