@@ -1799,11 +1799,13 @@ namespace LANNERIO.DRHX
             // there is nothing to set back or close.
             if (!aborted && modbusPort != null)
             {
-                // Only the address and baud rate are set back here. A requested new Modbus ID
+                // The address and serial settings are set back here. A requested new Modbus ID
                 // overrides the configured one only when it is between 1 and 255. The value -1
                 // keeps the configured ID.
                 modbusPort.ModBusSlaveAddress = config.Port.ModBusID;
                 modbusPort.BaudRate = config.Port.BaudRate;
+                modbusPort.StopBits = config.Port.stopBits;
+                modbusPort.Parity = config.Port.parity;
                 if (modbusIdAfterPrograming > 0 && modbusIdAfterPrograming <= 255)
                     modbusPort.ModBusSlaveAddress = (byte)modbusIdAfterPrograming;
 
