@@ -204,6 +204,18 @@ namespace DRHX.Tests
 			Assert.Contains("1", s.GetCSV());
 		}
 
+		// As Operate does each cycle: the copy for the same version has registers and bits of its own.
+		[Fact]
+		public void OperateDataCopyDoesNotShareRegistersAndBits()
+		{
+			var od = new OperateData_t((Version_t)(ushort)253, true);
+			var copy = new OperateData_t((Version_t)(ushort)253, true, od);
+			copy.InputRegister[InputRegister.PRC_OUT] = 5000;
+			copy.Status[StateBits.ROTATION_OK] = true;
+			Assert.Equal(0, od.InputRegister[InputRegister.PRC_OUT]);
+			Assert.False(od.Status[StateBits.ROTATION_OK]);
+		}
+
 		[Theory]
 		[InlineData(200, 31, "DRHX_TYPE;AOC_SW_VERSION;PRC_OUT;")]
 		[InlineData(210, 33, "DRHX_TYPE;MOC_SW_VERSION;PRC_OUT;")]

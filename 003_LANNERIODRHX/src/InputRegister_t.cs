@@ -36,7 +36,7 @@ namespace LANNERIO.DRHX
         {
             if (inputRegister != null)
             {
-                data = inputRegister.data;
+                data = (ushort[])inputRegister.data.Clone();
                 Array.Resize(ref data, DRHX.GetInputRegisterCount(ver));
             }
             Version = ver;

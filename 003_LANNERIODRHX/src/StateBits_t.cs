@@ -62,10 +62,9 @@ namespace LANNERIO.DRHX
             // throws.
             if (stateBits != null)
             {
-                // The source array is taken by reference and then resized, so the new instance
-                // gets its own copy only because Array.Resize allocates a new array whenever the
-                // length is set.
-                this.data = stateBits.data;
+                // The source array is copied and then resized, so the new instance never shares
+                // its bits with the source, also when the length stays the same.
+                this.data = (bool[])stateBits.data.Clone();
                 //increases or decreases the size of the array
                 Array.Resize(ref this.data, (int)DRHX.GetStateBitCount(ver, 0));
             } 
