@@ -399,6 +399,31 @@ namespace DRHX.Tests
 			Assert.Equal(inRange, c.ContentDescriptions[0].CheckIfInRange((ushort)value));
 		}
 
+		[Fact]
+		public void ConfigValuesAndLimitsOutsideTheTypeAreClamped()
+		{
+			var c = SampleConfig();
+			c.ConvertSetData(70000, "Speed");
+			Assert.Equal((ushort)65535, c.GetData("Speed"));
+			c.ConvertSetData(-5, "Offs");
+			Assert.Equal((short)-5, c.GetData("Offs"));
+			c.ConvertSetData(-40000, "Offs");
+			Assert.Equal((short)-32768, c.GetData("Offs"));
+			c.Add(new Config_t.ContentDescription_t { Name = "Count", Offset = 10, DataType = Config_t.DataType.S32 });
+			string desc = TempFile();
+			try
+			{
+				Config_t.SaveConfigDescription(desc, c);
+				var d = Config_t.LoadConfigDescription(desc).ContentDescriptions[5];
+				Assert.Equal(int.MinValue, d.Min);
+				Assert.Equal(int.MaxValue, d.Max);
+			}
+			finally
+			{
+				File.Delete(desc);
+			}
+		}
+
 		// No port object is made: the file does not convert, or the port is missing. Both handlers hear why.
 		[Fact]
 		public void FirmwareWithoutAPortFailsAndEachHandlerHearsWhy()

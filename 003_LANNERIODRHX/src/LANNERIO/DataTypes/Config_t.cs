@@ -1394,7 +1394,8 @@ namespace LANNERIO.DataTypes
 		public static object ConvertDataType(object obj, DataType dt)
 		{
 			object retVal;
-			float value_f;
+			// A double holds every 32-bit value exactly, so U32 and S32 limits keep their value.
+			double value_f;
 			if (obj.GetType() == typeof(bool))
 			{
 				value_f = (bool)obj ? 1 : 0;
@@ -1453,7 +1454,11 @@ namespace LANNERIO.DataTypes
 			}
 			else if (obj.GetType() == typeof(double))
 			{
-				value_f = (float)(double)obj;
+				value_f = (double)obj;
+			}
+			else if (obj.GetType() == typeof(float))
+			{
+				value_f = (float)obj;
 			}
 			else if (obj.GetType() == typeof(string))
 			{
@@ -1465,6 +1470,8 @@ namespace LANNERIO.DataTypes
 			{
 				throw new ArgumentException("Unknown type:" + obj.GetType());
 			}
+			// The casts are checked, so a value outside the type throws OverflowException and is
+			// clamped below instead of wrapping.
 			try
 			{
 				if (dt == DataType.Bit)
@@ -1473,19 +1480,19 @@ namespace LANNERIO.DataTypes
 				}
 				else if (dt == DataType.U8)
 				{
-					retVal = (byte)value_f;
+					retVal = checked((byte)value_f);
 				}
 				else if (dt == DataType.S8)
 				{
-					retVal = (sbyte)value_f;
+					retVal = checked((sbyte)value_f);
 				}
 				else if (dt == DataType.U16)
 				{
-					retVal = (UInt16)value_f;
+					retVal = checked((UInt16)value_f);
 				}
 				else if (dt == DataType.S16)
 				{
-					retVal = (Int16)value_f;
+					retVal = checked((Int16)value_f);
 				}
 				else if (dt == DataType.U24)
 				{
@@ -1493,11 +1500,11 @@ namespace LANNERIO.DataTypes
 				}
 				else if (dt == DataType.U32)
 				{
-					retVal = (UInt32)value_f;
+					retVal = checked((UInt32)value_f);
 				}
 				else if (dt == DataType.S32)
 				{
-					retVal = (Int32)value_f;
+					retVal = checked((Int32)value_f);
 				}
 				else if (dt == DataType.Frac16)
 				{
@@ -1509,15 +1516,15 @@ namespace LANNERIO.DataTypes
 				}
 				else if (dt == DataType.Variant)
 				{
-					retVal = new ControllerConfigVariant((UInt16)value_f);
+					retVal = new ControllerConfigVariant(checked((UInt16)value_f));
 				}
 				else if (dt == DataType.MotorFanConfigVariant)
 				{
-					retVal = new MotorFanConfigVariant((UInt16)value_f);
+					retVal = new MotorFanConfigVariant(checked((UInt16)value_f));
 				}
 				else if (dt == DataType.UserConfigVariant)
 				{
-					retVal = new UserConfigVariant((UInt16)value_f);
+					retVal = new UserConfigVariant(checked((UInt16)value_f));
 				}
 				else if (dt == DataType.U4)
 				{
