@@ -170,8 +170,8 @@ namespace LANNERIO.DRHX
         {
             get
             {
-                // The 16-bit CRC word sits at offset 246, so reading it needs 248 bytes, while the
-                // constructor only checks for 246.
+                // The 16-bit CRC word sits at offset 246, the last word of the 248 bytes the
+                // constructor asks for.
                 return ByteArrayHelpers.GetUShortArrayFromByte(data, 246, 1, false)[0];
             }
         }
@@ -191,9 +191,9 @@ namespace LANNERIO.DRHX
 
         public LogData(byte[] data, ushort SpeedStepFailured, Version_t version)
         {
-            // Throws if the buffer is shorter than 246 bytes. A null array raises
-            // NullReferenceException here, not ArgumentException.
-            if (data.Length < 246) throw new ArgumentException("The log shut be " + 246 + " bytes or longer");
+            // Throws if the buffer is shorter than 248 bytes (the log and its CRC). A null array
+            // raises NullReferenceException here, not ArgumentException.
+            if (data.Length < 248) throw new ArgumentException("The log shut be " + 248 + " bytes or longer");
             // The buffer is cloned, so later changes to the caller's array do not show up in this
             // log.
             this.data = (byte[])data.Clone();
