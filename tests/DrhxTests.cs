@@ -109,6 +109,7 @@ namespace DRHX.Tests
 		[InlineData(12.345, true, 1234, 12.34)]
 		[InlineData(6553.5, false, 65535, 6553.5)]
 		[InlineData(655.35, true, 65535, 655.35)]
+		[InlineData(0.29, true, 29, 0.29)]
 		public void SpeedIsScaledByResolution(double speed, bool high, int raw, double back)
 		{
 			Assert.Equal(raw, Coils_t.ConvertSpeedToRaw(speed, high));
@@ -201,6 +202,18 @@ namespace DRHX.Tests
 			Assert.EndsWith(tail, s.GetCSVHeader());
 			Assert.Equal(columns, s.GetCSV().Split(';').Length);
 			Assert.Contains("1", s.GetCSV());
+		}
+
+		// As Operate does each cycle: the copy for the same version has registers and bits of its own.
+		[Fact]
+		public void OperateDataCopyDoesNotShareRegistersAndBits()
+		{
+			var od = new OperateData_t((Version_t)(ushort)253, true);
+			var copy = new OperateData_t((Version_t)(ushort)253, true, od);
+			copy.InputRegister[InputRegister.PRC_OUT] = 5000;
+			copy.Status[StateBits.ROTATION_OK] = true;
+			Assert.Equal(0, od.InputRegister[InputRegister.PRC_OUT]);
+			Assert.False(od.Status[StateBits.ROTATION_OK]);
 		}
 
 		[Theory]
@@ -384,6 +397,51 @@ namespace DRHX.Tests
 			c.SetData((ushort)value, "Speed");
 			Assert.Equal(inRange, c.DataIsInRange("Speed"));
 			Assert.Equal(inRange, c.ContentDescriptions[0].CheckIfInRange((ushort)value));
+		}
+
+		[Fact]
+		public void ConfigValuesAndLimitsOutsideTheTypeAreClamped()
+		{
+			var c = SampleConfig();
+			c.ConvertSetData(70000, "Speed");
+			Assert.Equal((ushort)65535, c.GetData("Speed"));
+			c.ConvertSetData(-5, "Offs");
+			Assert.Equal((short)-5, c.GetData("Offs"));
+			c.ConvertSetData(-40000, "Offs");
+			Assert.Equal((short)-32768, c.GetData("Offs"));
+			c.Add(new Config_t.ContentDescription_t { Name = "Count", Offset = 10, DataType = Config_t.DataType.S32 });
+			string desc = TempFile();
+			try
+			{
+				Config_t.SaveConfigDescription(desc, c);
+				var d = Config_t.LoadConfigDescription(desc).ContentDescriptions[5];
+				Assert.Equal(int.MinValue, d.Min);
+				Assert.Equal(int.MaxValue, d.Max);
+			}
+			finally
+			{
+				File.Delete(desc);
+			}
+		}
+
+		// No port object is made: the file does not convert, or the port is missing. Both handlers hear why.
+		[Fact]
+		public void FirmwareWithoutAPortFailsAndEachHandlerHearsWhy()
+		{
+			var config = DRHX_Tool_Config_t.GetDefault();
+			config.Port.ComPort = "/dev/ttyDRHXmissing";
+			var heard = new System.Collections.Concurrent.ConcurrentQueue<string>();
+			using (var d = new Drive(config, null))
+			{
+				d.StatusUpdate += (s, e) => heard.Enqueue("1 " + e.Text);
+				d.StatusUpdate += (s, e) => heard.Enqueue("2 " + e.Text);
+				Assert.False(d.ProgramAPP_OpenClose(new[] { "X" }, false, -1));
+				Assert.False(d.ProgramAPP_OpenClose(new[] { "S00600004844521B" }, false, -1));
+			}
+			string[] expected = { "1 Invalid data", "2 Invalid data", "1 Can not find ComPort : /dev/ttyDRHXmissing", "2 Can not find ComPort : /dev/ttyDRHXmissing" };
+			for (int i = 0; i < 100 && !expected.All(heard.Contains); i++)
+				Thread.Sleep(20);
+			Assert.All(expected, e => Assert.Contains(e, heard));
 		}
 
 		[Fact]

@@ -137,8 +137,9 @@ namespace LANNERIO.DRHX
             if (handler != null)
             {
                 // Handlers run asynchronously through BeginInvoke, so the caller does not wait for
-                // the UI.
-                handler.BeginInvoke(this, new StatusUpdateEventArgs(s, prc, error), null, null);
+                // the UI. BeginInvoke takes one target, so each handler is started by itself.
+                foreach (EventHandler<StatusUpdateEventArgs> h in handler.GetInvocationList())
+                    h.BeginInvoke(this, new StatusUpdateEventArgs(s, prc, error), null, null);
             }
         }
 
@@ -150,7 +151,9 @@ namespace LANNERIO.DRHX
         {
             var handler = StatusUpdate;
             log.Info(s);
-            if (handler != null) handler.BeginInvoke(this, new StatusUpdateEventArgs(s, 0, false), null, null);
+            if (handler != null)
+                foreach (EventHandler<StatusUpdateEventArgs> h in handler.GetInvocationList())
+                    h.BeginInvoke(this, new StatusUpdateEventArgs(s, 0, false), null, null);
         }
 
         /// <summary>
@@ -1011,6 +1014,14 @@ namespace LANNERIO.DRHX
                 }
                 catch (Exception e)
                 {
+                    // The drive may have been switched on above: switch it off and set it to 0 on
+                    // this path too.
+                    SerialPortRun(() =>
+                    {
+                        WriteSingleCoil(CoilBits.ON_Off, false);
+                        WriteSingleRegister(HoldingRegister.PrcSet, 0);
+                    }, false);
+
                     if (e is TimeoutException)
                         OnStatusUpdate("Can not connect to drive", 0, true);
                     else if (e is ModbusException)
@@ -1343,7 +1354,7 @@ namespace LANNERIO.DRHX
 
         public bool GetProductId_OpenClose(out ProductID productId)
         {
-            return SerialPortOpenRunClose(modbusPort.GetProductId, out productId, true);
+            return SerialPortOpenRunClose(() => modbusPort.GetProductId(), out productId, true);
         }
 
         /// <summary>
@@ -1784,13 +1795,17 @@ namespace LANNERIO.DRHX
             else
                 OnStatusUpdate("Unknown error : Device ProgramApp", 0, true);
 
-            if (!aborted)
+            // Without a port object (the file did not convert, or the port could not be opened)
+            // there is nothing to set back or close.
+            if (!aborted && modbusPort != null)
             {
-                // Only the address and baud rate are set back here. A requested new Modbus ID
+                // The address and serial settings are set back here. A requested new Modbus ID
                 // overrides the configured one only when it is between 1 and 255. The value -1
                 // keeps the configured ID.
                 modbusPort.ModBusSlaveAddress = config.Port.ModBusID;
                 modbusPort.BaudRate = config.Port.BaudRate;
+                modbusPort.StopBits = config.Port.stopBits;
+                modbusPort.Parity = config.Port.parity;
                 if (modbusIdAfterPrograming > 0 && modbusIdAfterPrograming <= 255)
                     modbusPort.ModBusSlaveAddress = (byte)modbusIdAfterPrograming;
 
@@ -1818,7 +1833,8 @@ namespace LANNERIO.DRHX
                     OnStatusUpdate("Programing of AOC successful : " + success);
             }
 
-            modbusPort.Close();
+            if (modbusPort != null)
+                modbusPort.Close();
             return success;
         }
 
@@ -1840,6 +1856,9 @@ namespace LANNERIO.DRHX
 
             for (int line = 0; line < lineCount; line++)
             {
+                // Each line starts as not written, so a restart, a cancel or a failure ends with
+                // false even when earlier lines went through.
+                success = false;
                 StringBuilder text = new StringBuilder();
                 // A restart is handled at the top of the loop body, so setting line to 0 here
                 // makes this pass send the first line again. The for-increment runs only after
