@@ -363,6 +363,29 @@ namespace DRHX.Tests
 		}
 
 		[Fact]
+		public void ProductionStartWhileAnotherJobRunsStartsNothing()
+		{
+			Start(Level.Production);
+			var version = Tool.Get<BackgroundWorker>("backgroundWorkerGetVersion");
+			try
+			{
+				// the version worker's job can't end before the click: its end runs on the window's thread
+				Tool.On(() =>
+				{
+					Tool.Raise("ButtonStartBackgroundWorkerClick", "buttonInfoUpdate");
+					Tool.Raise("ButtonProductionProgramClick", "buttonProductionProgramStart");
+				});
+				Assert.False(Tool.Get<BackgroundWorker>("backgroundWorkerProgram").IsBusy);
+				Assert.True(Enabled("buttonProductionProgramStart") && !Enabled("buttonProductionProgramCancel"));
+			}
+			finally
+			{
+				Assert.True(Tool.WaitFor(() => !version.IsBusy));
+				Tool.Set("AccessLevel", Level.User);
+			}
+		}
+
+		[Fact]
 		public void ProductionSettingsAreSavedAndOpened()
 		{
 			Production("WriteAOC_SW WriteMotorConfig SetDefaultRotorVariant ModbusAfterProgramming", new[] { "/fw/1034A253.APP.S", "", "c.ccf", "m1.mcf|m2.mcf" }, 0, 12, 80, 30);

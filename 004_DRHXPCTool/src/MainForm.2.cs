@@ -598,13 +598,12 @@ namespace DRHX_PC_Tool
 
 		private void ButtonProductionProgramClick(object sender, EventArgs e)
 		{
-			buttonProductionProgramStart.Enabled = false;
-			buttonProductionProgramCancel.Enabled = true;
-
 			if (backgroundWorkerGetVersion.IsBusy == false &&
 				backgroundWorkerOperate.IsBusy == false &&
 				backgroundWorkerProgram.IsBusy == false)
 			{
+				buttonProductionProgramStart.Enabled = false;
+				buttonProductionProgramCancel.Enabled = true;
 				// The current control values are copied into productionConfig before the worker
 				// starts, because the worker reads that object.
 				SyncProductionConfig();
