@@ -318,6 +318,8 @@ namespace DRHX.Tests
 			Assert.Equal(speedCompensation, shown("numericUpDownConfigurePurgingInterval"));
 			Assert.Equal(thermistor, shown("numericUpDownConfigureThermistorThreshhold"));
 			Assert.Equal(ac, shown("numericUpDownConfigureUminHz"));
+			// the digital inputs offer the options of the version: above 2.51 the motor overheat input
+			Assert.Equal(thermistor, Tool.On(() => Tool.Get<ComboBox>("comboBoxConfigureDigitalInput1").Items.Contains(HoldingRegister_t.DigitalInputConfig.MotorOverHeat)));
 			// a changed speed control source shows the speed compensation again by the version
 			Tool.On(() => Tool.Get<Control>("buttonConfigureSpeedCompensationHelp").Visible = !speedCompensation);
 			Tool.Call("ConfigureEventHandler", Tool.Get<object>("comboBoxConfigureSpeedControlSource"), EventArgs.Empty);

@@ -200,8 +200,8 @@ tabPageConfigureUpdate(object sender)
         }
     }
 
-    ((CurrencyManager)comboBoxConfigureDigitalInput1.BindingContext[digitalinput_t_values]).Refresh();
-    ((CurrencyManager)comboBoxConfigureDigitalInput2.BindingContext[digitalinput_t_values]).Refresh();
+    ((CurrencyManager)comboBoxConfigureDigitalInput1.BindingContext[digitalinput_t_values[0]]).Refresh();
+    ((CurrencyManager)comboBoxConfigureDigitalInput2.BindingContext[digitalinput_t_values[1]]).Refresh();
     ((CurrencyManager)comboBoxConfigureDigitalInput3.BindingContext[digitalinput_t_values[2]]).Refresh();
     ((CurrencyManager)comboBoxConfigureDigitalInput4.BindingContext[digitalinput_t_values[3]]).Refresh();
     ((CurrencyManager)comboBoxConfigureAnalogInput2.BindingContext[analogInConfig_t_values]).Refresh();
