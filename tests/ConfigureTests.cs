@@ -224,6 +224,22 @@ namespace DRHX.Tests
 			Assert.Equal("RotorConfig", Tool.On(() => Tool.Get<ComboBox>("comboBoxMotorRotorConfigConfigType").Text));
 		}
 
+		[Fact]
+		public void EmptyDescriptorGetsALineInsertedAndEdited()
+		{
+			Editor();
+			string file = Path.Combine(Dir, "empty.xml");
+			Config_t.SaveConfigDescription(file, new Config_t { ContentDescriptions = new Config_t.ContentDescription_t[0], ConfigType = ConfigType_t.MotorConfig });
+			WithDialog("ButtonMotorRotorConfig_DescriptorOpenClick", "buttonMotorRotorConfigDescriptorOpen", "Open", file);
+			// the user clicks the blank new row, then Insert
+			Tool.On(() => Tool.Get<DataGridView>("dataGridViewMotorRotorConfig").CurrentCell = Row(0).Cells["ColumnName"]);
+			Tool.Raise("ButtonMotorFanConfigDescriptorInsertLineClick", "buttonMotorFanConfigDescriptorInsertLine");
+			Assert.Equal(1, Config.ContentDescriptions.Length);
+			Assert.Equal(2, Tool.On(() => Tool.Get<DataGridView>("dataGridViewMotorRotorConfig").Rows.Count));
+			Tool.On(() => Row(0).Cells["ColumnName"].Value = "Motor Config Var");
+			Assert.Equal("Motor Config Var", Config.ContentDescriptions[0].Name);
+		}
+
 		[Theory]
 		[InlineData("a.mcf", "MotorConfig", 0, "Motor Config Var")]
 		[InlineData("a.rcf", "RotorConfig", 0, "Rotor Config Var")]

@@ -246,7 +246,7 @@ namespace DRHX_PC_Tool
    if( dataGridViewMotorRotorConfig.CurrentRow != null )
    {
     insert_line_after = dataGridViewMotorRotorConfig.CurrentRow.Index + 1;
-    if( ( dataGridViewMotorRotorConfig.CurrentRow.IsNewRow ) && ( dataGridViewMotorRotorConfig.Rows.Count > 1 ) )
+    if( dataGridViewMotorRotorConfig.CurrentRow.IsNewRow )
     {
      --insert_line_after;
     }

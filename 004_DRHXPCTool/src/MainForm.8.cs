@@ -425,7 +425,7 @@ namespace DRHX_PC_Tool
                     // a fully populated row.
                     DataGridViewMotorRotorConfig_CellDataTypeChangedUpdate(j, false);
                 }
-                
+                LoadingConfigDiscriptor = false;
             }
             // Setting SelectedIndex fires the combo box handler, which writes the same ConfigType
             // back into the config.
