@@ -191,6 +191,7 @@ namespace DRHX.Tests
 		[Theory]
 		[InlineData(120, "true", true)]
 		[InlineData(5000, "true", false)] // a left edge beyond the screen is not restored
+		[InlineData(-32000, "true", false)] // nor one left of it, as Windows gives a minimized window
 		[InlineData(120, "no", false)]    // only "true" restores
 		public void WindowPositionIsSavedAndRestored(int x, string setting, bool restored)
 		{

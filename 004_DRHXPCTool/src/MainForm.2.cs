@@ -259,10 +259,11 @@ namespace DRHX_PC_Tool
 			{
 				// Values that are not strings are stored as their ToString() text. For example,
 				// Location is stored as "{X=10,Y=20}" and Size as "{Width=800, Height=600}", and
-				// TryParsePoint and TryParseSize read those exact shapes back.
+				// TryParsePoint and TryParseSize read those exact shapes back. A minimized or
+				// maximized window stores the bounds it has when restored.
 				Registry.SetValue(registryPath, "WindowState", WindowState);
-				Registry.SetValue(registryPath, "WindowLocation", Location);
-				Registry.SetValue(registryPath, "WindowSize", Size);
+				Registry.SetValue(registryPath, "WindowLocation", WindowState == FormWindowState.Normal ? Location : RestoreBounds.Location);
+				Registry.SetValue(registryPath, "WindowSize", WindowState == FormWindowState.Normal ? Size : RestoreBounds.Size);
 			}
 			catch (Exception ex)
 			{
@@ -299,10 +300,10 @@ namespace DRHX_PC_Tool
 					}
 					if (TryParsePoint((string)Registry.GetValue(registryPath, "WindowLocation", location.ToString()), out location))
 					{
-						// Only the top-left corner is checked against the working area's width and
-						// height. With location "{X=2000,Y=100}" on a 1920 wide area, the window
+						// Only the top-left corner is checked against the working area. With location
+						// "{X=2000,Y=100}" on a 1920 wide area, or "{X=-32000,Y=-32000}", the window
 						// falls back to the Windows default position.
-						if (workingArea != Rectangle.Empty && workingArea.Width > location.X && workingArea.Height > location.Y)
+						if (workingArea != Rectangle.Empty && workingArea.Contains(location))
 						{
 							StartPosition = FormStartPosition.Manual;
 							Location = location;
