@@ -16,7 +16,8 @@ namespace DRHX_PC_Tool
    }
    else
    {
-    this.ControllerMotorRotorUserConfig.ContentDescriptions[index].DataType = LANNERIO.DataTypes.Config_t.DataType.U32;
+    t = LANNERIO.DataTypes.Config_t.DataType.U32;
+    this.ControllerMotorRotorUserConfig.ContentDescriptions[index].DataType = t;
    }
 
 

@@ -314,8 +314,8 @@ namespace DRHX_PC_Tool
                         // descriptor file marks the upload as failed even though the log itself
                         // was read.
                         bwr.successful = false;
-                        // This sets a control's text from the worker thread.
-                        textBoxMotorRotorConfigFileName.Text = "";
+                        // The control's text is set on the UI thread.
+                        BeginInvoke ( (Action)( () => textBoxMotorRotorConfigFileName.Text = "" ) );
                         try
                         {
                             string File_path = ConfigurationManager.AppSettings["ConfigPath"] + Path.DirectorySeparatorChar;
@@ -434,6 +434,10 @@ namespace DRHX_PC_Tool
                         {
                             MessageBox.Show ( ex.Message );
                             log.Debug ( ex );
+                        }
+                        else
+                        {
+                            throw;
                         }
                     }
 

@@ -81,7 +81,7 @@ namespace DRHX_PC_Tool
             this.comboBoxConfigureSpeedCompensation.DataSource = Enum.GetValues(typeof(Coils_t.SpeedCompensation_t));
             this.comboBoxConfigureStartingVoltage.DataSource = Enum.GetValues(typeof(Coils_t.StartVoltage_t));
 
-            if (!this.comboBoxConfigureAnalogInput2.SelectedIndex.Equals(HoldingRegister_t.AnalogInConfig.SpeedControl))
+            if (this.comboBoxConfigureAnalogInput2.SelectedIndex != (int)HoldingRegister_t.AnalogInConfig.SpeedControl)
             {
                 this.labelConfigureStartingVoltage.Visible = false;
                 this.comboBoxConfigureStartingVoltage.Visible = false;

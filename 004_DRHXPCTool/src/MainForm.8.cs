@@ -315,8 +315,8 @@ namespace DRHX_PC_Tool
                 }
                 else
                 {
-                    // An empty value cell resets DefaultValue, not the stored data.
-                    ControllerMotorRotorUserConfig.ContentDescriptions[index].DefaultValue = Config_t.GetDefaultValue(ControllerMotorRotorUserConfig.ContentDescriptions[index].DataType);
+                    // An empty value cell resets the stored data to the type's default value.
+                    ControllerMotorRotorUserConfig.SetData(Config_t.GetDefaultValue(ControllerMotorRotorUserConfig.ContentDescriptions[index].DataType), index);
                 }
             }
             if ((column == "ColumnMin") || (column == ""))

@@ -264,8 +264,11 @@ namespace DRHX_PC_Tool
 				numericUpDownOperateRPMSet.Minimum = (decimal)operateData.MinRPM;
 
 				// Gauge value is the speed as a percent of the min to max range: min 0, max 3000
-				// and 1500 rpm give 50.
-				AGaugeOperateSpeed.Value = (float)((rpm - operateData.MinRPM) / (operateData.MaxRPM - operateData.MinRPM) * 100.0);
+				// and 1500 rpm give 50; equal limits give 0.
+				if (operateData.MaxRPM != operateData.MinRPM)
+					AGaugeOperateSpeed.Value = (float)((rpm - operateData.MinRPM) / (operateData.MaxRPM - operateData.MinRPM) * 100.0);
+				else
+					AGaugeOperateSpeed.Value = 0;
 
 				textBoxOperateAlarm.Lines = operateData.Status.GetStatus();
 
@@ -694,6 +697,7 @@ namespace DRHX_PC_Tool
 						catch (Exception saveException)
 						{
 							ReportError(saveException.ToString(), 1);
+							checkBoxOperateLogToFile.Checked = false;
 						}
 					}
 					else
