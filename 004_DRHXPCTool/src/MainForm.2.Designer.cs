@@ -16,7 +16,8 @@ namespace DRHX_PC_Tool
    }
    else
    {
-    this.ControllerMotorRotorUserConfig.ContentDescriptions[index].DataType = LANNERIO.DataTypes.Config_t.DataType.U32;
+    t = LANNERIO.DataTypes.Config_t.DataType.U32;
+    this.ControllerMotorRotorUserConfig.ContentDescriptions[index].DataType = t;
    }
 
 
@@ -246,7 +247,7 @@ namespace DRHX_PC_Tool
    if( dataGridViewMotorRotorConfig.CurrentRow != null )
    {
     insert_line_after = dataGridViewMotorRotorConfig.CurrentRow.Index + 1;
-    if( ( dataGridViewMotorRotorConfig.CurrentRow.IsNewRow ) && ( dataGridViewMotorRotorConfig.Rows.Count > 1 ) )
+    if( dataGridViewMotorRotorConfig.CurrentRow.IsNewRow )
     {
      --insert_line_after;
     }
