@@ -10,8 +10,8 @@ export MONO_IOMAP=all
 # earlier run may be gone; the dialogs fall back to Desktop)
 home=$PWD/tests/bin/home
 rm -rf "$home"; mkdir -p "$home/Desktop"
-# a hung test fails the run instead of holding it
-HOME=$home LD_PRELOAD=$PWD/stubs/ptyioctl/bin/libptyioctl.so LD_LIBRARY_PATH=$PWD/stubs/winmm/bin timeout -k 10 2400 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Debug/net48/DRHX.Tests.dll -xml tests/bin/results.xml -noshadow -verbose
+# a hung test fails the run instead of holding it (--foreground: under a terminal, a background group would be stopped)
+HOME=$home LD_PRELOAD=$PWD/stubs/ptyioctl/bin/libptyioctl.so LD_LIBRARY_PATH=$PWD/stubs/winmm/bin xvfb-run -a -s "-screen 0 1280x1024x24" timeout --foreground -k 10 2400 mono "$runner" tests/bin/Debug/net48/DRHX.Tests.dll -xml tests/bin/results.xml -noshadow -verbose
 rc=$?
 [ -f stubs/line.sh ] && bash stubs/line.sh stop
 python3 - <<'PY'
