@@ -6,6 +6,6 @@ top=$(cd "$(dirname "$0")" && pwd)
 dotnet build "$top/DRHX.sln" -v q -nologo || exit 1
 bash "$top/stubs/line.sh" start "$@" || exit 1
 echo "On the Setup tab pick the port /dev/ttyUSB90."
-cd "$top/004_DRHXPCTool/bin/Debug/net48"
+cd "$top/DRHX_PC_Tool/bin/Debug/net48"
 LD_PRELOAD=$top/stubs/ptyioctl/bin/libptyioctl.so LD_LIBRARY_PATH=$top/stubs/winmm/bin mono DRHX_PC_Tool.exe
 bash "$top/stubs/line.sh" stop

@@ -445,7 +445,7 @@ namespace DRHX.Tests
 		public void EveryControlAHandlerTestsIsWiredToIt()
 		{
 			var tested = new List<Tuple<string, string>>();
-			foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../004_DRHXPCTool/src"), "MainForm*.cs"))
+			foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../DRHX_PC_Tool"), "MainForm*.cs"))
 			{
 				string text = File.ReadAllText(file);
 				var methods = Regex.Matches(text, @"\bvoid\s+(\w+)\s*\(([^)]*)\)").Cast<Match>();
