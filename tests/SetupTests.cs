@@ -440,7 +440,7 @@ namespace DRHX.Tests
 			}));
 		}
 
-		/// <summary>Every control a handler tells apart with X.Equals(sender) raises that handler (issue 8).</summary>
+		/// <summary>Every control a handler tells apart with X.Equals(sender) raises that handler.</summary>
 		[Fact]
 		public void EveryControlAHandlerTestsIsWiredToIt()
 		{
