@@ -13,7 +13,7 @@ namespace LANNERIO.DataTypes
 		public static readonly Frac16 Epsilon = new Frac16(1);
 		public static readonly Frac16 MaxValue = new Frac16(short.MaxValue);
 		public static readonly Frac16 MinValue = new Frac16(short.MinValue);
-		public short RAW;	// equivalent of value
+		public short RAW;
 
 		/// <summary>
 		/// Create a new Q15 number from raw short value

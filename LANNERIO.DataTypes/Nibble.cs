@@ -9,7 +9,7 @@ namespace LANNERIO.DataTypes
 		private const byte minValue = 0;
 		public static readonly Nibble MaxValue = new Nibble(maxValue);
 		public static readonly Nibble MinValue = new Nibble(minValue);
-		public byte value;	// equivalent of value
+		public byte value;
 
 		/// <summary>
 		/// Create a new nibble from an int value

@@ -13,7 +13,7 @@ namespace LANNERIO.DataTypes
 		private const int minValue = 0;
 		public static readonly U24 MaxValue = new U24(maxValue);
 		public static readonly U24 MinValue = new U24(minValue);
-		public int value;	// equivalent of value
+		public int value;
 
 		/// <summary>
 		/// Create a new unsigned 24-bit number from an int value
