@@ -33,12 +33,12 @@ namespace LANNERIO.DataTypes
 		{
 			// Decrementing 0 wraps the byte to 255 before the check, so it throws rather than
 			// giving 15.
-			return new Nibble(x.value = (byte)(x.value + 1));
+			return new Nibble((byte)(x.value + 1));
 		}
 
 		public static Nibble operator --(Nibble x)
 		{
-			return new Nibble(x.value = (byte)(x.value - 1));
+			return new Nibble((byte)(x.value - 1));
 		}
 
 		public static Nibble operator +(Nibble x)

@@ -34,12 +34,12 @@ namespace LANNERIO.DataTypes
 		public static U24 operator ++(U24 x)
 		{
 			// Incrementing MaxValue gives 0x1000000, which throws rather than wrapping to 0.
-			return new U24(x.value = x.value + 1);
+			return new U24(x.value + 1);
 		}
 
 		public static U24 operator --(U24 x)
 		{
-			return new U24(x.value = x.value - 1);
+			return new U24(x.value - 1);
 		}
 
 		public static U24 operator +(U24 x)
