@@ -31,13 +31,13 @@ namespace LANNERIO.DataTypes
 
 		public static Nibble operator ++(Nibble x)
 		{
-			// Decrementing 0 wraps the byte to 255 before the check, so it throws rather than
-			// giving 15.
 			return new Nibble((byte)(x.value + 1));
 		}
 
 		public static Nibble operator --(Nibble x)
 		{
+			// Decrementing 0 wraps the byte to 255 before the check, so it throws rather than
+			// giving 15.
 			return new Nibble((byte)(x.value - 1));
 		}
 
