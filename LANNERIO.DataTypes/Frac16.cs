@@ -242,7 +242,7 @@ namespace LANNERIO.DataTypes
 		{
 			// The result is scaled so that number equal to max maps close to 1; e.g. number 5 with
 			// max 10 gives 0.5 * 0x7fff / 0x8000, just under 0.5.
-			return ToFrac16((((number / max) * 0x7fff) / (float)(1 << 15)));
+			return ToFrac16((((number / max) * 0x7fff) / (1 << 15)));
 		}
 
 		#region IComparable Members

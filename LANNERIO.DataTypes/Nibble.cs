@@ -127,7 +127,7 @@ namespace LANNERIO.DataTypes
 		
 		public static implicit operator int(Nibble x)
 		{
-			return (int)x.value;
+			return x.value;
 		}
 
 		public static explicit operator float(Nibble x)
@@ -157,7 +157,7 @@ namespace LANNERIO.DataTypes
 
 		public string ToString(string format)
 		{
-			return ((byte)(int)this).ToString(format);
+			return value.ToString(format);
 		}
 
 		public static Nibble Parse(string s)

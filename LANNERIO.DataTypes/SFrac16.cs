@@ -14,8 +14,8 @@ namespace LANNERIO.DataTypes
 		/// The smallest positive step: a raw 1 at the lowest exponent.
 		/// </summary>
 		public static readonly SFrac16 Epsilon = new SFrac16(1, -128);
-		public static readonly SFrac16 MaxValue = new SFrac16((short)Frac16.MaxValue.RAW, 0x7f);
-		public static readonly SFrac16 MinValue = new SFrac16((short)Frac16.MinValue.RAW, 0x7f);
+		public static readonly SFrac16 MaxValue = new SFrac16(Frac16.MaxValue.RAW, 0x7f);
+		public static readonly SFrac16 MinValue = new SFrac16(Frac16.MinValue.RAW, 0x7f);
 
 		[XmlIgnore]
 		public Frac16 frac16;

@@ -149,12 +149,12 @@ namespace LANNERIO.DataTypes
 
 		public override string ToString()
 		{
-			return ((int)this).ToString();
+			return value.ToString();
 		}
 
 		public string ToString(string format)
 		{
-			return ((int)this).ToString(format);
+			return value.ToString(format);
 		}
 
 		public static U24 Parse(string s)
