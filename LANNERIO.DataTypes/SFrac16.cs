@@ -37,19 +37,19 @@ namespace LANNERIO.DataTypes
 		public static SFrac16 operator +(SFrac16 x, SFrac16 y)
 		{
 			// A zero has no magnitude, so the other operand's exponent is the one lined up to.
-			int i = (y.value == 0) ? 1 : (x.value == 0) ? 0 : x.scale - y.scale;
-			if (i > 0)
+			int scaleDiff = (y.value == 0) ? 1 : (x.value == 0) ? 0 : x.scale - y.scale;
+			if (scaleDiff > 0)
 			{
 				// Both operands are halved before adding, with the smaller-exponent one shifted
 				// further to line it up, so the sum of two Q15 values cannot overflow the short;
 				// the exponent rises by one to make up for it. The shift is held at 31, as an int
 				// shift counts only its low five bits; a wider gap leaves 0 or -1.
-				x.value = (short)((x.value >> 1) + (y.value >> Math.Min(i + 1, 31)));
+				x.value = (short)((x.value >> 1) + (y.value >> Math.Min(scaleDiff + 1, 31)));
 				x.scale++;
 			}
 			else
 			{
-				x.value = (short)((x.value >> Math.Min(-i + 1, 31)) + (y.value >> 1));
+				x.value = (short)((x.value >> Math.Min(-scaleDiff + 1, 31)) + (y.value >> 1));
 				x.scale = (sbyte)(y.scale + 1);
 			}
 			// Scale then shifts back out the headroom bit when the sum is small.
@@ -76,15 +76,15 @@ namespace LANNERIO.DataTypes
 
 		public static SFrac16 operator -(SFrac16 x, SFrac16 y)
 		{
-			int i = (y.value == 0) ? 1 : (x.value == 0) ? 0 : x.scale - y.scale;
-			if (i > 0)
+			int scaleDiff = (y.value == 0) ? 1 : (x.value == 0) ? 0 : x.scale - y.scale;
+			if (scaleDiff > 0)
 			{
-				x.value = (short)((x.value >> 1) - (y.value >> Math.Min(i + 1, 31)));
+				x.value = (short)((x.value >> 1) - (y.value >> Math.Min(scaleDiff + 1, 31)));
 				x.scale++;
 			}
 			else
 			{
-				x.value = (short)((x.value >> Math.Min(-i + 1, 31)) - (y.value >> 1));
+				x.value = (short)((x.value >> Math.Min(-scaleDiff + 1, 31)) - (y.value >> 1));
 				x.scale = (sbyte)(y.scale + 1);
 			}
 			return Scale(x);
