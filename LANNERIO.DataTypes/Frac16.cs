@@ -216,7 +216,7 @@ namespace LANNERIO.DataTypes
 
 		public static bool TryParse(string s, out Frac16 value)
 		{
-			bool b = false;
+			bool parsed = false;
 			// Value is zero whenever false is returned, including for a null string.
 			value = 0;
 			try
@@ -224,11 +224,11 @@ namespace LANNERIO.DataTypes
 				if (s != null)
 				{
 					value = (Frac16)float.Parse(s);
-					b = true;
+					parsed = true;
 				}
 			}
 			catch{}
-			return b;
+			return parsed;
 		}
 
 		public static Frac16 ToFrac16(float number)

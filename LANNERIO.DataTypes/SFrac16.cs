@@ -284,16 +284,16 @@ namespace LANNERIO.DataTypes
 
 		public static bool TryParse(string s, out SFrac16 value)
 		{
-			bool b = false;
+			bool parsed = false;
 			value = (SFrac16)(short)0;
 			try
 			{
 				// A null string makes float.Parse throw, so this returns false with value zero.
 				value = (SFrac16)float.Parse(s);
-				b = true;
+				parsed = true;
 			}
 			catch { }
-			return b;
+			return parsed;
 		}
 
 		#region IComparable Members
