@@ -13,9 +13,9 @@ namespace LANNERIO.DataTypes
 		/// <summary>
 		/// The smallest positive step: a raw 1 at the lowest exponent.
 		/// </summary>
-		public static readonly SFrac16 Epsilon = new SFrac16(1, -128);
-		public static readonly SFrac16 MaxValue = new SFrac16(Frac16.MaxValue.RAW, 0x7f);
-		public static readonly SFrac16 MinValue = new SFrac16(Frac16.MinValue.RAW, 0x7f);
+		public static readonly SFrac16 Epsilon = new SFrac16(1, sbyte.MinValue);
+		public static readonly SFrac16 MaxValue = new SFrac16(Frac16.MaxValue.RAW, sbyte.MaxValue);
+		public static readonly SFrac16 MinValue = new SFrac16(Frac16.MinValue.RAW, sbyte.MaxValue);
 
 		[XmlIgnore]
 		public Frac16 frac16;
