@@ -13,7 +13,7 @@ namespace LANNERIO.DataTypes
 		public static readonly Frac16 Epsilon = new Frac16(1);
 		public static readonly Frac16 MaxValue = new Frac16(short.MaxValue);
 		public static readonly Frac16 MinValue = new Frac16(short.MinValue);
-		public short RAW;	// equivalent of value
+		public short RAW;
 
 		/// <summary>
 		/// Create a new Q15 number from raw short value
@@ -216,7 +216,7 @@ namespace LANNERIO.DataTypes
 
 		public static bool TryParse(string s, out Frac16 value)
 		{
-			bool b = false;
+			bool parsed = false;
 			// Value is zero whenever false is returned, including for a null string.
 			value = 0;
 			try
@@ -224,11 +224,11 @@ namespace LANNERIO.DataTypes
 				if (s != null)
 				{
 					value = (Frac16)float.Parse(s);
-					b = true;
+					parsed = true;
 				}
 			}
 			catch{}
-			return b;
+			return parsed;
 		}
 
 		public static Frac16 ToFrac16(float number)
@@ -242,7 +242,7 @@ namespace LANNERIO.DataTypes
 		{
 			// The result is scaled so that number equal to max maps close to 1; e.g. number 5 with
 			// max 10 gives 0.5 * 0x7fff / 0x8000, just under 0.5.
-			return ToFrac16((((number / max) * 0x7fff) / (float)(1 << 15)));
+			return ToFrac16((((number / max) * 0x7fff) / (1 << 15)));
 		}
 
 		#region IComparable Members

@@ -9,7 +9,7 @@ namespace LANNERIO.DataTypes
 		private const byte minValue = 0;
 		public static readonly Nibble MaxValue = new Nibble(maxValue);
 		public static readonly Nibble MinValue = new Nibble(minValue);
-		public byte value;	// equivalent of value
+		public byte value;
 
 		/// <summary>
 		/// Create a new nibble from an int value
@@ -31,14 +31,14 @@ namespace LANNERIO.DataTypes
 
 		public static Nibble operator ++(Nibble x)
 		{
-			// Decrementing 0 wraps the byte to 255 before the check, so it throws rather than
-			// giving 15.
-			return new Nibble(x.value = (byte)(x.value + 1));
+			return new Nibble((byte)(x.value + 1));
 		}
 
 		public static Nibble operator --(Nibble x)
 		{
-			return new Nibble(x.value = (byte)(x.value - 1));
+			// Decrementing 0 wraps the byte to 255 before the check, so it throws rather than
+			// giving 15.
+			return new Nibble((byte)(x.value - 1));
 		}
 
 		public static Nibble operator +(Nibble x)
@@ -127,7 +127,7 @@ namespace LANNERIO.DataTypes
 		
 		public static implicit operator int(Nibble x)
 		{
-			return (int)x.value;
+			return x.value;
 		}
 
 		public static explicit operator float(Nibble x)
@@ -157,7 +157,7 @@ namespace LANNERIO.DataTypes
 
 		public string ToString(string format)
 		{
-			return ((byte)(int)this).ToString(format);
+			return value.ToString(format);
 		}
 
 		public static Nibble Parse(string s)

@@ -13,7 +13,7 @@ namespace LANNERIO.DataTypes
 		private const int minValue = 0;
 		public static readonly U24 MaxValue = new U24(maxValue);
 		public static readonly U24 MinValue = new U24(minValue);
-		public int value;	// equivalent of value
+		public int value;
 
 		/// <summary>
 		/// Create a new unsigned 24-bit number from an int value
@@ -34,12 +34,12 @@ namespace LANNERIO.DataTypes
 		public static U24 operator ++(U24 x)
 		{
 			// Incrementing MaxValue gives 0x1000000, which throws rather than wrapping to 0.
-			return new U24(x.value = x.value + 1);
+			return new U24(x.value + 1);
 		}
 
 		public static U24 operator --(U24 x)
 		{
-			return new U24(x.value = x.value - 1);
+			return new U24(x.value - 1);
 		}
 
 		public static U24 operator +(U24 x)
@@ -149,12 +149,12 @@ namespace LANNERIO.DataTypes
 
 		public override string ToString()
 		{
-			return ((int)this).ToString();
+			return value.ToString();
 		}
 
 		public string ToString(string format)
 		{
-			return ((int)this).ToString(format);
+			return value.ToString(format);
 		}
 
 		public static U24 Parse(string s)
