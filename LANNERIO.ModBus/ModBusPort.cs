@@ -160,14 +160,14 @@ namespace LANNERIO.ModBus
 						//Datenlänge
 						byte length=0;
 						int i2,i3;
-						int length2;
+						int dataEnd;
 						long longaddress = 0;
 						
 						length = (byte)((ConvertchartoByte(sRecord[i][2]) << 4)+ConvertchartoByte(sRecord[i][3]));
 						// The record length counts the address bytes and the checksum, so both are
 						// subtracted to leave only the data length.
 						length -= (byte)(byteCount+1);
-						length2 = startPointer + length*2;
+						dataEnd = startPointer + length*2;
 						i2 = 4;
 						for (;i2<=startPointer;i2++)
 						{
@@ -198,7 +198,7 @@ namespace LANNERIO.ModBus
 						}
 						
 						i3 = startPointer+1;
-						for (; i3 <= length2; i3 = i3 + 2) 
+						for (; i3 <= dataEnd; i3 = i3 + 2) 
 						{
 							int tmpValue = (ConvertchartoByte(sRecord[i][i3]) << 4) + ConvertchartoByte(sRecord[i][i3+1]);
 							dataOut[dataLineCounter][dataByteCounter] = (byte)tmpValue;
@@ -1798,10 +1798,10 @@ namespace LANNERIO.ModBus
 				// sleeps.
 				if(serialPort.BytesToRead < count )
 				{
-					float remainingBytes = calcTimeNedded( count-serialPort.BytesToRead );
-					if(remainingBytes > 1)
+					float remainingTime = calcTimeNedded( count-serialPort.BytesToRead );
+					if(remainingTime > 1)
 					{
-						Delays.accurateSleep((int)(remainingBytes*0.7));
+						Delays.accurateSleep((int)(remainingTime*0.7));
 					}
 				}
 				
