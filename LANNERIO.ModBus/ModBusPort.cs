@@ -958,7 +958,7 @@ namespace LANNERIO.ModBus
 			dataTx.AddRange( ByteArrayHelpers.GetBytes(offset, true) ); //Offset
 			
 			// Modbus coil encoding: 0xFF00 means on and 0x0000 means off.
-			dataTx.AddRange( ByteArrayHelpers.GetBytes((ushort)(value ? 0xFF00 : 0), true) ); //Value
+			dataTx.AddRange( ByteArrayHelpers.GetBytes((ushort)(value ? CoilState.CoilOn : CoilState.CoilOff), true) ); //Value
 			
 			dataTx.AddRange( CalculateCrc<byte[]>(dataTx.ToArray()) ); 	//CRC
 			
@@ -1449,7 +1449,7 @@ namespace LANNERIO.ModBus
 					throw new PackageException(PackageExceptionType.WRONG_COMMAND);
 				}
 				
-				if(dataRx[1] == 1 || dataRx[1] == 2)
+				if(dataRx[1] == (byte)PRICOMD.MB_cmd.READ_COIL_BITS || dataRx[1] == (byte)PRICOMD.MB_cmd.READ_INPUT_BITS)
 				{
 					int readBytes = 0;
 					// The requested coil or input count is read back from bytes 4 and 5 of the
@@ -1463,7 +1463,7 @@ namespace LANNERIO.ModBus
 				}
 				else
 				{
-					if(dataRx[1] == 3 || dataRx[1] == 4)
+					if(dataRx[1] == (byte)PRICOMD.MB_cmd.READ_HOLDING_REGS || dataRx[1] == (byte)PRICOMD.MB_cmd.READ_INPUT_REGS)
 					{
 						// Register reads return 2 bytes per register, so the byte count halved
 						// must equal the requested register count.

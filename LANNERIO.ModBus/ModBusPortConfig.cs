@@ -24,15 +24,15 @@ namespace LANNERIO.ModBus
         };
 
         /// <summary>
-        /// These settings are the same as OJDefault except for the slave address. 248 is the value
-        /// of ModBusAddress.BOOTLOADER (0xF8).
+        /// These settings are the same as OJDefault except for the slave address, which is the
+        /// global bootloader address.
         /// </summary>
         public static readonly ModBusPortConfig BootloaderAOC = new ModBusPortConfig
         {
             BaudRate = 38400,
             DataBits = 8,
             DiscardNull = false,
-            ModBusSlaveAddress = 248,
+            ModBusSlaveAddress = (byte)ModBusAddress.BOOTLOADER,
             Parity = Parity.None,
             ReadTimeout = 200,
             Retries = 3,
