@@ -76,11 +76,11 @@ namespace LANNERIO.ModBus
 				}
 				else if ((c >= 'A') && (c <= 'F'))
 				{
-					value = (byte)(c - (byte)'A' + 10); 
+					value = (byte)(c - 'A' + 10); 
 				}
 				else if ((c >= 'a') && (c <= 'f'))
 				{
-					value = (byte)(c - (byte)'a' + 10); 
+					value = (byte)(c - 'a' + 10); 
 				}
 				return value;
 			};
@@ -208,7 +208,7 @@ namespace LANNERIO.ModBus
 						dataOut[dataLineCounter][2] += length;
 						// The next contiguous record must start exactly at this address to be
 						// appended to the same packet.
-						lastBaseAddress = (long)(longaddress + length);
+						lastBaseAddress = longaddress + length;
 					}
 					
 					if (error == 1)
@@ -1322,7 +1322,7 @@ namespace LANNERIO.ModBus
 		{
 			Exception ex = null;
 
-			PRICOMD.MB_cmd command = (PRICOMD.MB_cmd)((byte)dataRx[1] & ~(byte)PRICOMD.MB_cmd.ExceptionPackageOffset);
+			PRICOMD.MB_cmd command = (PRICOMD.MB_cmd)(dataRx[1] & ~(byte)PRICOMD.MB_cmd.ExceptionPackageOffset);
 			
 			if(command == PRICOMD.MB_cmd.OJ_SUB_CMD)
 			{
@@ -1734,7 +1734,7 @@ namespace LANNERIO.ModBus
                 
                 // Blocks for the transmit time so the whole frame is on the wire before the
                 // receive timing starts.
-                Delays.accurateSleep((int)(timeNedded * 1));
+                Delays.accurateSleep((int)timeNedded);
             }
             else
             {

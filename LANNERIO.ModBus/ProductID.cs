@@ -112,7 +112,7 @@ namespace LANNERIO.ModBus
                 (ushort)(Week<< 8 | Year);
             // The order number is stored in base 10000: data[1] holds the low 4 digits and data[2]
             // the rest. For example 12345678 is stored as 5678 and 1234.
-            p.productionOrderNumber = (Int32)(data[1] + data[2] * 10000);
+            p.productionOrderNumber = data[1] + data[2] * 10000;
             p.serialNumberOfBatch = data[3];
             // The name length is in the high byte of register 4. Character 0 is in the low byte of
             // register 4, then the characters go low, high through registers 5 onward. For example
