@@ -20,10 +20,9 @@ namespace LANNERIO.ModBus
         {
             // Bits are packed LSB first: element i goes to byte i/8, bit i%8. For example 10 bools
             // need 2 bytes, and element 9 sets bit 1 of the second byte.
-            int resultBytesLength = GetNeedBytesCountForGivenBits(data.Length);
             // New arrays start at zero, so the loop only has to OR in the true bits. Unused high
             // bits of the last byte stay 0.
-            byte[] result = new byte[resultBytesLength];
+            byte[] result = new byte[GetNeedBytesCountForGivenBits(data.Length)];
             for (int i = 0; i < data.Length; i++)
                 result[i / 8] |= (byte)(data[i] ? 1 << (i % 8) : 0);
             return result;
@@ -39,14 +38,12 @@ namespace LANNERIO.ModBus
         {
             // The output size depends only on count, not on offset. Element offset+i lands at bit
             // i of the result, so the output always starts at bit 0.
-            int resultBytesLength = GetNeedBytesCountForGivenBits(count);
-            byte[] result = new byte[resultBytesLength];
+            byte[] result = new byte[GetNeedBytesCountForGivenBits(count)];
             for (int i = 0; i < count; i++)
             {
                 // This throws IndexOutOfRangeException when offset+count is past the end of data.
                 // Nothing checks the range beforehand.
-                int dataIndex = i + offset;
-                result[i / 8] |= (byte)(data[dataIndex] ? 1 << (i % 8) : 0);
+                result[i / 8] |= (byte)(data[i + offset] ? 1 << (i % 8) : 0);
             }
             return result;
         }

@@ -200,8 +200,7 @@ namespace LANNERIO.ModBus
 						i3 = startPointer+1;
 						for (; i3 <= dataEnd; i3 = i3 + 2) 
 						{
-							int tmpValue = (ConvertchartoByte(sRecord[i][i3]) << 4) + ConvertchartoByte(sRecord[i][i3+1]);
-							dataOut[dataLineCounter][dataByteCounter] = (byte)tmpValue;
+							dataOut[dataLineCounter][dataByteCounter] = (byte)((ConvertchartoByte(sRecord[i][i3]) << 4) + ConvertchartoByte(sRecord[i][i3+1]));
 							dataByteCounter++;
 						}
 						
@@ -1388,10 +1387,7 @@ namespace LANNERIO.ModBus
 				    (command == PRICOMD.MB_cmd.WRITE_SINGLE_REG) 
 				  )
 				{
-						ModbusExceptionType modbusException = (ModbusExceptionType)dataRx[2];
-		
-					
-						ex = new ModbusException(dataRx, modbusException);
+						ex = new ModbusException(dataRx, (ModbusExceptionType)dataRx[2]);
 				}
 				else
 				{
@@ -1835,9 +1831,7 @@ namespace LANNERIO.ModBus
         public ProductID GetProductId()
         {
             // ProductID auslesen
-            ushort[] inputRegisters = ReadInputRegister((ushort)BootLoaderInputRegisters.Product_ID, (ushort)BootLoaderInputRegisters.Product_Name_Count);
-
-            return ProductID.FromModbusRegisters(inputRegisters);
+            return ProductID.FromModbusRegisters(ReadInputRegister((ushort)BootLoaderInputRegisters.Product_ID, (ushort)BootLoaderInputRegisters.Product_Name_Count));
         }
         
         /// <summary>
@@ -1849,8 +1843,7 @@ namespace LANNERIO.ModBus
             WriteSingleRegister(0x1000, password);	// password holding register (HoldingRegister.Password of LANNERIO.DRHX)
             
             // write ProductID
-            ushort[] productId = id.GetModbusRegisters();
-            WriteMultipleRegister((ushort)BootLoaderInputRegisters.Product_ID, productId);
+            WriteMultipleRegister((ushort)BootLoaderInputRegisters.Product_ID, id.GetModbusRegisters());
         }
         #endregion
 	}
