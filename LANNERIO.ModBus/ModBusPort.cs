@@ -76,11 +76,11 @@ namespace LANNERIO.ModBus
 				}
 				else if ((c >= 'A') && (c <= 'F'))
 				{
-					value = (byte)(c - (byte)'A' + 10); 
+					value = (byte)(c - 'A' + 10); 
 				}
 				else if ((c >= 'a') && (c <= 'f'))
 				{
-					value = (byte)(c - (byte)'a' + 10); 
+					value = (byte)(c - 'a' + 10); 
 				}
 				return value;
 			};
@@ -160,14 +160,14 @@ namespace LANNERIO.ModBus
 						//Datenlänge
 						byte length=0;
 						int i2,i3;
-						int length2;
+						int dataEnd;
 						long longaddress = 0;
 						
 						length = (byte)((ConvertchartoByte(sRecord[i][2]) << 4)+ConvertchartoByte(sRecord[i][3]));
 						// The record length counts the address bytes and the checksum, so both are
 						// subtracted to leave only the data length.
 						length -= (byte)(byteCount+1);
-						length2 = startPointer + length*2;
+						dataEnd = startPointer + length*2;
 						i2 = 4;
 						for (;i2<=startPointer;i2++)
 						{
@@ -198,17 +198,16 @@ namespace LANNERIO.ModBus
 						}
 						
 						i3 = startPointer+1;
-						for (; i3 <= length2; i3 = i3 + 2) 
+						for (; i3 <= dataEnd; i3 = i3 + 2) 
 						{
-							int tmpValue = (ConvertchartoByte(sRecord[i][i3]) << 4) + ConvertchartoByte(sRecord[i][i3+1]);
-							dataOut[dataLineCounter][dataByteCounter] = (byte)tmpValue;
+							dataOut[dataLineCounter][dataByteCounter] = (byte)((ConvertchartoByte(sRecord[i][i3]) << 4) + ConvertchartoByte(sRecord[i][i3+1]));
 							dataByteCounter++;
 						}
 						
 						dataOut[dataLineCounter][2] += length;
 						// The next contiguous record must start exactly at this address to be
 						// appended to the same packet.
-						lastBaseAddress = (long)(longaddress + length);
+						lastBaseAddress = longaddress + length;
 					}
 					
 					if (error == 1)
@@ -958,7 +957,7 @@ namespace LANNERIO.ModBus
 			dataTx.AddRange( ByteArrayHelpers.GetBytes(offset, true) ); //Offset
 			
 			// Modbus coil encoding: 0xFF00 means on and 0x0000 means off.
-			dataTx.AddRange( ByteArrayHelpers.GetBytes((ushort)(value ? 0xFF00 : 0), true) ); //Value
+			dataTx.AddRange( ByteArrayHelpers.GetBytes((ushort)(value ? CoilState.CoilOn : CoilState.CoilOff), true) ); //Value
 			
 			dataTx.AddRange( CalculateCrc<byte[]>(dataTx.ToArray()) ); 	//CRC
 			
@@ -1322,7 +1321,7 @@ namespace LANNERIO.ModBus
 		{
 			Exception ex = null;
 
-			PRICOMD.MB_cmd command = (PRICOMD.MB_cmd)((byte)dataRx[1] & ~(byte)PRICOMD.MB_cmd.ExceptionPackageOffset);
+			PRICOMD.MB_cmd command = (PRICOMD.MB_cmd)(dataRx[1] & ~(byte)PRICOMD.MB_cmd.ExceptionPackageOffset);
 			
 			if(command == PRICOMD.MB_cmd.OJ_SUB_CMD)
 			{
@@ -1388,10 +1387,7 @@ namespace LANNERIO.ModBus
 				    (command == PRICOMD.MB_cmd.WRITE_SINGLE_REG) 
 				  )
 				{
-						ModbusExceptionType modbusException = (ModbusExceptionType)dataRx[2];
-		
-					
-						ex = new ModbusException(dataRx, modbusException);
+						ex = new ModbusException(dataRx, (ModbusExceptionType)dataRx[2]);
 				}
 				else
 				{
@@ -1449,7 +1445,7 @@ namespace LANNERIO.ModBus
 					throw new PackageException(PackageExceptionType.WRONG_COMMAND);
 				}
 				
-				if(dataRx[1] == 1 || dataRx[1] == 2)
+				if(dataRx[1] == (byte)PRICOMD.MB_cmd.READ_COIL_BITS || dataRx[1] == (byte)PRICOMD.MB_cmd.READ_INPUT_BITS)
 				{
 					int readBytes = 0;
 					// The requested coil or input count is read back from bytes 4 and 5 of the
@@ -1463,7 +1459,7 @@ namespace LANNERIO.ModBus
 				}
 				else
 				{
-					if(dataRx[1] == 3 || dataRx[1] == 4)
+					if(dataRx[1] == (byte)PRICOMD.MB_cmd.READ_HOLDING_REGS || dataRx[1] == (byte)PRICOMD.MB_cmd.READ_INPUT_REGS)
 					{
 						// Register reads return 2 bytes per register, so the byte count halved
 						// must equal the requested register count.
@@ -1734,7 +1730,7 @@ namespace LANNERIO.ModBus
                 
                 // Blocks for the transmit time so the whole frame is on the wire before the
                 // receive timing starts.
-                Delays.accurateSleep((int)(timeNedded * 1));
+                Delays.accurateSleep((int)timeNedded);
             }
             else
             {
@@ -1798,10 +1794,10 @@ namespace LANNERIO.ModBus
 				// sleeps.
 				if(serialPort.BytesToRead < count )
 				{
-					float remainingBytes = calcTimeNedded( count-serialPort.BytesToRead );
-					if(remainingBytes > 1)
+					float remainingTime = calcTimeNedded( count-serialPort.BytesToRead );
+					if(remainingTime > 1)
 					{
-						Delays.accurateSleep((int)(remainingBytes*0.7));
+						Delays.accurateSleep((int)(remainingTime*0.7));
 					}
 				}
 				
@@ -1835,9 +1831,7 @@ namespace LANNERIO.ModBus
         public ProductID GetProductId()
         {
             // ProductID auslesen
-            ushort[] inputRegisters = ReadInputRegister((ushort)BootLoaderInputRegisters.Product_ID, (ushort)BootLoaderInputRegisters.Product_Name_Count);
-
-            return ProductID.FromModbusRegisters(inputRegisters);
+            return ProductID.FromModbusRegisters(ReadInputRegister((ushort)BootLoaderInputRegisters.Product_ID, (ushort)BootLoaderInputRegisters.Product_Name_Count));
         }
         
         /// <summary>
@@ -1849,8 +1843,7 @@ namespace LANNERIO.ModBus
             WriteSingleRegister(0x1000, password);	// password holding register (HoldingRegister.Password of LANNERIO.DRHX)
             
             // write ProductID
-            ushort[] productId = id.GetModbusRegisters();
-            WriteMultipleRegister((ushort)BootLoaderInputRegisters.Product_ID, productId);
+            WriteMultipleRegister((ushort)BootLoaderInputRegisters.Product_ID, id.GetModbusRegisters());
         }
         #endregion
 	}
