@@ -524,7 +524,7 @@ namespace LANNERIO.DV.Common
             if (other != null)
             {
                 //Handles releas =1 vs debug=99
-                int compVersion = Version_t.CompareThreadingDebugVersionHigher(this.Version, other.Version);
+                int compVersion = Version_t.CompareDebugVersionHigher(this.Version, other.Version);
                 Product myProduct = this.GetProduct();
                 Product otherProduct = other.GetProduct();
                 int compHw = ((int)myProduct.HwType).CompareTo((int)otherProduct.HwType);

@@ -387,7 +387,7 @@ namespace LANNERIO.DV.Common
         /// Any debug version sorts above any release version. Example: 1 (release 0.01 debug)
         /// versus 105 gives 1, which is positive.
         /// </summary>
-        public static int CompareThreadingDebugVersionHigher(Version_t a, Version_t b)
+        public static int CompareDebugVersionHigher(Version_t a, Version_t b)
         {
             if (a.IsDebugVersion && !b.IsDebugVersion)
                 return 1;
