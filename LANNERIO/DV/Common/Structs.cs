@@ -11,7 +11,7 @@ namespace LANNERIO.DV.Common
         public UInt16 Version { get; set; }
     }
 
-    #region DV_Version_t
+    #region UserConfigVariant
 
     /// <summary>
     /// A 16-bit configuration variant. 0 means Empty and 65535 means Invalid; 1 to 65534 are
