@@ -250,19 +250,19 @@ namespace LANNERIO.DV.Common
             return false;
         }
 
-        public static string ToStringFilename(UInt16 var)
+        public static string ToStringFilename(UInt16 ver)
         {
-            return var.ToString("00000");
+            return ver.ToString("00000");
         }
 
         /// <summary>
         /// Five-digit layout, major.minor.revision. Example: 10203 gives "1.02.03".
         /// </summary>
-        public static string ToString(UInt16 var)
+        public static string ToString(UInt16 ver)
         {
-            var major = var / 10000;
-            var minor = (var % 10000) / 100;
-            var revision = var % 100;
+            var major = ver / 10000;
+            var minor = (ver % 10000) / 100;
+            var revision = ver % 100;
             return string.Format("{0}.{1:D2}.{2:D2}", major, minor, revision);
         }
 
@@ -361,17 +361,17 @@ namespace LANNERIO.DV.Common
         /// <summary>
         /// Three digits, as used in filenames. Example: 105 gives "105".
         /// </summary>
-        public static string ToStringFilename(UInt16 var)
+        public static string ToStringFilename(UInt16 ver)
         {
-            return var.ToString("000");
+            return ver.ToString("000");
         }
 
         /// <summary>
         /// Example: 105 gives "1.05", and 5 gives "0.05".
         /// </summary>
-        public static string ToString(UInt16 var)
+        public static string ToString(UInt16 ver)
         {
-            return string.Format("{0}.{1:D2}", var / 100, var % 100);
+            return string.Format("{0}.{1:D2}", ver / 100, ver % 100);
         }
 
         /// <summary>
