@@ -38,7 +38,7 @@ namespace LANNERIO
 
             if (String.IsNullOrEmpty(value))
             {
-                return (T)defaultValue;
+                return defaultValue;
             }
 
             // Itterate names de-alliased to lower case
