@@ -493,7 +493,7 @@ namespace LANNERIO.DV.Common
         public string ToStringLong()
         {
             // Only a known processor, meaning non-zero, is prefixed.
-            if (MCU > 0)
+            if (MCU > MCU.None)
                 return string.Format("{0} {1}", MCU, ToString());
             return ToString();
         }
