@@ -188,7 +188,7 @@ namespace LANNERIO.DV.Common
 
     #endregion
 
-    #region CompilerVersion
+    #region Version3_t
 
     [Serializable]
     public struct Version3_t
