@@ -493,7 +493,7 @@ namespace LANNERIO.DV.Common
         public string ToStringLong()
         {
             // Only a known processor, meaning non-zero, is prefixed.
-            if (MCU > 0)
+            if (MCU > MCU.None)
                 return string.Format("{0} {1}", MCU, ToString());
             return ToString();
         }
@@ -524,7 +524,7 @@ namespace LANNERIO.DV.Common
             if (other != null)
             {
                 //Handles releas =1 vs debug=99
-                int compVersion = Version_t.CompareThreadingDebugVersionHigher(this.Version, other.Version);
+                int compVersion = Version_t.CompareDebugVersionHigher(this.Version, other.Version);
                 Product myProduct = this.GetProduct();
                 Product otherProduct = other.GetProduct();
                 int compHw = ((int)myProduct.HwType).CompareTo((int)otherProduct.HwType);
