@@ -38,15 +38,15 @@ namespace DRHX_PC_Tool
                 // 10 ms or less; for example, 3000 ms gives a 300 ms poll.
                 Action<int> Sleep = (milliSeconds) =>
                 {
-                    DateTime time = DateTime.UtcNow.AddMilliseconds(milliSeconds);
-                    int time_test = milliSeconds > 10 ? milliSeconds/10 : 1;
-                    while (time.CompareTo(DateTime.UtcNow) > 0)
+                    DateTime endTime = DateTime.UtcNow.AddMilliseconds(milliSeconds);
+                    int pollInterval = milliSeconds > 10 ? milliSeconds/10 : 1;
+                    while (endTime.CompareTo(DateTime.UtcNow) > 0)
                     {
-                        TimeSpan rest = time - DateTime.UtcNow;
+                        TimeSpan rest = endTime - DateTime.UtcNow;
                         // Only TimeSpan.Seconds is shown, so any remaining time under one second
                         // appears as 0.
                         worker.ReportProgress ( 0, "Read back in : " + rest.Seconds + " sec");
-                                                Thread.Sleep(time_test);
+                                                Thread.Sleep(pollInterval);
                     }
 
                 };
@@ -144,16 +144,16 @@ namespace DRHX_PC_Tool
                         bwr.successful = drhX.GetRotorConfig_OpenClose ( out conf );
                     } else if ( buttonMotorRotorConfigGetUserConfig.Equals ( e.Argument ))
                     {
-                        DV.Common.Version_t aoc_verner = DV.Common.Version_t.Default;
+                        DV.Common.Version_t aocVersion = DV.Common.Version_t.Default;
                         bwr.successful = drhX.GetUserConfig_OpenClose ( out conf );
                         if ( bwr.successful )
                         {
                             // The AOC version is returned with the user config. The completed
                             // handler uses it to choose the descriptor structure, and it stays at
                             // Default if either read fails.
-                            bwr.successful = drhX.GetAOC_Version_OpenClose(out aoc_verner);
+                            bwr.successful = drhX.GetAOC_Version_OpenClose(out aocVersion);
                         }
-                        bwr.AOCVersion = aoc_verner;
+                        bwr.AOCVersion = aocVersion;
                     }
                     bwr.data = conf;
                             
@@ -367,10 +367,10 @@ namespace DRHX_PC_Tool
                                     if ( !bwr.successful )
                                     {
                                         log.Debug ( "Boot version is not valid!!" );
-                                        DV.Common.Version_t dv_tmp_bootloader_ver = new DV.Common.Version_t();
-                                        if ( drhX.getVersionInfoInBootloader ( out dv_tmp_bootloader_ver, out hw_type) )
+                                        DV.Common.Version_t bootloaderVersion = new DV.Common.Version_t();
+                                        if ( drhX.getVersionInfoInBootloader ( out bootloaderVersion, out hw_type) )
                                         {
-                                            inputRegister.MOC_BootVersion = dv_tmp_bootloader_ver;
+                                            inputRegister.MOC_BootVersion = bootloaderVersion;
                                         }
                                     }
                                     else hw_type = inputRegister.HWVariantInfo.HWType;
@@ -551,25 +551,25 @@ namespace DRHX_PC_Tool
                             UsesUDFStructureVersion = DRHX.DRHX.GetUsesUDFStructureVersionFromAOCVersion(bwr.AOCVersion);
                             if ( UsesUDFStructureVersion == 0)
                             {
-                                object o = ControllerMotorRotorUserConfig.GetData("Version");
-                                UsesUDFStructureVersion = DRHX.DRHX.GetUsesUDFStructureVersionFromUDFVersion((ushort)o);                                
+                                object udfVersion = ControllerMotorRotorUserConfig.GetData("Version");
+                                UsesUDFStructureVersion = DRHX.DRHX.GetUsesUDFStructureVersionFromUDFVersion((ushort)udfVersion);                                
                             }
 
                             if (UsesUDFStructureVersion == 2)
                             {
                                 string File_path = ConfigurationManager.AppSettings["ConfigPath"] + Path.DirectorySeparatorChar + ConfigurationManager.AppSettings["UserConfigDescriptorFile2"];
-                                LANNERIO.DataTypes.Config_t ld = LANNERIO.DataTypes.Config_t.LoadConfigDescription(File_path);
-                                ControllerMotorRotorUserConfig.ContentDescriptions = ld.ContentDescriptions;
+                                LANNERIO.DataTypes.Config_t descriptor = LANNERIO.DataTypes.Config_t.LoadConfigDescription(File_path);
+                                ControllerMotorRotorUserConfig.ContentDescriptions = descriptor.ContentDescriptions;
                                 // ConfigVersion is set to the descriptor's version plus one, and
                                 // the send path compares that number against 1 or 2.
-                                ControllerMotorRotorUserConfig.ConfigVersion = ld.ConfigVersion + 1;
+                                ControllerMotorRotorUserConfig.ConfigVersion = descriptor.ConfigVersion + 1;
                             } 
                             if (UsesUDFStructureVersion == 1)
                             {
                                 string File_path = ConfigurationManager.AppSettings["ConfigPath"] + Path.DirectorySeparatorChar + ConfigurationManager.AppSettings["UserConfigDescriptorFile"];
-                                LANNERIO.DataTypes.Config_t ld = LANNERIO.DataTypes.Config_t.LoadConfigDescription(File_path);
-                                ControllerMotorRotorUserConfig.ContentDescriptions = ld.ContentDescriptions;
-                                ControllerMotorRotorUserConfig.ConfigVersion = ld.ConfigVersion + 1;
+                                LANNERIO.DataTypes.Config_t descriptor = LANNERIO.DataTypes.Config_t.LoadConfigDescription(File_path);
+                                ControllerMotorRotorUserConfig.ContentDescriptions = descriptor.ContentDescriptions;
+                                ControllerMotorRotorUserConfig.ConfigVersion = descriptor.ConfigVersion + 1;
                             }
 
                         }
@@ -698,7 +698,7 @@ namespace DRHX_PC_Tool
         {
             // The log is read into a fixed 512-byte buffer. A shorter file leaves the rest of the
             // buffer as zeros, and a longer file is refused.
-            byte [ ] ret = new byte[512];
+            byte [ ] buffer = new byte[512];
             FileStream file;
             OpenFileDialog fileDialog = new OpenFileDialog ();
             fileDialog.RestoreDirectory = true;
@@ -718,8 +718,8 @@ namespace DRHX_PC_Tool
                         }
                         else
                         {
-                            file.Read ( ret, 0, (int)file.Length );
-                            logData = new DRHX.LogData ( ret, 0, new DV.Common.Version_t());
+                            file.Read ( buffer, 0, (int)file.Length );
+                            logData = new DRHX.LogData ( buffer, 0, new DV.Common.Version_t());
                             tabPageLogUpdate ();
                         }
                     }
