@@ -360,7 +360,7 @@ namespace DRHX_PC_Tool
                                 // the bootloader instead. The hardware type used for the firmware
                                 // check is taken from the registers read again, or from that
                                 // bootloader query.
-                                if ( (ushort)inputRegister.MOC_BootVersion == 0 )
+                                if ( inputRegister.MOC_BootVersion == 0 )
                                 {
                                     // Re-read input registers
                                     bwr.successful = drhX.GetInputRegister_OpenClose ( out inputRegister );
