@@ -7,6 +7,7 @@ using LANNERIO.DRHX;
 using System.Windows.Forms;
 using log4net;
 using LANNERIO.DataTypes;
+using LANNERIO.ModBus;
 using System.IO;
 
 namespace DRHX_PC_Tool
@@ -71,7 +72,7 @@ namespace DRHX_PC_Tool
             checkBoxProductionModbusAfterProgramming.Checked = productionConfig.ChangeModbusIdAfterProgramming;
             // An out-of-range Modbus id from the file is replaced with 79 before it reaches the
             // box. This keeps the stored value and the displayed value the same.
-            if (productionConfig.ModbusIdAfterProgramming < 1 || productionConfig.ModbusIdAfterProgramming > 148) productionConfig.ModbusIdAfterProgramming = 79;
+            if (productionConfig.ModbusIdAfterProgramming < 1 || productionConfig.ModbusIdAfterProgramming > 148) productionConfig.ModbusIdAfterProgramming = (byte)ModBusAddress.DEFAULD_DRHX;
             SetNumberBoxWithAutoLimit(numericUpDownProductionModbusAfterProgramming, productionConfig.ModbusIdAfterProgramming);
             checkBoxProductionRunTestSequence.Checked = productionConfig.RunTestSequence;
             // Timeouts outside 1..3600 fall back to 60, for the same reason as the Modbus id

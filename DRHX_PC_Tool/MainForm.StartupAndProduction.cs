@@ -475,7 +475,7 @@ namespace DRHX_PC_Tool
 			else if (config.Port.ModBusID < numericUpDownSetupSerialPortModBusId.Minimum || config.Port.ModBusID > numericUpDownSetupSerialPortModBusId.Maximum)
 			{
 				// A stored ID outside the box's range falls back to 79.
-				config.Port.ModBusID = 79;
+				config.Port.ModBusID = (byte)ModBusAddress.DEFAULD_DRHX;
 			}
 			SetNumberBoxWithAutoLimit(numericUpDownSetupSerialPortModBusId, config.Port.ModBusID);
 
@@ -531,7 +531,7 @@ namespace DRHX_PC_Tool
 			// lock, is saved as 79.
 			if (config.Port.ModBusID < 1 || config.Port.ModBusID > 247)
 			{
-				config.Port.ModBusID = 79;
+				config.Port.ModBusID = (byte)ModBusAddress.DEFAULD_DRHX;
 			}
 			try
 			{

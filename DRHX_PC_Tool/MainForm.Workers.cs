@@ -9,6 +9,7 @@ using System.Threading;
 using System.Text;
 using System.Windows.Forms;
 using System.Configuration;
+using LANNERIO.ModBus;
 using DV = LANNERIO.DV;
 using DRHX = LANNERIO.DRHX;
 
@@ -489,7 +490,7 @@ namespace DRHX_PC_Tool
                         byte id = (byte)bwr.data;
                         // 0xF8 is the ID the search returns for a drive that is sitting in its
                         // bootloader. The ID is still copied into the field.
-                        if ( id == 0xF8 ) MessageBox.Show ( "Found a device in bootloader. Please try to reprogram it" );
+                        if ( id == (byte)ModBusAddress.BOOTLOADER ) MessageBox.Show ( "Found a device in bootloader. Please try to reprogram it" );
                         numericUpDownSetupSerialPortModBusId.Text = id.ToString ();
                     }
                     else if ( buttonSetupDeviceComGet.Equals ( bwr.sender ) ||
