@@ -319,7 +319,7 @@ namespace DRHX_PC_Tool
                     return true;
                 }
                 // 1034 Ab Hardware 4, also B (REV 1, G2)
-                else if (((int)parsedObject.HWType == 0x1008) && (parsedObject.Variant == "B") && (inputRegister.MOC_BootVersion >= 100) && (inputRegister.MOC_BootVersion < 300))
+                else if ((parsedObject.HWType == HWType.All_H1) && (parsedObject.Variant == "B") && (inputRegister.MOC_BootVersion >= 100) && (inputRegister.MOC_BootVersion < 300))
                     return true;
             }
 
