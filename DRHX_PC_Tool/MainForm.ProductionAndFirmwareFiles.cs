@@ -383,7 +383,7 @@ namespace DRHX_PC_Tool
             {
                 // Config and user data selectors pass an empty preselection, so the dialog starts
                 // in its own default location.
-                FileFilter = "Controller Config file *.ccf|*.ccf|Lagecy Controller Config File *.bin|*.bin";
+                FileFilter = fileDialogFilterControllerConfig + "|" + fileDialogFilterControllerConfigLegacy;
             }
             else if (buttonProductionWriteMotorConfigSelect.Equals(sender) || buttonFirmwareMotorSelectFile.Equals(sender))
             {
@@ -395,7 +395,7 @@ namespace DRHX_PC_Tool
             }
             else if (buttonProductionWriteUserConfigSelect.Equals(sender )|| buttonFirmwareUserSelectFile.Equals(sender))
             {
-                FileFilter = "User Data File *.udf|*.udf|Lagecy User Data File *.bin|*.bin";
+                FileFilter = fileDialogFilterUserData + "|" + fileDialogFilterUserDataLegacy;
             }
             else
             {

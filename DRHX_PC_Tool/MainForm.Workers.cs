@@ -748,7 +748,7 @@ namespace DRHX_PC_Tool
                 fileDialog.Filter = fileDialogFilterControllerLog;
             } else if ( buttonLogExport.Equals ( sender ))
             {
-                fileDialog.Filter = "Comma separated values *.csv|*.csv|Text file *.txt|*.txt";
+                fileDialog.Filter = fileDialogFilterCSV + "|" + fileDialogFilterTXT;
             } else
             {
                 throw new ArgumentException();
