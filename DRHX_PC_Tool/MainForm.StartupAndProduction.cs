@@ -486,7 +486,7 @@ namespace DRHX_PC_Tool
 			if (forceLogToAppData != null && forceLogToAppData.ToLower() == "yes")
 			{
 				config.LoggingEnable = true;
-				config.LoggingFile = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\LANNERIO Electronics\\LANNERIO DRHX PC Tool\\DRHX_Download.log";
+				config.LoggingFile = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\LANNERIO Electronics\\LANNERIO DRHX PC Tool\\" + Default_LoggingFileName;
 				if (LogManager.GetRepository().GetAppenders().Count(app => app is RollingFileAppender) > 0)
 				{
 					IAppender appender = LogManager.GetRepository().GetAppenders().First(app => app is RollingFileAppender);
