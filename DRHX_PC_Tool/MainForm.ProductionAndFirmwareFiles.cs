@@ -7,6 +7,7 @@ using LANNERIO.DRHX;
 using System.Windows.Forms;
 using log4net;
 using LANNERIO.DataTypes;
+using LANNERIO.ModBus;
 using System.IO;
 
 namespace DRHX_PC_Tool
@@ -71,7 +72,7 @@ namespace DRHX_PC_Tool
             checkBoxProductionModbusAfterProgramming.Checked = productionConfig.ChangeModbusIdAfterProgramming;
             // An out-of-range Modbus id from the file is replaced with 79 before it reaches the
             // box. This keeps the stored value and the displayed value the same.
-            if (productionConfig.ModbusIdAfterProgramming < 1 || productionConfig.ModbusIdAfterProgramming > 148) productionConfig.ModbusIdAfterProgramming = 79;
+            if (productionConfig.ModbusIdAfterProgramming < 1 || productionConfig.ModbusIdAfterProgramming > 148) productionConfig.ModbusIdAfterProgramming = (byte)ModBusAddress.DEFAULD_DRHX;
             SetNumberBoxWithAutoLimit(numericUpDownProductionModbusAfterProgramming, productionConfig.ModbusIdAfterProgramming);
             checkBoxProductionRunTestSequence.Checked = productionConfig.RunTestSequence;
             // Timeouts outside 1..3600 fall back to 60, for the same reason as the Modbus id
@@ -318,7 +319,7 @@ namespace DRHX_PC_Tool
                     return true;
                 }
                 // 1034 Ab Hardware 4, also B (REV 1, G2)
-                else if (((int)parsedObject.HWType == 0x1008) && (parsedObject.Variant == "B") && (inputRegister.MOC_BootVersion >= 100) && (inputRegister.MOC_BootVersion < 300))
+                else if ((parsedObject.HWType == HWType.All_H1) && (parsedObject.Variant == "B") && (inputRegister.MOC_BootVersion >= 100) && (inputRegister.MOC_BootVersion < 300))
                     return true;
             }
 
@@ -382,7 +383,7 @@ namespace DRHX_PC_Tool
             {
                 // Config and user data selectors pass an empty preselection, so the dialog starts
                 // in its own default location.
-                FileFilter = "Controller Config file *.ccf|*.ccf|Lagecy Controller Config File *.bin|*.bin";
+                FileFilter = fileDialogFilterControllerConfig + "|" + fileDialogFilterControllerConfigLegacy;
             }
             else if (buttonProductionWriteMotorConfigSelect.Equals(sender) || buttonFirmwareMotorSelectFile.Equals(sender))
             {
@@ -394,7 +395,7 @@ namespace DRHX_PC_Tool
             }
             else if (buttonProductionWriteUserConfigSelect.Equals(sender )|| buttonFirmwareUserSelectFile.Equals(sender))
             {
-                FileFilter = "User Data File *.udf|*.udf|Lagecy User Data File *.bin|*.bin";
+                FileFilter = fileDialogFilterUserData + "|" + fileDialogFilterUserDataLegacy;
             }
             else
             {
