@@ -5,25 +5,25 @@ namespace DRHX_PC_Tool
         #region dataGridViewMotorRotorConfig
   void DataGridViewMotorRotorConfig_CellDataTypeChangedUpdate(int index, bool update = true)
   {
-   LANNERIO.DataTypes.Config_t.DataType t;
+   LANNERIO.DataTypes.Config_t.DataType dataType;
    var GRAY_TEXTBOX = new System.Windows.Forms.DataGridViewCellStyle { ForeColor = System.Drawing.Color.Transparent, BackColor = System.Drawing.Color.Gray, NullValue = null };
    var WHITE_TEXTBOX = new System.Windows.Forms.DataGridViewCellStyle { ForeColor = System.Drawing.Color.Black, BackColor = System.Drawing.Color.White, NullValue = null };
 
 
-   if( System.Enum.TryParse<LANNERIO.DataTypes.Config_t.DataType>( dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnDataType.Name].Value.ToString(), out t ) )
+   if( System.Enum.TryParse<LANNERIO.DataTypes.Config_t.DataType>( dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnDataType.Name].Value.ToString(), out dataType ) )
    {
-    this.ControllerMotorRotorUserConfig.ContentDescriptions[index].DataType = t;
+    this.ControllerMotorRotorUserConfig.ContentDescriptions[index].DataType = dataType;
    }
    else
    {
-    t = LANNERIO.DataTypes.Config_t.DataType.U32;
-    this.ControllerMotorRotorUserConfig.ContentDescriptions[index].DataType = t;
+    dataType = LANNERIO.DataTypes.Config_t.DataType.U32;
+    this.ControllerMotorRotorUserConfig.ContentDescriptions[index].DataType = dataType;
    }
 
 
    //Event handler explicit disable
    this.ConfigEdit_DoNotHandleValueChange = true;
-   switch( t )
+   switch( dataType )
    {
     case LANNERIO.DataTypes.Config_t.DataType.Bit:
      this.dataGridViewMotorRotorConfig.Rows[index].Cells[this.ColumnBit.Name].ReadOnly = ( this.AccessLevel != AccessLevel_t.OJINTERN );
@@ -318,13 +318,13 @@ namespace DRHX_PC_Tool
 
   static void ReportUnknownSenderError( object sender )
   {
-   var o = "";
-   var t = sender.GetType();
-   o = sender.ToString();
-   if( typeof( System.Windows.Forms.Control ).IsAssignableFrom( t ) ){
-    o += ", Name: " + ( sender as System.Windows.Forms.Control ).Name;
+   var senderText = "";
+   var senderType = sender.GetType();
+   senderText = sender.ToString();
+   if( typeof( System.Windows.Forms.Control ).IsAssignableFrom( senderType ) ){
+    senderText += ", Name: " + ( sender as System.Windows.Forms.Control ).Name;
    }
-   ReportError( "Unknown sender: " + o, 2 );
+   ReportError( "Unknown sender: " + senderText, 2 );
   }
   static void ReportError( string message, int skipFrames = 1 )
   {

@@ -124,13 +124,13 @@ namespace DRHX_PC_Tool
                 switch (dataGridViewMotorRotorConfig.Columns[e.ColumnIndex].Name)
                 {
                     case "ColumnOffset":
-                        if (int.TryParse(e.FormattedValue.ToString(), out int a) == false)
+                        if (int.TryParse(e.FormattedValue.ToString(), out int _) == false)
                         {
                             e.Cancel = true;
                         }
                         break;
                     case "ColumnBit":
-                        if (byte.TryParse(e.FormattedValue.ToString(), out byte b) == false)
+                        if (byte.TryParse(e.FormattedValue.ToString(), out byte _) == false)
                         {
                             e.Cancel = true;
                         }
@@ -138,16 +138,16 @@ namespace DRHX_PC_Tool
                     case "ColumnDataType":
                         // The enum name check is case-sensitive, so the text must match a
                         // Config_t.DataType member exactly.
-                        if (Enum.TryParse(e.FormattedValue.ToString(), out Config_t.DataType d) == false)
+                        if (Enum.TryParse(e.FormattedValue.ToString(), out Config_t.DataType _) == false)
                         {
                             e.Cancel = true;
                         }
                         break;
                     case "ColumnResolution":
-                        bool b1 = float.TryParse(e.FormattedValue.ToString(), out float resolution);
+                        bool isNumber = float.TryParse(e.FormattedValue.ToString(), out float resolution);
                         // Resolution must be strictly positive. Zero, a negative number or text
                         // that does not parse is rejected.
-                        if ((b1 == false) || (resolution <= 0))
+                        if ((isNumber == false) || (resolution <= 0))
                         {
                             e.Cancel = true;
                         }
@@ -523,11 +523,11 @@ namespace DRHX_PC_Tool
         /// <summary>
         /// Never throws. A conversion failure yields the default value for the data type.
         /// </summary>
-        private object DataGridViewMotorRotorConfig_ConvertDataType(object obj,Config_t.DataType dataType)
+        private object DataGridViewMotorRotorConfig_ConvertDataType(object cellValue,Config_t.DataType dataType)
         {
             try
             {
-                return Config_t.Parse(obj.ToString(), dataType);
+                return Config_t.Parse(cellValue.ToString(), dataType);
             }
             catch
             {

@@ -503,9 +503,9 @@ tabPageConfigureUpdate(object sender)
     {
 
 
-        int tmp_int;
+        int operateRefreshTimeMs;
 
-        tmp_int = getAppsetting_int("OperateRefreshTimeMs", 500);
+        operateRefreshTimeMs = getAppsetting_int("OperateRefreshTimeMs", 500);
         int operateVisibleLoggingTime = getAppsetting_int("OperateLogTimeOnGraph", 60);
         int operateLoggingTime = getAppsetting_int("OperateLogTimeInRam", 60);
         int logToFile = getAppsetting_int("OperateLogToFileIntervalMs", 1000);
@@ -513,7 +513,7 @@ tabPageConfigureUpdate(object sender)
         // The logging time has to be greater or equal to the visible time.
         operateLoggingTime = Math.Max(operateLoggingTime, operateVisibleLoggingTime);
 
-        timerOperate.Interval = tmp_int;
+        timerOperate.Interval = operateRefreshTimeMs;
         this.Operate_LoggingTimeSpanInRam = TimeSpan.FromSeconds(operateLoggingTime);
         this.Operate_LoggingTimeSpanInGraph = TimeSpan.FromSeconds(operateVisibleLoggingTime);
         this.Operate_LoggingTimeSpanLogToFile = TimeSpan.FromMilliseconds(logToFile);

@@ -231,12 +231,12 @@ namespace DRHX_PC_Tool
 				}
 
 				double rpm = LANNERIO.DRHX.Coils_t.ConvertSpeedToReal(operateData.InputRegister[LANNERIO.DRHX.InputRegister.MOTOR_RPM_OUT], operateData.Coil_HighSpeedResolution);
-				double art = LANNERIO.DRHX.Coils_t.ConvertSpeedToReal(operateData.InputRegister[LANNERIO.DRHX.InputRegister.ROTOR_RPM_OUT], operateData.Coil_HighSpeedResolution);
+				double rotorRpm = LANNERIO.DRHX.Coils_t.ConvertSpeedToReal(operateData.InputRegister[LANNERIO.DRHX.InputRegister.ROTOR_RPM_OUT], operateData.Coil_HighSpeedResolution);
 
 				if (!operateData.Coil_HighSpeedResolution)
 				{
 					textBoxOperateMotorRPMOut.Text = rpm.ToString("0.0 rpm");
-					textBoxOperateRotorRPMOut.Text = art.ToString("0.0 rpm");
+					textBoxOperateRotorRPMOut.Text = rotorRpm.ToString("0.0 rpm");
 				}
 				else
 				{
@@ -245,7 +245,7 @@ namespace DRHX_PC_Tool
 						postfix = "hz";
 						
 					textBoxOperateMotorRPMOut.Text = rpm.ToString("0.00 " + postfix);
-					textBoxOperateRotorRPMOut.Text = art.ToString("0.00 rpm");
+					textBoxOperateRotorRPMOut.Text = rotorRpm.ToString("0.00 rpm");
 				}
 
 				textBoxOperateTemp.Text = operateData.InputRegister.Temperature.ToString("0.00 °C");

@@ -24,16 +24,16 @@ namespace DRHX_PC_Tool
 		
 		void tabPageSetupPopultate(LANNERIO.DV.Common.Version_t ver)
 		{
-			var pl = LANNERIO.DRHX.Coils_t.GetListOfCombinationsOfProtocolAutodetectModes(ver).ToList();
+			var protocols = LANNERIO.DRHX.Coils_t.GetListOfCombinationsOfProtocolAutodetectModes(ver).ToList();
 
 			if (AccessLevel != AccessLevel_t.OJINTERN)
 			{
 				// Below OJINTERN, only protocol combinations that include a Modbus RTU slave plus
 				// at least one other protocol are offered.
-				pl.RemoveAll(p => ((p&LANNERIO.DRHX.Coils_t.ProtocolAutodetect_t.ModbusOJ) == 0 || p == LANNERIO.DRHX.Coils_t.ProtocolAutodetect_t.ModbusOJ));
+				protocols.RemoveAll(p => ((p&LANNERIO.DRHX.Coils_t.ProtocolAutodetect_t.ModbusOJ) == 0 || p == LANNERIO.DRHX.Coils_t.ProtocolAutodetect_t.ModbusOJ));
 			}
 
-			comboBoxSetupActiveProtocols.DataSource = pl;
+			comboBoxSetupActiveProtocols.DataSource = protocols;
 		}
 
 		void SetupApplyAccessLevel()

@@ -24,17 +24,17 @@ namespace DRHX_PC_Tool
         private void ComboBoxComPortRefresh(object sender, EventArgs e)
         {
             
-            String[] p = SerialPort.GetPortNames();
-            // r is the symmetric difference between the ports the system reports now and the
+            String[] portNames = SerialPort.GetPortNames();
+            // changedPorts is the symmetric difference between the ports the system reports now and the
             // cached ComportList. It is empty when nothing was plugged in or removed, so an
             // unchanged port set costs no list or combo box work on each timer tick.
-            String[] r = p.Union(ComportList).Except(p.Intersect(ComportList)).ToArray();
-            if (r.Length > 0)
+            String[] changedPorts = portNames.Union(ComportList).Except(portNames.Intersect(ComportList)).ToArray();
+            if (changedPorts.Length > 0)
             {
                 // The selected text is read before the list changes, so the same port can be
                 // selected again if it is still present afterwards.
                 String selectedComport = comboBoxSetupSerialComPort.Text;
-                foreach (String com in p)
+                foreach (String com in portNames)
                 {
                     if (!ComportList.Contains(com))
                     {
@@ -46,7 +46,7 @@ namespace DRHX_PC_Tool
                 // checked.
                 for (int i = ComportList.Count - 1; i >= 0; i--)
                 {
-                    if (!p.Contains(ComportList[i]))
+                    if (!portNames.Contains(ComportList[i]))
                     {
                         ComportList.RemoveAt(i);
                     } 
@@ -109,8 +109,8 @@ namespace DRHX_PC_Tool
 
             if (comboBoxSetupActiveProtocols.Equals(sender))
             {               
-                Coils_t.ProtocolAutodetect_t x = (Coils_t.ProtocolAutodetect_t)comboBoxSetupActiveProtocols.SelectedItem;
-                coilsBits.SetActiveProtocolAndAutodetection(x);               
+                Coils_t.ProtocolAutodetect_t activeProtocols = (Coils_t.ProtocolAutodetect_t)comboBoxSetupActiveProtocols.SelectedItem;
+                coilsBits.SetActiveProtocolAndAutodetection(activeProtocols);               
             }
             else if (comboBoxSetupDeviceSerialBaudrate.Equals(sender))
             {
@@ -147,19 +147,19 @@ namespace DRHX_PC_Tool
                 // later setup event is ignored.
                 SetupEventDisable = true;
                 tabPageSetupPopultate(coilsBits.Version);
-                List<Coils_t.ProtocolAutodetect_t> x = (List<Coils_t.ProtocolAutodetect_t>)comboBoxSetupActiveProtocols.DataSource;
-                Coils_t.ProtocolAutodetect_t y = coilsBits.GetActiveProtocolAndAutodetection();
+                List<Coils_t.ProtocolAutodetect_t> protocolChoices = (List<Coils_t.ProtocolAutodetect_t>)comboBoxSetupActiveProtocols.DataSource;
+                Coils_t.ProtocolAutodetect_t deviceProtocols = coilsBits.GetActiveProtocolAndAutodetection();
                 // If the device reports a protocol combination that is not in the list, it is
                 // appended. The DataSource is then set again to a fresh copy, because setting it
                 // to the same list instance does not refresh the items.
-                if (!x.Contains(y))
+                if (!protocolChoices.Contains(deviceProtocols))
                 {
-                    x.Add(y); 
-                    comboBoxSetupActiveProtocols.DataSource = x.ToList();
+                    protocolChoices.Add(deviceProtocols); 
+                    comboBoxSetupActiveProtocols.DataSource = protocolChoices.ToList();
                 }
                 
                 // This forces an event
-                comboBoxSetupActiveProtocols.SelectedItem = y;
+                comboBoxSetupActiveProtocols.SelectedItem = deviceProtocols;
 
                 
 
@@ -221,12 +221,12 @@ namespace DRHX_PC_Tool
         {
             if (comboBoxSetupActiveProtocols.SelectedItem != null)
             {
-                Coils_t.ProtocolAutodetect_t x = (Coils_t.ProtocolAutodetect_t)comboBoxSetupActiveProtocols.SelectedItem;
-                groupBoxSetupModbusAlternative.Visible = x.HasFlag(Coils_t.ProtocolAutodetect_t.ModbusAlternative);
-                groupBoxSetupBACnet.Visible = x.HasFlag(Coils_t.ProtocolAutodetect_t.BACnet);
+                Coils_t.ProtocolAutodetect_t activeProtocols = (Coils_t.ProtocolAutodetect_t)comboBoxSetupActiveProtocols.SelectedItem;
+                groupBoxSetupModbusAlternative.Visible = activeProtocols.HasFlag(Coils_t.ProtocolAutodetect_t.ModbusAlternative);
+                groupBoxSetupBACnet.Visible = activeProtocols.HasFlag(Coils_t.ProtocolAutodetect_t.BACnet);
                 // Baud rate selection is hidden only for exactly the Modbus autodetect pair, not for
                 // any combination that merely contains it.
-                if (x == (Coils_t.ProtocolAutodetect_t.ModbusOJ | Coils_t.ProtocolAutodetect_t.ModbusAlternative))
+                if (activeProtocols == (Coils_t.ProtocolAutodetect_t.ModbusOJ | Coils_t.ProtocolAutodetect_t.ModbusAlternative))
                 {
                     labelSetupDeviceSerialBaudrate.Visible = false;
                     comboBoxSetupDeviceSerialBaudrate.Visible = false;
@@ -555,20 +555,20 @@ namespace DRHX_PC_Tool
                             {
                                 //UFLASH struct strcture is equal to 2
                                 String _ConfigDescriptorPath = ConfigurationManager.AppSettings["ConfigPath"] + Path.DirectorySeparatorChar + ConfigurationManager.AppSettings["UserConfigDescriptorFile2"];
-                                Config_t x = Config_t.LoadConfigDescription(_ConfigDescriptorPath);
+                                Config_t userDescriptor = Config_t.LoadConfigDescription(_ConfigDescriptorPath);
 
-                                ControllerMotorRotorUserConfig.ContentDescriptions = x.ContentDescriptions;
+                                ControllerMotorRotorUserConfig.ContentDescriptions = userDescriptor.ContentDescriptions;
                                 // The config version is set one above the descriptor's version.
-                                ControllerMotorRotorUserConfig.ConfigVersion = x.ConfigVersion + 1;
+                                ControllerMotorRotorUserConfig.ConfigVersion = userDescriptor.ConfigVersion + 1;
                             }
                             if (flashStructureVersion == 1)
                             {
                                 //UFLASH struct strcture is equal to 1
                                 String _ConfigDescriptorPath = ConfigurationManager.AppSettings["ConfigPath"] + Path.DirectorySeparatorChar + ConfigurationManager.AppSettings["UserConfigDescriptorFile"];
-                                Config_t x = Config_t.LoadConfigDescription(_ConfigDescriptorPath);
+                                Config_t userDescriptor = Config_t.LoadConfigDescription(_ConfigDescriptorPath);
 
-                                ControllerMotorRotorUserConfig.ContentDescriptions = x.ContentDescriptions;
-                                ControllerMotorRotorUserConfig.ConfigVersion = x.ConfigVersion + 1;
+                                ControllerMotorRotorUserConfig.ContentDescriptions = userDescriptor.ContentDescriptions;
+                                ControllerMotorRotorUserConfig.ConfigVersion = userDescriptor.ConfigVersion + 1;
                             }
 
                         }
