@@ -413,7 +413,6 @@ namespace DRHX_PC_Tool
                 dataGridViewMotorRotorConfig.Rows.Clear();
                 for (int j = 0; j < ControllerMotorRotorUserConfig.ContentDescriptions.Length; j++)
                 {
-                    Config_t.ContentDescription_t ContentDescription = ControllerMotorRotorUserConfig.ContentDescriptions[j];
                     // MotorRotorConfig_CopyConfigDescriptionToGridView writes every cell, and each
                     // write raises CellValueChanged. While the flag is set, that handler returns
                     // at once, so partly filled rows are never copied back into the config.
@@ -474,8 +473,7 @@ namespace DRHX_PC_Tool
                 }
                 if ((column == "ColumnValue") || (column == ""))
                 {
-                    var value = ControllerMotorRotorUserConfig.GetData(index);
-                    dataGridViewMotorRotorConfig.Rows[index].Cells["ColumnValue"].Value = value;
+                    dataGridViewMotorRotorConfig.Rows[index].Cells["ColumnValue"].Value = ControllerMotorRotorUserConfig.GetData(index);
                 }
                 if ((column == "ColumnMin") || (column == ""))
                 {
@@ -498,7 +496,7 @@ namespace DRHX_PC_Tool
                     dataGridViewMotorRotorConfig.Rows[index].Cells["ColumnDescription"].Value = ContentDescription.Description;
                 }
                 LoadingConfigDiscriptor = loading;
-                object dataInObject = (object)ControllerMotorRotorUserConfig.GetData(index);
+                object dataInObject = ControllerMotorRotorUserConfig.GetData(index);
                 if (ControllerMotorRotorUserConfig.ContentDescriptions[index].CheckIfInRange(dataInObject) == true)
                 {
                     dataGridViewMotorRotorConfig.Rows[index].Cells["ColumnValue"].Style.BackColor = ApplicationLookAndFeel.TextBoxBackGround;

@@ -392,7 +392,7 @@ namespace DRHX_PC_Tool
             FileVersionInfo fvi = FileVersionInfo.GetVersionInfo(assembly.Location);
             List<String> thisProgram = new List<string>();
             thisProgram.Add(fvi.ProductName);
-            thisProgram.Add(String.Format("Version {0}.{1}", (int)fvi.ProductMajorPart, (int)fvi.ProductMinorPart));
+            thisProgram.Add(String.Format("Version {0}.{1}", fvi.ProductMajorPart, fvi.ProductMinorPart));
             // A build part of 50000 or more is left out of the version text. For example, 1.2.345
             // is shown as "Version 1.2.345", while 1.2.50001 is shown as "Version 1.2".
             if (fvi.ProductBuildPart < 50000)
