@@ -353,7 +353,7 @@ tabPageConfigureUpdate(object sender)
             {
                // The starting voltage is shown only while Analog In 2 is visible and its third
                // entry (index 2) is selected.
-               labelConfigureStartingVoltage.Visible = comboBoxConfigureAnalogInput2.Visible && comboBoxConfigureAnalogInput2.SelectedIndex == 2;
+               labelConfigureStartingVoltage.Visible = comboBoxConfigureAnalogInput2.Visible && comboBoxConfigureAnalogInput2.SelectedIndex == (int)LANNERIO.DRHX.HoldingRegister_t.AnalogInConfig.SpeedControl;
                comboBoxConfigureStartingVoltage.Visible = labelConfigureStartingVoltage.Visible;               
             }
             

@@ -313,9 +313,9 @@ namespace DRHX_PC_Tool
                 this.numericUpDownConfigureKFactor.Visible = (this.coilsBits.SpeedControlSource != Coils_t.SpeedControlSource_t.Protocol);
 
                 // Speed compensation is offered only when the reported version is at least 206.
-                this.labelConfigureSpeedCompensation.Visible = ((ushort)this.coilsBits.Version >= 206);
-                this.comboBoxConfigureSpeedCompensation.Visible = ((ushort)this.coilsBits.Version >= 206);
-                this.buttonConfigureSpeedCompensationHelp.Visible = ((ushort)this.coilsBits.Version >= 206);
+                this.labelConfigureSpeedCompensation.Visible = (this.coilsBits.Version >= DRHX.Version.VERSION_206);
+                this.comboBoxConfigureSpeedCompensation.Visible = (this.coilsBits.Version >= DRHX.Version.VERSION_206);
+                this.buttonConfigureSpeedCompensationHelp.Visible = (this.coilsBits.Version >= DRHX.Version.VERSION_206);
 
                 // This overrides the line above. With the Internal source and compensation
                 // enabled, the K factor is shown even though Internal would otherwise hide it.

@@ -59,10 +59,10 @@ namespace DRHX_PC_Tool
 			if (flashLedOperateTestModeActive.Flash != operateData.TestModeActive)
 				flashLedOperateTestModeActive.Flash = operateData.TestModeActive;
 
-			// Which status LEDs are shown depends on the controller version: the range 0x00CE to
-			// 0x00FB always shows the purging LED, 0x00FC and above also handle AC motors and
-			// fixed speed, lower versions hide both.
-			if (operateData.Version >= 0x00CE && operateData.Version <= 0x00FB)
+			// Which status LEDs are shown depends on the controller version: versions 206 to 251
+			// always show the purging LED, 252 and above also handle AC motors and fixed speed,
+			// lower versions hide both.
+			if (operateData.Version >= LANNERIO.DRHX.DRHX.Version.VERSION_206 && operateData.Version <= LANNERIO.DRHX.DRHX.Version.VERSION_251)
 			{
 				flashLedOperatePurgingActive.Visible = true;
 				labelOperatePurgingActive.Visible = true;
@@ -70,7 +70,7 @@ namespace DRHX_PC_Tool
 				if (flashLedOperatePurgingActive.Flash != operateData.PurgingActive)
 					flashLedOperatePurgingActive.Flash = operateData.PurgingActive;
 			}
-			else if (operateData.Version >= 0x00FC)
+			else if (operateData.Version >= LANNERIO.DRHX.DRHX.Version.VERSION_252)
 			{
 				if (operateData.isACMotor)
 				{
@@ -225,7 +225,7 @@ namespace DRHX_PC_Tool
 				// the GUI is filled from device data.
 				operateDisableRPMSetAndON_OFF_Update = true;
 
-				if (operateData.isACMotor && (ushort)operateData.Version > 0x00FB)
+				if (operateData.isACMotor && operateData.Version > LANNERIO.DRHX.DRHX.Version.VERSION_251)
 				{
 					operateData.Coil_HighSpeedResolution = true;
 				}
@@ -294,7 +294,7 @@ namespace DRHX_PC_Tool
 
 				// AC motors from version 0x00FC on have no torque value, so the torque box and its
 				// graph choices are hidden and unchecked.
-				if (operateData.isACMotor && (ushort)operateData.Version > 0x00FB)
+				if (operateData.isACMotor && operateData.Version > LANNERIO.DRHX.DRHX.Version.VERSION_251)
 				{
 					labelOperateTorque.Visible = false;
 					textBoxOperateTorque.Visible = false;
