@@ -304,8 +304,8 @@ namespace DRHX_PC_Tool
             else if (this.comboBoxConfigureSpeedControlSource.Equals(sender))
             {
                 this.coilsBits.SpeedControlSource = (Coils_t.SpeedControlSource_t)this.comboBoxConfigureSpeedControlSource.SelectedItem;
-                // Start/stop source and K factor are hidden while the drive uses its internal
-                // speed source.
+                // Start/stop source and K factor are hidden while the speed is set over the
+                // communication protocol.
                 this.labelConfigureStart_Stop.Visible = (this.coilsBits.SpeedControlSource != Coils_t.SpeedControlSource_t.Protocol);
                 this.comboBoxConfigureStartStopSource.Visible = (this.coilsBits.SpeedControlSource != Coils_t.SpeedControlSource_t.Protocol);
 
@@ -317,8 +317,8 @@ namespace DRHX_PC_Tool
                 this.comboBoxConfigureSpeedCompensation.Visible = (this.coilsBits.Version >= DRHX.Version.VERSION_206);
                 this.buttonConfigureSpeedCompensationHelp.Visible = (this.coilsBits.Version >= DRHX.Version.VERSION_206);
 
-                // This overrides the line above. With the Internal source and compensation
-                // enabled, the K factor is shown even though Internal would otherwise hide it.
+                // This overrides the line above. With the Protocol source and linear compensation,
+                // the K factor is shown even though Protocol would otherwise hide it.
                 if (coilsBits.SpeedControlSource == Coils_t.SpeedControlSource_t.Protocol && coilsBits.SpeedCompensation == Coils_t.SpeedCompensation_t.Linear)
                 {
                     this.labelConfigureKFaktor.Visible = (this.coilsBits.SpeedControlSource == Coils_t.SpeedControlSource_t.Protocol);
@@ -352,7 +352,7 @@ namespace DRHX_PC_Tool
                 this.numericUpDownConfigureKFactor.Visible = (this.coilsBits.SpeedCompensation != Coils_t.SpeedCompensation_t.Nonlinear);
 
                 // This overrides the line above. With the Analog source the K factor stays visible
-                // even when compensation is disabled.
+                // even with nonlinear compensation.
                 if (this.coilsBits.SpeedControlSource == Coils_t.SpeedControlSource_t.Analog && this.coilsBits.SpeedCompensation == Coils_t.SpeedCompensation_t.Nonlinear)
                 {
                     this.labelConfigureKFaktor.Visible = (this.coilsBits.SpeedCompensation == Coils_t.SpeedCompensation_t.Nonlinear);
@@ -364,8 +364,8 @@ namespace DRHX_PC_Tool
                 //high resolution changed - convert holding register values
                 if ((Coils_t.HighSpeedResolution_t)comboBoxConfigureSpeedResolution.SelectedValue != this.coilsBits.HighSpeedResolution)
                 {
-                    // Compare the old resolution (still in coilsBits) with the new one before line
-                    // 339 stores it. Reversing that order would skip or invert the scaling of the
+                    // Compare the old resolution (still in coilsBits) with the new one before it is
+                    // stored below. Reversing that order would skip or invert the scaling of the
                     // stored RPM limits.
                     if (this.coilsBits.HighSpeedResolution == Coils_t.HighSpeedResolution_t.HighResolution)
                     {
