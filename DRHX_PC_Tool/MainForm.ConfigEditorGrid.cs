@@ -405,7 +405,7 @@ namespace DRHX_PC_Tool
         /// <summary>
         /// Rebuilds the whole grid from the config. Everything previously in the grid is discarded.
         /// </summary>
-        private void MotorRotorConfig_CopyConfigDesriptionToGridView()
+        private void MotorRotorConfig_CopyAllConfigDescriptionsToGridView()
         {
             if (ControllerMotorRotorUserConfig.ContentDescriptions != null)
             {

@@ -574,7 +574,7 @@ namespace DRHX_PC_Tool
                         }
                     }
 
-                    MotorRotorConfig_CopyConfigDesriptionToGridView();
+                    MotorRotorConfig_CopyAllConfigDescriptionsToGridView();
 
                     textBoxMotorRotorConfigFileName.Text = sfileName;
                 }
@@ -711,7 +711,7 @@ namespace DRHX_PC_Tool
                 {
                     ControllerMotorRotorUserConfig = Config_t.LoadConfigDescription(FilePath);
 
-                    MotorRotorConfig_CopyConfigDesriptionToGridView();
+                    MotorRotorConfig_CopyAllConfigDescriptionsToGridView();
                     textBoxMotorRotorConfigFileName.Text = FilePath;
                 }
                 catch (Exception ex)

@@ -573,7 +573,7 @@ namespace DRHX_PC_Tool
                             }
 
                         }
-                        MotorRotorConfig_CopyConfigDesriptionToGridView ();
+                        MotorRotorConfig_CopyAllConfigDescriptionsToGridView ();
                     }
                     else if ( buttonFirmwareMOCDownload.Equals ( bwr.sender ) ||
 			                  buttonFirmwareAOCDownload.Equals ( bwr.sender ) ||
@@ -605,7 +605,7 @@ namespace DRHX_PC_Tool
                         // On a failed read the previous config is cleared, so the grid never shows
                         // stale data from an earlier read.
                         ControllerMotorRotorUserConfig.RemoveAll (); // Clears the memory if no config version is present                        
-                        MotorRotorConfig_CopyConfigDesriptionToGridView ();
+                        MotorRotorConfig_CopyAllConfigDescriptionsToGridView ();
                     }
                 }
 
