@@ -328,9 +328,9 @@ namespace DRHX_PC_Tool
   }
   static void ReportError( string message, int skipFrames = 1 )
   {
-   var stackTrace = new System.Diagnostics.StackFrame( skipFrames, true );
-   System.Windows.Forms.MessageBox.Show( "Error: " + message + ", File: " + stackTrace.GetFileName()
-     + ", Line: " + stackTrace.GetFileLineNumber() + ", Method:" + stackTrace.GetMethod().Name );
+   var stackFrame = new System.Diagnostics.StackFrame( skipFrames, true );
+   System.Windows.Forms.MessageBox.Show( "Error: " + message + ", File: " + stackFrame.GetFileName()
+     + ", Line: " + stackFrame.GetFileLineNumber() + ", Method:" + stackFrame.GetMethod().Name );
   }
 
   protected override void Dispose( bool disposing )

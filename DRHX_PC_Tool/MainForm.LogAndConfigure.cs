@@ -19,9 +19,9 @@ namespace DRHX_PC_Tool
             // Clearing first lets this update run repeatedly without duplicating alarm rows.
             this.dataGridViewLogAlarm.Rows.Clear();
 
-            foreach (LogDataType2 logType in this.logData.AlarmLog)
+            foreach (LogDataType2 alarm in this.logData.AlarmLog)
             {
-                this.dataGridViewLogAlarm.Rows.Add(logType.Time, logType.Duration.ToString("s"), logType.Type);
+                this.dataGridViewLogAlarm.Rows.Add(alarm.Time, alarm.Duration.ToString("s"), alarm.Type);
             }
 
             // The max-data grid is rebuilt from scratch on every update, with a fixed order of
