@@ -59,10 +59,10 @@ namespace DRHX_PC_Tool
 			if (flashLedOperateTestModeActive.Flash != operateData.TestModeActive)
 				flashLedOperateTestModeActive.Flash = operateData.TestModeActive;
 
-			// Which status LEDs are shown depends on the controller version: the range 0x00CE to
-			// 0x00FB always shows the purging LED, 0x00FC and above also handle AC motors and
-			// fixed speed, lower versions hide both.
-			if (operateData.Version >= 0x00CE && operateData.Version <= 0x00FB)
+			// Which status LEDs are shown depends on the controller version: versions 206 to 251
+			// always show the purging LED, 252 and above also handle AC motors and fixed speed,
+			// lower versions hide both.
+			if (operateData.Version >= LANNERIO.DRHX.DRHX.Version.VERSION_206 && operateData.Version <= LANNERIO.DRHX.DRHX.Version.VERSION_251)
 			{
 				flashLedOperatePurgingActive.Visible = true;
 				labelOperatePurgingActive.Visible = true;
@@ -70,7 +70,7 @@ namespace DRHX_PC_Tool
 				if (flashLedOperatePurgingActive.Flash != operateData.PurgingActive)
 					flashLedOperatePurgingActive.Flash = operateData.PurgingActive;
 			}
-			else if (operateData.Version >= 0x00FC)
+			else if (operateData.Version >= LANNERIO.DRHX.DRHX.Version.VERSION_252)
 			{
 				if (operateData.isACMotor)
 				{
@@ -225,18 +225,18 @@ namespace DRHX_PC_Tool
 				// the GUI is filled from device data.
 				operateDisableRPMSetAndON_OFF_Update = true;
 
-				if (operateData.isACMotor && (ushort)operateData.Version > 0x00FB)
+				if (operateData.isACMotor && operateData.Version > LANNERIO.DRHX.DRHX.Version.VERSION_251)
 				{
 					operateData.Coil_HighSpeedResolution = true;
 				}
 
 				double rpm = LANNERIO.DRHX.Coils_t.ConvertSpeedToReal(operateData.InputRegister[LANNERIO.DRHX.InputRegister.MOTOR_RPM_OUT], operateData.Coil_HighSpeedResolution);
-				double art = LANNERIO.DRHX.Coils_t.ConvertSpeedToReal(operateData.InputRegister[LANNERIO.DRHX.InputRegister.ROTOR_RPM_OUT], operateData.Coil_HighSpeedResolution);
+				double rotorRpm = LANNERIO.DRHX.Coils_t.ConvertSpeedToReal(operateData.InputRegister[LANNERIO.DRHX.InputRegister.ROTOR_RPM_OUT], operateData.Coil_HighSpeedResolution);
 
 				if (!operateData.Coil_HighSpeedResolution)
 				{
 					textBoxOperateMotorRPMOut.Text = rpm.ToString("0.0 rpm");
-					textBoxOperateRotorRPMOut.Text = art.ToString("0.0 rpm");
+					textBoxOperateRotorRPMOut.Text = rotorRpm.ToString("0.0 rpm");
 				}
 				else
 				{
@@ -245,7 +245,7 @@ namespace DRHX_PC_Tool
 						postfix = "hz";
 						
 					textBoxOperateMotorRPMOut.Text = rpm.ToString("0.00 " + postfix);
-					textBoxOperateRotorRPMOut.Text = art.ToString("0.00 rpm");
+					textBoxOperateRotorRPMOut.Text = rotorRpm.ToString("0.00 rpm");
 				}
 
 				textBoxOperateTemp.Text = operateData.InputRegister.Temperature.ToString("0.00 °C");
@@ -294,7 +294,7 @@ namespace DRHX_PC_Tool
 
 				// AC motors from version 0x00FC on have no torque value, so the torque box and its
 				// graph choices are hidden and unchecked.
-				if (operateData.isACMotor && (ushort)operateData.Version > 0x00FB)
+				if (operateData.isACMotor && operateData.Version > LANNERIO.DRHX.DRHX.Version.VERSION_251)
 				{
 					labelOperateTorque.Visible = false;
 					textBoxOperateTorque.Visible = false;
