@@ -275,9 +275,9 @@ namespace LANNERIO.DRHX
         {
             bool success = false;
             OnStatusUpdate("Read file : " + filename);
-            String[] files = System.IO.File.ReadAllLines(filename);
+            String[] lines = System.IO.File.ReadAllLines(filename);
             OnStatusUpdate("Start programing of AOC");
-            success = ProgramAPP_OpenClose(files, false, modbusIdAfterPrograming);
+            success = ProgramAPP_OpenClose(lines, false, modbusIdAfterPrograming);
             return success;
         }
 
@@ -285,9 +285,9 @@ namespace LANNERIO.DRHX
         {
             bool success = false;
             OnStatusUpdate("Read file : " + filename);
-            String[] files = System.IO.File.ReadAllLines(filename);
+            String[] lines = System.IO.File.ReadAllLines(filename);
             OnStatusUpdate("Start programing of MOC");
-            success = ProgramAPP_OpenClose(files, true, -1);
+            success = ProgramAPP_OpenClose(lines, true, -1);
             OnStatusUpdate("Programing of MOC successful : " + success);
             return success;
         }
@@ -375,16 +375,16 @@ namespace LANNERIO.DRHX
         public bool ValidateControllerVariant_OpenClose(String variant)
         {
             var detectedVariant = ControllerConfigVariant.Invalid;
-            ControllerConfigVariant temp = new ControllerConfigVariant(variant);
+            ControllerConfigVariant expectedVariant = new ControllerConfigVariant(variant);
 
             bool success = false;
             OnStatusUpdate("Validating controller variant");
 
             success = GetControllerConfigVariant_OpenClose(out detectedVariant);
-            success = success && detectedVariant != ControllerConfigVariant.Invalid && detectedVariant == temp;
+            success = success && detectedVariant != ControllerConfigVariant.Invalid && detectedVariant == expectedVariant;
 
             OnStatusUpdate("Validating successful : " + success);
-            log.Debug("Controller variant : " + detectedVariant + " ?= " + temp);
+            log.Debug("Controller variant : " + detectedVariant + " ?= " + expectedVariant);
 
             return success;
         }
@@ -462,18 +462,18 @@ namespace LANNERIO.DRHX
         public bool DeleteMotorConfig_OpenClose(ushort variant)
         {
             bool success = false;
-            ushort v2 = 0;
+            ushort deletedVariant = 0;
             success = SerialPortOpenRunClose(() =>
             {
                 SetPassword(PASSWORDS.MOTOR_CONFIG);
-                v2 = modbusPort.OJWriteUShort<ushort>(OJ_SUB_cmd.CONFIG_MOTOR_DELETE_ONE, variant);
+                deletedVariant = modbusPort.OJWriteUShort<ushort>(OJ_SUB_cmd.CONFIG_MOTOR_DELETE_ONE, variant);
             },
             false);
 
 
             // The device answers a delete with the variant it removed. A different answer means
             // that variant was not stored.
-            if (success && v2 != variant)
+            if (success && deletedVariant != variant)
             {
                 OnStatusUpdate("Motor variant do not exsist : " + variant, 0, true);
                 success = false;
@@ -619,12 +619,12 @@ namespace LANNERIO.DRHX
         public bool DeleteRotorConfig_OpenClose(UInt16 variant)
         {
             bool success = false;
-            UInt16 var = 0;
+            UInt16 deletedVariant = 0;
             OnStatusUpdate("Delete rotor config", 33, false);
-            success = SerialPortOpenRunClose(DeleteRotorConfig, variant, out var, false);
+            success = SerialPortOpenRunClose(DeleteRotorConfig, variant, out deletedVariant, false);
             // As with motor configs, an echo that differs from the requested variant means it did
             // not exist.
-            if (success && var != variant)
+            if (success && deletedVariant != variant)
             {
                 OnStatusUpdate("Rotor variant does not exsist : " + variant, 0, true);
                 success = false;
@@ -1327,23 +1327,23 @@ namespace LANNERIO.DRHX
             // communication settings are on.
             if (coils.ProtocolAutodetect == Coils_t.ProtocolAutodetect_t.None)
             {
-                ModBusPortConfig config = ModBusPortConfig.OJDefault;
+                ModBusPortConfig portConfig = ModBusPortConfig.OJDefault;
 
                 if (coils[CoilBits.USE_ALTERNATE_COMMUNICATION_SETTINGS] == true)
                 {
                     if (holdReg[HoldingRegister.ModbusID] != 0)
-                        config.ModBusSlaveAddress = (byte)holdReg[HoldingRegister.ModbusID];
-                    config.BaudRate = holdReg.Baudrate;
-                    config.StopBits = holdReg.StopBit;
-                    config.Parity = holdReg.Parity;
+                        portConfig.ModBusSlaveAddress = (byte)holdReg[HoldingRegister.ModbusID];
+                    portConfig.BaudRate = holdReg.Baudrate;
+                    portConfig.StopBits = holdReg.StopBit;
+                    portConfig.Parity = holdReg.Parity;
                 }
                 else
                 {
                     if (holdReg[HoldingRegister.ModbusID] != 0)
-                        config.ModBusSlaveAddress = (byte)holdReg[HoldingRegister.ModbusID];
+                        portConfig.ModBusSlaveAddress = (byte)holdReg[HoldingRegister.ModbusID];
                 }
 
-                modbusPort.ModBusPortConfig = config;
+                modbusPort.ModBusPortConfig = portConfig;
             }
         }
 
@@ -1387,8 +1387,8 @@ namespace LANNERIO.DRHX
         private bool IsDevicePresent(byte modBusId, bool fastDetect = false)
         {
             bool success = false;
-            int read_to_old = modbusPort.ReadTimeout;
-            byte sa_old = modbusPort.ModBusSlaveAddress;
+            int oldReadTimeout = modbusPort.ReadTimeout;
+            byte oldSlaveAddress = modbusPort.ModBusSlaveAddress;
             try
             {
                 modbusPort.ModBusSlaveAddress = modBusId;
@@ -1425,8 +1425,8 @@ namespace LANNERIO.DRHX
             }
             finally
             {
-                modbusPort.ReadTimeout = read_to_old;
-                modbusPort.ModBusSlaveAddress = sa_old;
+                modbusPort.ReadTimeout = oldReadTimeout;
+                modbusPort.ModBusSlaveAddress = oldSlaveAddress;
             }
             return success;
         }
@@ -1986,13 +1986,13 @@ namespace LANNERIO.DRHX
         {
             ModBusPortConfig mbcOld = modbusPort.ModBusPortConfig;
             bool success = false;
-            bool pif = MOC == false;
+            bool aoc = MOC == false;
 
             modbusPort.ModBusSlaveAddress = 0xF8;
             modbusPort.Retries = 6;
             modbusPort.ReadTimeout = 200;
 
-            if (pif)
+            if (aoc)
                 modbusPort.ModBusPortConfig = ModBusPortConfig.BootloaderAOC;
 
 
@@ -2007,17 +2007,17 @@ namespace LANNERIO.DRHX
 
         public bool GetUDFAutoStoreState_OpenClose(out bool autoStoreEnable)
         {
-            bool ak, success;
+            bool enabled, success;
             success = SerialPortOpenRunClose(
                 () =>
                 {
                     return (ushort)CompatibleVersion < 207 ||
                     ReadCoilBits(CoilBits.UDF_AUTOSTORE_ENABLED);
                 },
-                out ak, true);
+                out enabled, true);
 
 
-            autoStoreEnable = ak;
+            autoStoreEnable = enabled;
             return success;
         }
 
@@ -2174,7 +2174,7 @@ namespace LANNERIO.DRHX
         /// only on failure. After success the port stays at the bootloader settings. Address,
         /// timeout and retries are always restored.
         /// </summary>
-        public bool getVersionInfoInBootloader(out Version_t bootloaderVersion, out HWType ohwtype)
+        public bool getVersionInfoInBootloader(out Version_t bootloaderVersion, out HWType hwType)
         {
             int prevBaudRate = modbusPort.BaudRate;
             StopBits prevStopBits = modbusPort.StopBits;
@@ -2183,7 +2183,7 @@ namespace LANNERIO.DRHX
             int retries = modbusPort.Retries;
             byte modBusID = modbusPort.ModBusSlaveAddress;
             int readTimeout = modbusPort.ReadTimeout;
-            ohwtype = 0;
+            hwType = 0;
             bool success = false;
             ushort[] versions = new ushort[2];
 
@@ -2221,15 +2221,15 @@ namespace LANNERIO.DRHX
                 switch ((BootloaderProductId)versions[1])
                 {
                     // Both H0 bootloader IDs map to the HZH1 hardware type. The H1 ID maps to
-                    // HZH2. Any other ID leaves ohwtype at 0.
+                    // HZH2. Any other ID leaves hwType at 0.
                     case BootloaderProductId.DHX_H0_Analog:
                     case BootloaderProductId.DHX_H0_Mod:
                         log.Debug("H0 found");
-                        ohwtype = DV.Common.HWType.HZH1_HeatingCntroller;
+                        hwType = DV.Common.HWType.HZH1_HeatingCntroller;
                         break;
                     case BootloaderProductId.DHX_H1:
                         log.Debug("H1 found");
-                        ohwtype = DV.Common.HWType.HZH2_HeatingController;
+                        hwType = DV.Common.HWType.HZH2_HeatingController;
                         break;
                     default: log.Warn("Product id of boot loader does not match DRHX"); break;
                 }
