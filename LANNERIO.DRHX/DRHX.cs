@@ -215,9 +215,7 @@ namespace LANNERIO.DRHX
 
             count = ReadInputRegister(InputRegister.SPEED_STEP_FAILS);
 
-            LogData log = new LogData(data, count, CompatibleVersion);
-
-            return log;
+            return new LogData(data, count, CompatibleVersion);
         }
 
         /// <summary>
@@ -306,8 +304,7 @@ namespace LANNERIO.DRHX
             if (new System.IO.FileInfo(filename).Length >= 0x100) throw new InvalidDataException("The configfile is to long");
             OnStatusUpdate("Read file : " + filename);
             byte[] data = File.ReadAllBytes(filename);
-            bool success = SendConfigController_OpenClose(data);
-            return success;
+            return SendConfigController_OpenClose(data);
         }
 
         /// <summary>
@@ -691,8 +688,7 @@ namespace LANNERIO.DRHX
             if (new System.IO.FileInfo(fileName).Length >= 0x100) throw new InvalidDataException("The file is to long");
             OnStatusUpdate("Open file : " + fileName);
             byte[] data = System.IO.File.ReadAllBytes(fileName);
-            bool success = SendConfigUser_OpenClose(data, clearPassword, ignoreVerificationError);
-            return success;
+            return SendConfigUser_OpenClose(data, clearPassword, ignoreVerificationError);
         }
 
         /// <summary>

@@ -94,8 +94,7 @@ namespace LANNERIO.DRHX
         /// </summary>
         public static int[] BaudRateList()
         {
-            int[] list = new int[] { 9600, 19200, 38400, 57600, 115200 };
-            return list;
+            return new int[] { 9600, 19200, 38400, 57600, 115200 };
         }
         public static int BaudRateToIndex(int baudrate)
         {

@@ -31,10 +31,9 @@ namespace LANNERIO.DRHX
         {
             get
             {
-                float resulution = 0.01f;
                 // Three 16-bit words from offset 4: raw value, day and minute. Read as signed, so
                 // a raw 0xFFF6 becomes -10 and then -0.10 °C at 0.01 per step.
-                return new LogDataType1(data, 4 , true) { Resulution = resulution, Unit = "°C" };
+                return new LogDataType1(data, 4 , true) { Resulution = 0.01f, Unit = "°C" };
             }
         }
 
@@ -43,9 +42,8 @@ namespace LANNERIO.DRHX
         {
             get
             {
-                float resulution = 1f;
                 // Unsigned, one volt per step: a raw value of 400 is shown as 400 V.
-                return new LogDataType1(data, 10, false) { Resulution = resulution, Unit = "V" };
+                return new LogDataType1(data, 10, false) { Resulution = 1f, Unit = "V" };
             }
         }
 
@@ -54,9 +52,8 @@ namespace LANNERIO.DRHX
         {
             get
             {
-                float resulution = 1f;
                 // Same layout as UdcMax, read from offset 22.
-                return new LogDataType1(data, 22, false) { Resulution = resulution, Unit = "V" };
+                return new LogDataType1(data, 22, false) { Resulution = 1f, Unit = "V" };
             }
         }
 

@@ -121,7 +121,6 @@ namespace LANNERIO.DRHX
             // Enum.GetValues returns the members sorted by value, which lets the loop stop at the
             // first bit beyond the version's count.
             var bitList = (StateBits[])Enum.GetValues(typeof(StateBits));
-            var countOfBits = DRHX.GetStateBitCount(Version, 0);
             // Both bounds are needed: the enum may list bits the firmware does not send, and the
             // array may be shorter than the highest enum value.
             for (int i = 0;
