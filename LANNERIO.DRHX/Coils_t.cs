@@ -35,7 +35,7 @@ namespace LANNERIO.DRHX
         {
             // This constructor sizes the array for the largest coil count and leaves Version
             // unset.
-            data = new bool[(int)DRHX.GetCoilCountMax()];
+            data = new bool[DRHX.GetCoilCountMax()];
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace LANNERIO.DRHX
         /// <param name="version">Firmware version of driving controler</param>
         public Coils_t(Version_t version)
         {
-            data = new bool[(int)DRHX.GetCoilCount(version)];
+            data = new bool[DRHX.GetCoilCount(version)];
             Version = version;
         }
 
@@ -60,9 +60,9 @@ namespace LANNERIO.DRHX
             // The array is adopted without copying and then resized to the coil count for this
             // version. Array.Resize pads with false or truncates, and it replaces the reference,
             // so the caller's array is no longer shared after a resize.
-            if (this.data.Length != (int)DRHX.GetCoilCount(version))
+            if (this.data.Length != DRHX.GetCoilCount(version))
             {
-                System.Array.Resize(ref this.data, (int)DRHX.GetCoilCount(version));
+                System.Array.Resize(ref this.data, DRHX.GetCoilCount(version));
             }
 
             Version = version;
@@ -74,7 +74,7 @@ namespace LANNERIO.DRHX
         /// <param name="version">Firmware version of driving controler</param>
         /// <param name="data">Input byte array</param>
         public Coils_t(Version_t version, byte[] data) :
-            this(version, data.GetBoolArrayFromBitMap(0, (int)DRHX.GetCoilCount(version)))
+            this(version, data.GetBoolArrayFromBitMap(0, DRHX.GetCoilCount(version)))
         {
         }
 

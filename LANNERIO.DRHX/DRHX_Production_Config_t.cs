@@ -142,7 +142,7 @@ namespace LANNERIO.DRHX
             result.RotorVariant = 0;
             result.SetDefaultRotorVariant = false;
             // The address 0 takes effect only when ChangeModbusIdAfterProgramming is also set.
-            result.ModbusIdAfterProgramming = (byte)0;
+            result.ModbusIdAfterProgramming = 0;
             result.ChangeModbusIdAfterProgramming = false;
 
             result.RunTestSequence = false;

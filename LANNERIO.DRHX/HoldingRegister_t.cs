@@ -140,11 +140,11 @@ namespace LANNERIO.DRHX
             {
                 if (value == StopBits.One)
                 {
-                    this[HoldingRegister.StopBits] = (ushort)1;
+                    this[HoldingRegister.StopBits] = 1;
                 }
                 else if (value == StopBits.Two)
                 {
-                    this[HoldingRegister.StopBits] = (ushort)2;
+                    this[HoldingRegister.StopBits] = 2;
                 }
                 else
                 {
@@ -177,15 +177,15 @@ namespace LANNERIO.DRHX
             {
                 if (value == Parity.None)
                 {
-                    this[HoldingRegister.Parity] = (ushort)0;
+                    this[HoldingRegister.Parity] = 0;
                 }
                 else if (value == Parity.Odd)
                 {
-                    this[HoldingRegister.Parity] = (ushort)1;
+                    this[HoldingRegister.Parity] = 1;
                 }
                 else if (value == Parity.Even)
                 {
-                    this[HoldingRegister.Parity] = (ushort)2;
+                    this[HoldingRegister.Parity] = 2;
                 }
                 else
                 {

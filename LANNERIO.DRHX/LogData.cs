@@ -124,14 +124,14 @@ namespace LANNERIO.DRHX
                 {
                     for (int i = 0; i < DeviceStress.Length; i++)
                     {
-                        prc[i] = (float)((double)val[i] * 100.0 / total);
+                        prc[i] = (float)(val[i] * 100.0 / total);
                     }
                 }
                 else
                 {
                     for (int i = 0; i < DeviceStress.Length; i++)
                     {
-                        prc[i] = (float)0;
+                        prc[i] = 0;
                     }
                 }
 

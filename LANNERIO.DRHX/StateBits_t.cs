@@ -24,7 +24,7 @@ namespace LANNERIO.DRHX
         {
             // Sized for the largest bit count of any version, which suits instances built before
             // the version is known.
-            data = new bool[(int)DRHX.GetStateBitCountMax()];
+            data = new bool[DRHX.GetStateBitCountMax()];
         }
 
         /// <summary>
@@ -35,7 +35,7 @@ namespace LANNERIO.DRHX
         {
             Version = ver;
             // Sized for this version only, so bits beyond the version's count are not addressable.
-            data = new bool[(int)DRHX.GetStateBitCount(Version, 0)];
+            data = new bool[DRHX.GetStateBitCount(Version, 0)];
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace LANNERIO.DRHX
                 // its bits with the source, also when the length stays the same.
                 this.data = (bool[])stateBits.data.Clone();
                 //increases or decreases the size of the array
-                Array.Resize(ref this.data, (int)DRHX.GetStateBitCount(ver, 0));
+                Array.Resize(ref this.data, DRHX.GetStateBitCount(ver, 0));
             } 
             this.Version = ver;
         }
@@ -77,7 +77,7 @@ namespace LANNERIO.DRHX
         /// <param name="ver">The version.</param>
         /// <param name="data">The data.</param>
         public StateBits_t(DV.Common.Version_t ver, byte[] data)
-            : this(ver, LANNERIO.ModBus.ByteArrayHelpers.GetBoolArrayFromBitMap(data, 0, (int)DRHX.GetStateBitCount(ver, 0)))
+            : this(ver, LANNERIO.ModBus.ByteArrayHelpers.GetBoolArrayFromBitMap(data, 0, DRHX.GetStateBitCount(ver, 0)))
         { }
         #endregion Constructors
 
@@ -89,8 +89,8 @@ namespace LANNERIO.DRHX
         {
             // Enum values are used directly as array positions, so the gaps (5 to 7, 28) are
             // simply unused slots.
-            get { return this[(int)(UInt16)register]; }
-            set { this[(int)(UInt16)register] = value; }
+            get { return this[(int)register]; }
+            set { this[(int)register] = value; }
         }
 
         /// <summary>

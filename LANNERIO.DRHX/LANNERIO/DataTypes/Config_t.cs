@@ -483,7 +483,7 @@ namespace LANNERIO.DataTypes
 							value |= (byte)(((Data[offset] & (1 << bit)) > 0) ? (1 << i) : 0);
 							bit++;
 						}
-						o = new Nibble((int)value);
+						o = new Nibble(value);
 					}
 					break;
 
@@ -1001,7 +1001,7 @@ namespace LANNERIO.DataTypes
 			//Write file
 			using (var fs = new FileStream(filename, FileMode.Create, FileAccess.Write, FileShare.None))
 			{
-				fs.Write(Data, 0, (int)Data.Length);
+				fs.Write(Data, 0, Data.Length);
 			}
 		}
 
