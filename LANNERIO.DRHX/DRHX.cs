@@ -1567,7 +1567,7 @@ namespace LANNERIO.DRHX
                 motorStoped = ReadInputRegister(InputRegister.MOTOR_RPM_OUT) == 0;
                 // The purging bit is read only for AOC software 206 and later, or debug builds
                 // below 100. Older versions report it as inactive.
-                purgingActive = (AOCSWversion >= 206 || AOCSWversion < 100) && ReadStateBits(StateBits.PURGING_ACTIVE);
+                purgingActive = (AOCSWversion >= Version.VERSION_206 || AOCSWversion < 100) && ReadStateBits(StateBits.PURGING_ACTIVE);
             }, false);
 
             bool allowed = !motorOn && !testActive && !purgingActive && motorStoped;
@@ -1712,7 +1712,7 @@ namespace LANNERIO.DRHX
                             // Purging is only checked on software 206 and later, with a wait of up
                             // to 60 s. The test-mode wait below allows 10 s. Either timeout aborts
                             // without jumping.
-                            if ((ushort)CompatibleVersion >= 206 &&
+                            if ((ushort)CompatibleVersion >= Version.VERSION_206 &&
                                 !WaitFor(() =>
                                 {
                                     bool purging;
@@ -1773,9 +1773,9 @@ namespace LANNERIO.DRHX
 
                     if (!aborted)
                     {
-                        // 0xF8 is the address the bootloader answers on, as in IsInBootloader and
-                        // getVersionInfoInBootloader.
-                        modbusPort.ModBusSlaveAddress = 0xF8;
+                        // ModBusAddress.BOOTLOADER (0xF8) is the address the bootloader answers on, as
+                        // in IsInBootloader and getVersionInfoInBootloader.
+                        modbusPort.ModBusSlaveAddress = (byte)ModBusAddress.BOOTLOADER;
                         // The MOC gets an extra 500 ms after the jump before the first line is
                         // sent.
                         if (MOC)
@@ -1984,7 +1984,7 @@ namespace LANNERIO.DRHX
             bool success = false;
             bool aoc = MOC == false;
 
-            modbusPort.ModBusSlaveAddress = 0xF8;
+            modbusPort.ModBusSlaveAddress = (byte)ModBusAddress.BOOTLOADER;
             modbusPort.Retries = 6;
             modbusPort.ReadTimeout = 200;
 
@@ -2183,7 +2183,7 @@ namespace LANNERIO.DRHX
             bool success = false;
             ushort[] versions = new ushort[2];
 
-            modbusPort.ModBusSlaveAddress = 0xF8;
+            modbusPort.ModBusSlaveAddress = (byte)ModBusAddress.BOOTLOADER;
             modbusPort.Retries = 6;
             modbusPort.ReadTimeout = 500;
 
@@ -2891,10 +2891,10 @@ namespace LANNERIO.DRHX
             if (AOCVersion.IsDebugVersion)
                 return 2;
 
-            if (((ushort)AOCVersion) <= 251)
+            if (((ushort)AOCVersion) <= Version.VERSION_251)
                 return 1;
 
-            if (((ushort)AOCVersion) > 251)
+            if (((ushort)AOCVersion) > Version.VERSION_251)
                 return 2;
             return 0;
         }
@@ -2963,8 +2963,8 @@ namespace LANNERIO.DRHX
 
         /// <summary>
         /// Writes every holding register defined in the enum, in ascending order. It stops at the
-        /// first value of 0x0FFF or more, because Enum.GetValues returns values sorted by their
-        /// number.
+        /// first value of HoldingRegister_t.LastPublic (0x0FFF) or more, because Enum.GetValues
+        /// returns values sorted by their number.
         /// </summary>
         public bool SetHoldingRegister(HoldingRegister_t holdReg)
         {
@@ -2974,7 +2974,7 @@ namespace LANNERIO.DRHX
             success = SerialPortOpenRunClose(() =>
                 {
                     HoldingRegister[] values = (HoldingRegister[])Enum.GetValues(typeof(HoldingRegister));
-                    for (int i = 0; i < values.Length && (ushort)values[i] < 0x0FFF; i++)
+                    for (int i = 0; i < values.Length && (ushort)values[i] < HoldingRegister_t.LastPublic; i++)
                     {
                         modbusPort.WriteSingleRegister((ushort)values[i], holdReg[values[i]]);
                     }
@@ -3121,7 +3121,7 @@ namespace LANNERIO.DRHX
 
             public bool SupportsPurging
             {
-                get { return (ushort)AOCVersion >= 206; }
+                get { return (ushort)AOCVersion >= Version.VERSION_206; }
             }
 
             public HWVariantInfo_c(InputRegister_t inputReg)

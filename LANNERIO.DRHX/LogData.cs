@@ -72,7 +72,7 @@ namespace LANNERIO.DRHX
                 {
                     // The 28 six-byte entries span bytes 36 to 203, which ends right where
                     // DeviceStress begins at 204.
-                    list.Add(new LogDataType2(data, 36 + ( i * 6 ), i));
+                    list.Add(new LogDataType2(data, 36 + ( i * LogDataType2.SizeInBytes ), i));
                 }
 
                 // Sort logs and remove any log with mode = none
