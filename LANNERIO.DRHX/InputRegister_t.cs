@@ -65,11 +65,11 @@ namespace LANNERIO.DRHX
         }
 
         //firmweare 3.2.23 AC needs this redconfiguration...
-        public static bool AOC_SW_AtReg2(ushort reg2, ushort reg19)
+        public static bool AOC_SW_AtReg2(ushort swVersion, ushort swVariant)
         {
             // True only when the variant register holds 100 or 300 and the AOC version register
             // holds 200 or 201; in that case the two software version registers swap meaning.
-            return ((reg19 == 100 || reg19 == 300) && (reg2 == 200 || (reg2 == 201)));
+            return ((swVariant == 100 || swVariant == 300) && (swVersion == 200 || (swVersion == 201)));
         }
         public LANNERIO.DV.Common.Version_t AOC_SW_Version
         {
