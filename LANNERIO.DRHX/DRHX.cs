@@ -2743,8 +2743,8 @@ namespace LANNERIO.DRHX
                 success = true;
             }
 
-            // The IOM manufacturer code register is used as the IOM version. A failed read makes
-            // the whole info call fail.
+            // The IOM version comes from its software version register. A failed read makes the
+            // whole info call fail.
             if (success && SerialPortRun(ReadInputRegister, InputRegister.IOM_SW_VERSION, out iomVersionR, outputReady: false))
             {
                 HWVariantInfo = new HWVariantInfo_c(new ControllerConfigVariant(hwVariantI), (Version_t)iomVersionR, ActualAOCversion, ActualMOCversion);

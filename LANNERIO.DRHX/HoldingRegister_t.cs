@@ -547,17 +547,17 @@ namespace LANNERIO.DRHX
         {
             get 
             {
-                // The instance number spans two registers with B holding the high word: B = 1 and
-                // A = 2 read as 65538.
+                // The instance number spans two registers with HIGH holding the high word: HIGH = 1
+                // and LOW = 2 read as 65538.
                 int objectInstance = this[HoldingRegister.BACnetDeviceObjectInstanceHIGH];
-                // The int result can hold 32 bits, so a B word of 0x8000 or more makes the value
+                // The int result can hold 32 bits, so a HIGH word of 0x8000 or more makes the value
                 // negative.
                 objectInstance = (objectInstance << 16) + this[HoldingRegister.BACnetDeviceObjectInstanceLOW];
                 return objectInstance;
             }
             set
             {                
-                // A takes the low 16 bits and B the next 16, the reverse order of the getter's
+                // LOW takes the low 16 bits and HIGH the next 16, the reverse order of the getter's
                 // shift, so a set then get returns the same value.
                 this[HoldingRegister.BACnetDeviceObjectInstanceLOW] = (ushort)(value & 0xFFFF);
                 this[HoldingRegister.BACnetDeviceObjectInstanceHIGH] = (ushort)(value >> 16 & 0xFFFF);
