@@ -1093,7 +1093,7 @@ namespace LANNERIO.DRHX
 
                 OnStatusUpdate("Read holdingregisters");
 
-                var holdingRegisterData = ReadHoldingRegister(0, 3);
+                var holdingRegisterData = ReadHoldingRegister(HoldingRegister.PrcSet, 3);
                 opData.isACMotor = HoldingRegister_t.GetDriveType(opData.InputRegister.DRHXTYPE) == HoldingRegister_t.DriveTypeEnum.AC_MotorOpenLoop;
 
                 OnStatusUpdate("Read coils");
