@@ -215,9 +215,7 @@ namespace LANNERIO.DRHX
 
             count = ReadInputRegister(InputRegister.SPEED_STEP_FAILS);
 
-            LogData log = new LogData(data, count, CompatibleVersion);
-
-            return log;
+            return new LogData(data, count, CompatibleVersion);
         }
 
         /// <summary>
@@ -275,9 +273,9 @@ namespace LANNERIO.DRHX
         {
             bool success = false;
             OnStatusUpdate("Read file : " + filename);
-            String[] files = System.IO.File.ReadAllLines(filename);
+            String[] lines = System.IO.File.ReadAllLines(filename);
             OnStatusUpdate("Start programing of AOC");
-            success = ProgramAPP_OpenClose(files, false, modbusIdAfterPrograming);
+            success = ProgramAPP_OpenClose(lines, false, modbusIdAfterPrograming);
             return success;
         }
 
@@ -285,9 +283,9 @@ namespace LANNERIO.DRHX
         {
             bool success = false;
             OnStatusUpdate("Read file : " + filename);
-            String[] files = System.IO.File.ReadAllLines(filename);
+            String[] lines = System.IO.File.ReadAllLines(filename);
             OnStatusUpdate("Start programing of MOC");
-            success = ProgramAPP_OpenClose(files, true, -1);
+            success = ProgramAPP_OpenClose(lines, true, -1);
             OnStatusUpdate("Programing of MOC successful : " + success);
             return success;
         }
@@ -306,8 +304,7 @@ namespace LANNERIO.DRHX
             if (new System.IO.FileInfo(filename).Length >= 0x100) throw new InvalidDataException("The configfile is to long");
             OnStatusUpdate("Read file : " + filename);
             byte[] data = File.ReadAllBytes(filename);
-            bool success = SendConfigController_OpenClose(data);
-            return success;
+            return SendConfigController_OpenClose(data);
         }
 
         /// <summary>
@@ -375,16 +372,16 @@ namespace LANNERIO.DRHX
         public bool ValidateControllerVariant_OpenClose(String variant)
         {
             var detectedVariant = ControllerConfigVariant.Invalid;
-            ControllerConfigVariant temp = new ControllerConfigVariant(variant);
+            ControllerConfigVariant expectedVariant = new ControllerConfigVariant(variant);
 
             bool success = false;
             OnStatusUpdate("Validating controller variant");
 
             success = GetControllerConfigVariant_OpenClose(out detectedVariant);
-            success = success && detectedVariant != ControllerConfigVariant.Invalid && detectedVariant == temp;
+            success = success && detectedVariant != ControllerConfigVariant.Invalid && detectedVariant == expectedVariant;
 
             OnStatusUpdate("Validating successful : " + success);
-            log.Debug("Controller variant : " + detectedVariant + " ?= " + temp);
+            log.Debug("Controller variant : " + detectedVariant + " ?= " + expectedVariant);
 
             return success;
         }
@@ -462,18 +459,18 @@ namespace LANNERIO.DRHX
         public bool DeleteMotorConfig_OpenClose(ushort variant)
         {
             bool success = false;
-            ushort v2 = 0;
+            ushort deletedVariant = 0;
             success = SerialPortOpenRunClose(() =>
             {
                 SetPassword(PASSWORDS.MOTOR_CONFIG);
-                v2 = modbusPort.OJWriteUShort<ushort>(OJ_SUB_cmd.CONFIG_MOTOR_DELETE_ONE, variant);
+                deletedVariant = modbusPort.OJWriteUShort<ushort>(OJ_SUB_cmd.CONFIG_MOTOR_DELETE_ONE, variant);
             },
             false);
 
 
             // The device answers a delete with the variant it removed. A different answer means
             // that variant was not stored.
-            if (success && v2 != variant)
+            if (success && deletedVariant != variant)
             {
                 OnStatusUpdate("Motor variant do not exsist : " + variant, 0, true);
                 success = false;
@@ -619,12 +616,12 @@ namespace LANNERIO.DRHX
         public bool DeleteRotorConfig_OpenClose(UInt16 variant)
         {
             bool success = false;
-            UInt16 var = 0;
+            UInt16 deletedVariant = 0;
             OnStatusUpdate("Delete rotor config", 33, false);
-            success = SerialPortOpenRunClose(DeleteRotorConfig, variant, out var, false);
+            success = SerialPortOpenRunClose(DeleteRotorConfig, variant, out deletedVariant, false);
             // As with motor configs, an echo that differs from the requested variant means it did
             // not exist.
-            if (success && var != variant)
+            if (success && deletedVariant != variant)
             {
                 OnStatusUpdate("Rotor variant does not exsist : " + variant, 0, true);
                 success = false;
@@ -691,8 +688,7 @@ namespace LANNERIO.DRHX
             if (new System.IO.FileInfo(fileName).Length >= 0x100) throw new InvalidDataException("The file is to long");
             OnStatusUpdate("Open file : " + fileName);
             byte[] data = System.IO.File.ReadAllBytes(fileName);
-            bool success = SendConfigUser_OpenClose(data, clearPassword, ignoreVerificationError);
-            return success;
+            return SendConfigUser_OpenClose(data, clearPassword, ignoreVerificationError);
         }
 
         /// <summary>
@@ -1097,7 +1093,7 @@ namespace LANNERIO.DRHX
 
                 OnStatusUpdate("Read holdingregisters");
 
-                var holdingRegisterData = ReadHoldingRegister(0, 3);
+                var holdingRegisterData = ReadHoldingRegister(HoldingRegister.PrcSet, 3);
                 opData.isACMotor = HoldingRegister_t.GetDriveType(opData.InputRegister.DRHXTYPE) == HoldingRegister_t.DriveTypeEnum.AC_MotorOpenLoop;
 
                 OnStatusUpdate("Read coils");
@@ -1327,23 +1323,23 @@ namespace LANNERIO.DRHX
             // communication settings are on.
             if (coils.ProtocolAutodetect == Coils_t.ProtocolAutodetect_t.None)
             {
-                ModBusPortConfig config = ModBusPortConfig.OJDefault;
+                ModBusPortConfig portConfig = ModBusPortConfig.OJDefault;
 
                 if (coils[CoilBits.USE_ALTERNATE_COMMUNICATION_SETTINGS] == true)
                 {
                     if (holdReg[HoldingRegister.ModbusID] != 0)
-                        config.ModBusSlaveAddress = (byte)holdReg[HoldingRegister.ModbusID];
-                    config.BaudRate = holdReg.Baudrate;
-                    config.StopBits = holdReg.StopBit;
-                    config.Parity = holdReg.Parity;
+                        portConfig.ModBusSlaveAddress = (byte)holdReg[HoldingRegister.ModbusID];
+                    portConfig.BaudRate = holdReg.Baudrate;
+                    portConfig.StopBits = holdReg.StopBit;
+                    portConfig.Parity = holdReg.Parity;
                 }
                 else
                 {
                     if (holdReg[HoldingRegister.ModbusID] != 0)
-                        config.ModBusSlaveAddress = (byte)holdReg[HoldingRegister.ModbusID];
+                        portConfig.ModBusSlaveAddress = (byte)holdReg[HoldingRegister.ModbusID];
                 }
 
-                modbusPort.ModBusPortConfig = config;
+                modbusPort.ModBusPortConfig = portConfig;
             }
         }
 
@@ -1387,8 +1383,8 @@ namespace LANNERIO.DRHX
         private bool IsDevicePresent(byte modBusId, bool fastDetect = false)
         {
             bool success = false;
-            int read_to_old = modbusPort.ReadTimeout;
-            byte sa_old = modbusPort.ModBusSlaveAddress;
+            int oldReadTimeout = modbusPort.ReadTimeout;
+            byte oldSlaveAddress = modbusPort.ModBusSlaveAddress;
             try
             {
                 modbusPort.ModBusSlaveAddress = modBusId;
@@ -1425,8 +1421,8 @@ namespace LANNERIO.DRHX
             }
             finally
             {
-                modbusPort.ReadTimeout = read_to_old;
-                modbusPort.ModBusSlaveAddress = sa_old;
+                modbusPort.ReadTimeout = oldReadTimeout;
+                modbusPort.ModBusSlaveAddress = oldSlaveAddress;
             }
             return success;
         }
@@ -1571,7 +1567,7 @@ namespace LANNERIO.DRHX
                 motorStoped = ReadInputRegister(InputRegister.MOTOR_RPM_OUT) == 0;
                 // The purging bit is read only for AOC software 206 and later, or debug builds
                 // below 100. Older versions report it as inactive.
-                purgingActive = (AOCSWversion >= 206 || AOCSWversion < 100) && ReadStateBits(StateBits.PURGING_ACTIVE);
+                purgingActive = (AOCSWversion >= Version.VERSION_206 || AOCSWversion < 100) && ReadStateBits(StateBits.PURGING_ACTIVE);
             }, false);
 
             bool allowed = !motorOn && !testActive && !purgingActive && motorStoped;
@@ -1716,7 +1712,7 @@ namespace LANNERIO.DRHX
                             // Purging is only checked on software 206 and later, with a wait of up
                             // to 60 s. The test-mode wait below allows 10 s. Either timeout aborts
                             // without jumping.
-                            if ((ushort)CompatibleVersion >= 206 &&
+                            if ((ushort)CompatibleVersion >= Version.VERSION_206 &&
                                 !WaitFor(() =>
                                 {
                                     bool purging;
@@ -1777,9 +1773,9 @@ namespace LANNERIO.DRHX
 
                     if (!aborted)
                     {
-                        // 0xF8 is the address the bootloader answers on, as in IsInBootloader and
-                        // getVersionInfoInBootloader.
-                        modbusPort.ModBusSlaveAddress = 0xF8;
+                        // ModBusAddress.BOOTLOADER (0xF8) is the address the bootloader answers on, as
+                        // in IsInBootloader and getVersionInfoInBootloader.
+                        modbusPort.ModBusSlaveAddress = (byte)ModBusAddress.BOOTLOADER;
                         // The MOC gets an extra 500 ms after the jump before the first line is
                         // sent.
                         if (MOC)
@@ -1986,13 +1982,13 @@ namespace LANNERIO.DRHX
         {
             ModBusPortConfig mbcOld = modbusPort.ModBusPortConfig;
             bool success = false;
-            bool pif = MOC == false;
+            bool aoc = MOC == false;
 
-            modbusPort.ModBusSlaveAddress = 0xF8;
+            modbusPort.ModBusSlaveAddress = (byte)ModBusAddress.BOOTLOADER;
             modbusPort.Retries = 6;
             modbusPort.ReadTimeout = 200;
 
-            if (pif)
+            if (aoc)
                 modbusPort.ModBusPortConfig = ModBusPortConfig.BootloaderAOC;
 
 
@@ -2007,17 +2003,17 @@ namespace LANNERIO.DRHX
 
         public bool GetUDFAutoStoreState_OpenClose(out bool autoStoreEnable)
         {
-            bool ak, success;
+            bool enabled, success;
             success = SerialPortOpenRunClose(
                 () =>
                 {
                     return (ushort)CompatibleVersion < 207 ||
                     ReadCoilBits(CoilBits.UDF_AUTOSTORE_ENABLED);
                 },
-                out ak, true);
+                out enabled, true);
 
 
-            autoStoreEnable = ak;
+            autoStoreEnable = enabled;
             return success;
         }
 
@@ -2174,7 +2170,7 @@ namespace LANNERIO.DRHX
         /// only on failure. After success the port stays at the bootloader settings. Address,
         /// timeout and retries are always restored.
         /// </summary>
-        public bool getVersionInfoInBootloader(out Version_t bootloaderVersion, out HWType ohwtype)
+        public bool getVersionInfoInBootloader(out Version_t bootloaderVersion, out HWType hwType)
         {
             int prevBaudRate = modbusPort.BaudRate;
             StopBits prevStopBits = modbusPort.StopBits;
@@ -2183,11 +2179,11 @@ namespace LANNERIO.DRHX
             int retries = modbusPort.Retries;
             byte modBusID = modbusPort.ModBusSlaveAddress;
             int readTimeout = modbusPort.ReadTimeout;
-            ohwtype = 0;
+            hwType = 0;
             bool success = false;
             ushort[] versions = new ushort[2];
 
-            modbusPort.ModBusSlaveAddress = 0xF8;
+            modbusPort.ModBusSlaveAddress = (byte)ModBusAddress.BOOTLOADER;
             modbusPort.Retries = 6;
             modbusPort.ReadTimeout = 500;
 
@@ -2221,15 +2217,15 @@ namespace LANNERIO.DRHX
                 switch ((BootloaderProductId)versions[1])
                 {
                     // Both H0 bootloader IDs map to the HZH1 hardware type. The H1 ID maps to
-                    // HZH2. Any other ID leaves ohwtype at 0.
+                    // HZH2. Any other ID leaves hwType at 0.
                     case BootloaderProductId.DHX_H0_Analog:
                     case BootloaderProductId.DHX_H0_Mod:
                         log.Debug("H0 found");
-                        ohwtype = DV.Common.HWType.HZH1_HeatingCntroller;
+                        hwType = DV.Common.HWType.HZH1_HeatingCntroller;
                         break;
                     case BootloaderProductId.DHX_H1:
                         log.Debug("H1 found");
-                        ohwtype = DV.Common.HWType.HZH2_HeatingController;
+                        hwType = DV.Common.HWType.HZH2_HeatingController;
                         break;
                     default: log.Warn("Product id of boot loader does not match DRHX"); break;
                 }
@@ -2747,8 +2743,8 @@ namespace LANNERIO.DRHX
                 success = true;
             }
 
-            // The IOM manufacturer code register is used as the IOM version. A failed read makes
-            // the whole info call fail.
+            // The IOM version comes from its software version register. A failed read makes the
+            // whole info call fail.
             if (success && SerialPortRun(ReadInputRegister, InputRegister.IOM_SW_VERSION, out iomVersionR, outputReady: false))
             {
                 HWVariantInfo = new HWVariantInfo_c(new ControllerConfigVariant(hwVariantI), (Version_t)iomVersionR, ActualAOCversion, ActualMOCversion);
@@ -2895,10 +2891,10 @@ namespace LANNERIO.DRHX
             if (AOCVersion.IsDebugVersion)
                 return 2;
 
-            if (((ushort)AOCVersion) <= 251)
+            if (((ushort)AOCVersion) <= Version.VERSION_251)
                 return 1;
 
-            if (((ushort)AOCVersion) > 251)
+            if (((ushort)AOCVersion) > Version.VERSION_251)
                 return 2;
             return 0;
         }
@@ -2967,8 +2963,8 @@ namespace LANNERIO.DRHX
 
         /// <summary>
         /// Writes every holding register defined in the enum, in ascending order. It stops at the
-        /// first value of 0x0FFF or more, because Enum.GetValues returns values sorted by their
-        /// number.
+        /// first value of HoldingRegister_t.LastPublic (0x0FFF) or more, because Enum.GetValues
+        /// returns values sorted by their number.
         /// </summary>
         public bool SetHoldingRegister(HoldingRegister_t holdReg)
         {
@@ -2978,7 +2974,7 @@ namespace LANNERIO.DRHX
             success = SerialPortOpenRunClose(() =>
                 {
                     HoldingRegister[] values = (HoldingRegister[])Enum.GetValues(typeof(HoldingRegister));
-                    for (int i = 0; i < values.Length && (ushort)values[i] < 0x0FFF; i++)
+                    for (int i = 0; i < values.Length && (ushort)values[i] < HoldingRegister_t.LastPublic; i++)
                     {
                         modbusPort.WriteSingleRegister((ushort)values[i], holdReg[values[i]]);
                     }
@@ -3125,7 +3121,7 @@ namespace LANNERIO.DRHX
 
             public bool SupportsPurging
             {
-                get { return (ushort)AOCVersion >= 206; }
+                get { return (ushort)AOCVersion >= Version.VERSION_206; }
             }
 
             public HWVariantInfo_c(InputRegister_t inputReg)

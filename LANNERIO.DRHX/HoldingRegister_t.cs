@@ -94,8 +94,7 @@ namespace LANNERIO.DRHX
         /// </summary>
         public static int[] BaudRateList()
         {
-            int[] list = new int[] { 9600, 19200, 38400, 57600, 115200 };
-            return list;
+            return new int[] { 9600, 19200, 38400, 57600, 115200 };
         }
         public static int BaudRateToIndex(int baudrate)
         {
@@ -141,11 +140,11 @@ namespace LANNERIO.DRHX
             {
                 if (value == StopBits.One)
                 {
-                    this[HoldingRegister.StopBits] = (ushort)1;
+                    this[HoldingRegister.StopBits] = 1;
                 }
                 else if (value == StopBits.Two)
                 {
-                    this[HoldingRegister.StopBits] = (ushort)2;
+                    this[HoldingRegister.StopBits] = 2;
                 }
                 else
                 {
@@ -178,15 +177,15 @@ namespace LANNERIO.DRHX
             {
                 if (value == Parity.None)
                 {
-                    this[HoldingRegister.Parity] = (ushort)0;
+                    this[HoldingRegister.Parity] = 0;
                 }
                 else if (value == Parity.Odd)
                 {
-                    this[HoldingRegister.Parity] = (ushort)1;
+                    this[HoldingRegister.Parity] = 1;
                 }
                 else if (value == Parity.Even)
                 {
-                    this[HoldingRegister.Parity] = (ushort)2;
+                    this[HoldingRegister.Parity] = 2;
                 }
                 else
                 {
@@ -548,17 +547,17 @@ namespace LANNERIO.DRHX
         {
             get 
             {
-                // The instance number spans two registers with B holding the high word: B = 1 and
-                // A = 2 read as 65538.
+                // The instance number spans two registers with HIGH holding the high word: HIGH = 1
+                // and LOW = 2 read as 65538.
                 int objectInstance = this[HoldingRegister.BACnetDeviceObjectInstanceHIGH];
-                // The int result can hold 32 bits, so a B word of 0x8000 or more makes the value
+                // The int result can hold 32 bits, so a HIGH word of 0x8000 or more makes the value
                 // negative.
                 objectInstance = (objectInstance << 16) + this[HoldingRegister.BACnetDeviceObjectInstanceLOW];
                 return objectInstance;
             }
             set
             {                
-                // A takes the low 16 bits and B the next 16, the reverse order of the getter's
+                // LOW takes the low 16 bits and HIGH the next 16, the reverse order of the getter's
                 // shift, so a set then get returns the same value.
                 this[HoldingRegister.BACnetDeviceObjectInstanceLOW] = (ushort)(value & 0xFFFF);
                 this[HoldingRegister.BACnetDeviceObjectInstanceHIGH] = (ushort)(value >> 16 & 0xFFFF);
