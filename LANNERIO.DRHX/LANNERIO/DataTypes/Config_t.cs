@@ -1262,6 +1262,7 @@ namespace LANNERIO.DataTypes
 		public static T Convert<T>(object data)
 		{
 			object result = new object();
+			Type t = data.GetType();
 			if (typeof(T) == typeof(bool))
 			{
 				//Type bool
