@@ -1395,76 +1395,76 @@ namespace LANNERIO.DataTypes
 		{
 			object retVal;
 			// A double holds every 32-bit value exactly, so U32 and S32 limits keep their value.
-			double value_f;
+			double value;
 			if (obj.GetType() == typeof(bool))
 			{
-				value_f = (bool)obj ? 1 : 0;
+				value = (bool)obj ? 1 : 0;
 			}
 			else if (obj.GetType() == typeof(Nibble))
 			{
-				value_f = (float)(Nibble)obj;
+				value = (float)(Nibble)obj;
 			}
 			else if (obj.GetType() == typeof(byte))
 			{
-				value_f = (byte)obj;
+				value = (byte)obj;
 			}
 			else if (obj.GetType() == typeof(sbyte))
 			{
-				value_f = (sbyte)obj;
+				value = (sbyte)obj;
 			}
 			else if (obj.GetType() == typeof(UInt16))
 			{
-				value_f = (UInt16)obj;
+				value = (UInt16)obj;
 			}
 			else if (obj.GetType() == typeof(U24))
 			{
-				value_f = (int)(U24)obj;
+				value = (int)(U24)obj;
 			}
 			else if (obj.GetType() == typeof(Int16))
 			{
-				value_f = (Int16)obj;
+				value = (Int16)obj;
 			}
 			else if (obj.GetType() == typeof(UInt32))
 			{
-				value_f = (UInt32)obj;
+				value = (UInt32)obj;
 			}
 			else if (obj.GetType() == typeof(Int32))
 			{
-				value_f = (Int32)obj;
+				value = (Int32)obj;
 			}
 			else if (obj.GetType() == typeof(Frac16))
 			{
-				value_f = (float)(Frac16)obj;
+				value = (float)(Frac16)obj;
 			}
 			else if (obj.GetType() == typeof(SFrac16))
 			{
-				value_f = (float)(SFrac16)obj;
+				value = (float)(SFrac16)obj;
 			}
 			else if (obj.GetType() == typeof(ControllerConfigVariant))
 			{
-				value_f = ((ControllerConfigVariant)obj).RAW;
+				value = ((ControllerConfigVariant)obj).RAW;
 			}
 			else if (obj.GetType() == typeof(MotorFanConfigVariant))
 			{
-				value_f = ((MotorFanConfigVariant)obj).RAW;
+				value = ((MotorFanConfigVariant)obj).RAW;
 			}
 			else if (obj.GetType() == typeof(UserConfigVariant))
 			{
-				value_f = ((UserConfigVariant)obj).RAW;
+				value = ((UserConfigVariant)obj).RAW;
 			}
 			else if (obj.GetType() == typeof(double))
 			{
-				value_f = (double)obj;
+				value = (double)obj;
 			}
 			else if (obj.GetType() == typeof(float))
 			{
-				value_f = (float)obj;
+				value = (float)obj;
 			}
 			else if (obj.GetType() == typeof(string))
 			{
 				// String input counts as zero for every target type. InfoText is the exception and
 				// returns the object unchanged.
-				value_f = 0;
+				value = 0;
 			}
 			else
 			{
@@ -1476,59 +1476,59 @@ namespace LANNERIO.DataTypes
 			{
 				if (dt == DataType.Bit)
 				{
-					retVal = value_f != 0;
+					retVal = value != 0;
 				}
 				else if (dt == DataType.U8)
 				{
-					retVal = checked((byte)value_f);
+					retVal = checked((byte)value);
 				}
 				else if (dt == DataType.S8)
 				{
-					retVal = checked((sbyte)value_f);
+					retVal = checked((sbyte)value);
 				}
 				else if (dt == DataType.U16)
 				{
-					retVal = checked((UInt16)value_f);
+					retVal = checked((UInt16)value);
 				}
 				else if (dt == DataType.S16)
 				{
-					retVal = checked((Int16)value_f);
+					retVal = checked((Int16)value);
 				}
 				else if (dt == DataType.U24)
 				{
-					retVal = (U24)(int)value_f;
+					retVal = (U24)(int)value;
 				}
 				else if (dt == DataType.U32)
 				{
-					retVal = checked((UInt32)value_f);
+					retVal = checked((UInt32)value);
 				}
 				else if (dt == DataType.S32)
 				{
-					retVal = checked((Int32)value_f);
+					retVal = checked((Int32)value);
 				}
 				else if (dt == DataType.Frac16)
 				{
-					retVal = (Frac16)((float)value_f);
+					retVal = (Frac16)((float)value);
 				}
 				else if (dt == DataType.SFrac16)
 				{
-					retVal = (SFrac16)((float)value_f);
+					retVal = (SFrac16)((float)value);
 				}
 				else if (dt == DataType.Variant)
 				{
-					retVal = new ControllerConfigVariant(checked((UInt16)value_f));
+					retVal = new ControllerConfigVariant(checked((UInt16)value));
 				}
 				else if (dt == DataType.MotorFanConfigVariant)
 				{
-					retVal = new MotorFanConfigVariant(checked((UInt16)value_f));
+					retVal = new MotorFanConfigVariant(checked((UInt16)value));
 				}
 				else if (dt == DataType.UserConfigVariant)
 				{
-					retVal = new UserConfigVariant(checked((UInt16)value_f));
+					retVal = new UserConfigVariant(checked((UInt16)value));
 				}
 				else if (dt == DataType.U4)
 				{
-					retVal = (Nibble)((int)value_f);
+					retVal = (Nibble)((int)value);
 				}
 				else if (dt == DataType.InfoText)
 				{
@@ -1543,7 +1543,7 @@ namespace LANNERIO.DataTypes
 			{
 				// When a conversion throws OverflowException, a positive value takes the type's
 				// maximum. Zero and negative values take the minimum.
-				if (value_f > 0)
+				if (value > 0)
 				{
 					retVal = GetMaxValue(dt);
 				}
